@@ -1,0 +1,71 @@
+using Photon;
+using UnityEngine;
+
+namespace vec.royale
+{
+    public class GrendleScropt : MonoBehaviour
+    {
+        public GameObject ExpoEffect;
+        public AudioSource expoo;
+        public void WhenExplo(float Timee)
+        {
+            if(Timee - 0.5f > 0)
+            {
+                Invoke("Exp", Timee - 0.5f);
+            }
+            else
+            {
+                Invoke("Exp", 0);
+            }
+            Debug.Log("Time is" + Timee);
+           
+        }
+        void Exp()
+        {
+            transform.GetComponent<MeshRenderer>().enabled = false;
+            expoo.Play();
+            ExpoEffect.SetActive(true);
+
+            Collider[] hitColliders = Physics.OverlapSphere(transform.position,20f);
+            for (int i = 0; i < hitColliders.Length; i++)
+            {
+                Debug.Log(hitColliders[i].transform.name);
+                if (hitColliders[i].transform.tag == "Player" || hitColliders[i].transform.tag == "Squad0" || hitColliders[i].transform.tag == "Squad1" || hitColliders[i].transform.tag == "Squad2" || hitColliders[i].transform.tag == "Squad3" || hitColliders[i].transform.tag == "Squad4" || hitColliders[i].transform.tag == "Squad5" || hitColliders[i].transform.tag == "Squad6" || hitColliders[i].transform.tag == "Squad7" || hitColliders[i].transform.tag == "Squad8" || hitColliders[i].transform.tag == "Squad9" || hitColliders[i].transform.tag == "Squad10")
+                {
+                    Vector3 dirPlayerToBot = transform.position - hitColliders[i].transform.position;
+                    Vector3 dirForwardBot = hitColliders[i].transform.forward;
+                    float RealAnlge = Vector3.SignedAngle(dirPlayerToBot, dirForwardBot, Vector3.up);
+                    if (RealAnlge < 0.0f) // This is more human to see [ + & - ]
+                        RealAnlge += 360f;
+                    hitColliders[i].transform.GetComponent<PlayerSettingScriptNow>().RpgOrGrendleDamage(0.6f, RealAnlge);
+                }
+                if (hitColliders[i].transform.tag == "BotAI")
+                {
+                    Vector3 dirPlayerToBot = transform.position - hitColliders[i].transform.position;
+                    Vector3 dirForwardBot = hitColliders[i].transform.forward;
+                    float RealAnlge = Vector3.SignedAngle(dirPlayerToBot, dirForwardBot, Vector3.up);
+                    if (RealAnlge < 0.0f) // This is more human to see [ + & - ]
+                        RealAnlge += 360f;
+                    hitColliders[i].transform.GetComponent<TakeAI>().RpgOrGrendleDamage(0.6f, RealAnlge);
+                }
+
+                DamProp pSN = hitColliders[i].transform.GetComponent<DamProp>();
+                if (pSN != null)
+                {
+                    pSN.DestoryThis();
+                }
+                DamagePropTwo pSN2 = hitColliders[i].transform.GetComponent<DamagePropTwo>();
+                if (pSN2 != null)
+                {
+                    pSN2.Destorythis();
+                }
+            }
+            Destroy(this.gameObject, 7f);
+        }
+        private void OnDrawGizmos()
+        {
+            Gizmos.color = Color.red;
+            Gizmos.DrawWireSphere(transform.position, 20f);
+        }
+    }
+}
