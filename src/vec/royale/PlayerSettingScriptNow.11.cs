@@ -1,7 +1,6 @@
 using Photon;
 using System;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 namespace vec.royale

@@ -1,9 +1,7 @@
 using System;
-using UmbraEvolution;
 using Photon;
 using UnityEngine;
 using UnityEngine.UI;
-using VacuumShaders.TerrainToMesh;
 
 namespace vec.royale
 {

@@ -1,6 +1,5 @@
 using Photon;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 namespace vec.royale

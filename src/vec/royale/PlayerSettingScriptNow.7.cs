@@ -1,24 +1,8 @@
 using System;
-using UmbraEvolution;
-using com.cyborgAssets.inspectorButtonPro;
-using DigitalRubyShared;
-using HeavyDutyInspector;
-using I2.Loc;
 using Photon;
-using Photon.Pun;
-using Photon.Pun.Demo.Cockpit;
-using Photon.Pun.Demo.PunBasics;
-using Photon.Realtime;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using UnityEngine;
 using UnityEngine.Networking;
-using ezygamers;
-using vacuum.shaders;
-using UnityStandardAssets.ImageEffects;
-using FirstGearGames.SmoothCameraShaker;
-using ElevatorKit;
-using DigitalRuby.WeatherMaker;
 using System.Linq;
 namespace vec.royale
 {

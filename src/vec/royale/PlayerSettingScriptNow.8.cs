@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using Photon;
-using ExitGames.Client.Photon;
 namespace vec.royale
 {
     public partial class PlayerSettingScriptNow : PunBehaviour, IPunObservable

@@ -4,8 +4,6 @@ namespace vec.royale
     using UnityEngine;
     using UnityEngine.UI;
     using UnityEngine.Networking;
-    using VacuumShaders.TerrainToMesh;
-    using UnityEngine.SceneManagement;
     using System.Collections.Generic;
     public partial class PlayerSettingScriptNow : Photon.PunBehaviour, IPunObservable
     {

@@ -1,10 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityStandardAssets.CrossPlatformInput;
-using UnityEngine.Android;
-using Vectrosity;
 using UnityEngine.AI;
-using VacuumShaders.TerrainToMesh;
 
 namespace vec.royale
 {
@@ -379,6 +375,57 @@ namespace vec.royale
         bool OnceForKillEnemy;
         bool IsRandomTarget;
         int RandomClothes;
+        public bool IsStanding = true;
+        public bool CanMoveScreen = true;
+        bool IsModeSquad;
+        bool IsAutoFire;
+        bool IsThereBullet = true;
+        bool NextFire;
+        bool NextFire2;
+        bool IsStarFightHand;
+        bool CaniPropBuld;
+        bool CanSendTag = true;
+        bool CanSendName = true;
+        bool CheckCountBullet = true;
+        bool CheckHealthBarbool = true;
+        bool checkifdead;
+        bool forNotTakeTwiceBuller;
+        bool onceonlyforweaponbullet;
+        bool IsNamesFaPlayer = true;
+        bool onceforPlane = true;
+        bool OnceForManWithParashot = true;
+        bool OnceGlideGilde = true;
+        bool IsCanSoundGlider = true;
+        bool OneCheckingWin = true;
+        bool onceforDeaded = true;
+        float rang = 500f;
+        float FireRateRPG = 1f;
+        float fadeTimeout = 1f;
+        float adeded = 1f;
+        float forinaircount = 3f;
+        float CounterGrendle = 5f;
+        float FloatMedicTake = 4f;
+        float FloatHelpFriendHurt = 8f;
+        float FloatHelpFromFriend = 7f;
+        float FloatforReloadStart = 3.25f;
+        float counterBloodChicken = 35f;
+        float countforOneKillOne;
+        float floatCaniBuld;
+        float floatForCheckbulletComeFromEarth;
+        float floatforisstarfire;
+        float floatforisstarfire2;
+        float floatIsStartHand;
+        float TimeOutBlueZone;
+        int CounterRecorderLose = 1;
+        int WoodCounter;
+        string Bag = "none";
+        string Helmet = "none";
+        string WhatIsScope = "none";
+        string MyRealyTeam = "";
+        string NameFriendWantJoinWit;
+        string IsKillBefo;
+        string IsKnockoutBefore;
+        string LastELIMINATED;
 
         #region MonoBehaviour CallBacks
 
@@ -628,5 +675,42 @@ namespace vec.royale
             Axe();
         }
         #endregion
+
+        public void OnPhotonSerializeView(PhotonStream stream, PhotonMessageInfo info)
+        {
+            if (stream.isWriting)
+            {
+                stream.SendNext(CanSendTag);
+                if (CanSendTag)
+                {
+                    stream.SendNext(gameObject.tag);
+                }
+                stream.SendNext(CanSendName);
+                if (CanSendName)
+                {
+                    stream.SendNext(NameObject);
+                }
+            }
+            else
+            {
+                if ((bool)stream.ReceiveNext())
+                {
+                    string tagReceived = (string)stream.ReceiveNext();
+                    if (!string.IsNullOrEmpty(tagReceived))
+                    {
+                        gameObject.tag = tagReceived;
+                    }
+                }
+                if ((bool)stream.ReceiveNext())
+                {
+                    string nameReceived = (string)stream.ReceiveNext();
+                    if (!string.IsNullOrEmpty(nameReceived))
+                    {
+                        NameObject = nameReceived;
+                        gameObject.name = nameReceived;
+                    }
+                }
+            }
+        }
     }
 }

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace vec.royale
+{
+    public class BullitFX : MonoBehaviour
+    {
+    }
+}

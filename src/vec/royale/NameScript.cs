@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace vec.royale
+{
+    public class NameScript : MonoBehaviour
+    {
+        public string[] FetchNames;
+    }
+}
