@@ -485,6 +485,38 @@ namespace vec.royale
                 }
             }
         }
+
+        //بدء العد التنازلي للمباراة عند كل اللاعبين
+        [PunRPC]
+        void startcounttt(bool IsStart)
+        {
+            if (LocalPlayerInstance != null)
+            {
+                LocalPlayerInstance.GetComponent<PlayerSettingScriptNow>().RealyStartCount = IsStart;
+            }
+        }
+
+        [PunRPC]
+        void ActiveGlider(string NamePlayer, int IsActive)
+        {
+            GameObject fidPlayer = GameObject.Find(NamePlayer);
+
+            if (fidPlayer != null)
+            {
+                fidPlayer.GetComponent<PlayerSettingScriptNow>().Glider.SetActive(IsActive == 1);
+            }
+        }
+
+        [PunRPC]
+        void HideWind(string NamePlayer)
+        {
+            GameObject fidPlayer = GameObject.Find(NamePlayer);
+
+            if (fidPlayer != null)
+            {
+                fidPlayer.GetComponent<PlayerSettingScriptNow>().Wind.SetActive(false);
+            }
+        }
     }
 
 }

@@ -377,6 +377,8 @@ namespace vec.royale
         int RandomClothes;
         public bool IsStanding = true;
         public bool CanMoveScreen = true;
+        public GameObject Glider;
+        public GameObject Wind;
         bool IsModeSquad;
         bool IsAutoFire;
         bool IsThereBullet = true;
