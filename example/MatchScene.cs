@@ -9,7 +9,7 @@ namespace Example
 {
     // The match scene as Unity would load it: the local player (master client) and a second player in the room,
     // the scene objects the game finds by tag or name, and every inspector reference wired.
-    public class MatchScene
+    public partial class MatchScene
     {
         public const string Room = "Royale 1";
         public PlayerSettingScriptNow Me;
@@ -20,6 +20,7 @@ namespace Example
         public GameObject BlueZone;
         public GameObject UnderHouse;
         public FixedTouchField PlaneTouchField;
+        public TakeAI Bot;
 
         // GameObject fields of the player that the game reads a component from.
         static readonly Dictionary<string, Type[]> PlayerParts = new Dictionary<string, Type[]>
@@ -100,6 +101,9 @@ namespace Example
             Networked("StaFx").AddComponent<StaFx>();
             Networked("FxActiveBlueMap").AddComponent<FxActiveBlueMap>();
             scene.AirPlane = Plane(scene);
+            GameObject botPrefab = BotPrefab();
+            PhotonServer.RegisterPrefab(botPrefab);
+            scene.Bot = PhotonNetwork.InstantiateSceneObject("PlayerNotReal", new Vector3(1720, 0, 7300), Quaternion.identity, 0, null).GetComponent<TakeAI>();
 
             scene.Me = Player(PhotonNetwork.player, new Vector3(1700, 0, 7300));
             if (otherName != null)
@@ -108,8 +112,19 @@ namespace Example
                 other.SetTeam(PunTeams.Team.red);
                 scene.Other = Player(other, new Vector3(1710, 0, 7300));
             }
+            scene.Me.PlayerNotReal = botPrefab;
+            AddItems(scene);
+            AddFights(scene);
+            AddProps(scene);
+            AddControls(scene);
             return scene;
         }
+
+        // What each area of the game adds to the scene (its loot, fighters, props and controls), in the files beside this one.
+        static partial void AddItems(MatchScene scene);
+        static partial void AddFights(MatchScene scene);
+        static partial void AddProps(MatchScene scene);
+        static partial void AddControls(MatchScene scene);
 
         static GameObject Tagged(string name, string tag)
         {
@@ -201,6 +216,7 @@ namespace Example
             Wire(clothes.SoundsManager.AddComponent<SoundsSrcipt>(), clothes.SoundsManager);
             linker.Sounds = clothes.SoundsManager;
             me.ManWithParashot = Parachutist();
+            Blood(player);
             Wire(me, player);
             Wire(moves, player);
             Wire(clothes, player);
@@ -209,6 +225,36 @@ namespace Example
             me.Glider.SetActive(false);
             player.SetActive(true);
             return me;
+        }
+
+        // The bot as PhotonNetwork.InstantiateSceneObject spawns it.
+        static GameObject BotPrefab()
+        {
+            GameObject bot = Tagged("PlayerNotReal", "BotAI");
+            bot.SetActive(false);
+            bot.AddComponent<PhotonView>();
+            bot.AddComponent<BoxCollider>().size = new Vector3(1, 4.6f, 1);
+            bot.AddComponent<Animator>();
+            bot.AddComponent<TakeAI>();
+            bot.AddComponent<TeamNumber>();
+            Wire(bot.AddComponent<PlayerManagerAI>(), bot);
+            Blood(bot);
+            bot.SetActive(true);
+            return Host.Prefab(bot);
+        }
+
+        // Blood puff and damage number shown on a hit target.
+        static void Blood(GameObject target)
+        {
+            EfBlood blood = target.AddComponent<EfBlood>();
+            blood.Blood = Blank("Blood", target);
+            blood.Blood.AddComponent<ParticleSystem>();
+            blood.Damagenub = new[] { 12, 18, 25, 31, 40 };
+            GameObject number = new GameObject("DamageNumber");
+            DamageNumberSc label = number.AddComponent<DamageNumberSc>();
+            label.Textttt = Blank("Textttt", number);
+            label.Te = label.Textttt.AddComponent<Text>();
+            blood.DamageNumber = Host.Prefab(number);
         }
 
         static GameObject Parachutist()
