@@ -20,8 +20,14 @@ namespace Example
                     Host.Run(3f);
                     Console.WriteLine("crate destroyed: " + (props.Crate == null) + ", wall destroyed: " + (props.Wall == null) + ", far crate stands: " + (props.FarCrate != null));
                     break;
+                case "chat":
+                    ChatScene.Play();
+                    break;
+                case "friends":
+                    FriendsScene.Play();
+                    break;
                 default:
-                    Console.WriteLine("usage: dotnet run --project example -- [match|grenade]");
+                    Console.WriteLine("usage: dotnet run --project example -- [match|grenade|chat|friends]");
                     break;
             }
         }

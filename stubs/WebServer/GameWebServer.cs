@@ -105,17 +105,13 @@ namespace WebServer
             return "not found";
         }
 
-        // Latest message first: two leading characters, then name✢text, messages split by ❂.
+        // Latest message first: two leading characters, then name✢text, each message ended by ❂.
         string ChatPage()
         {
             StringBuilder page = new StringBuilder("\r\n");
             for (int i = Messages.Count - 1; i >= 0 && i >= Messages.Count - ShownMessages; i--)
             {
-                if (i != Messages.Count - 1)
-                {
-                    page.Append('❂');
-                }
-                page.Append(Messages[i][0]).Append('✢').Append(Messages[i][1]);
+                page.Append(Messages[i][0]).Append('✢').Append(Messages[i][1]).Append('❂');
             }
             return page.ToString();
         }
