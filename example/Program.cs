@@ -26,8 +26,20 @@ namespace Example
                 case "friends":
                     FriendsScene.Play();
                     break;
+                case "items":
+                    MatchScene.PlayItems();
+                    break;
+                case "fights":
+                    MatchScene.PlayFights();
+                    break;
+                case "props":
+                    MatchScene.PlayProps();
+                    break;
+                case "controls":
+                    MatchScene.PlayControls();
+                    break;
                 default:
-                    Console.WriteLine("usage: dotnet run --project example -- [match|grenade|chat|friends]");
+                    Console.WriteLine("usage: dotnet run --project example -- [match|grenade|chat|friends|items|fights|props|controls]");
                     break;
             }
         }

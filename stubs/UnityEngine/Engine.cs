@@ -258,7 +258,7 @@ namespace UnityEngine
         static void RunInvokes()
         {
             List<InvokeEntry> due = invokes.FindAll(e => Due(e.due));
-            due.Sort((a, b) => a.due.CompareTo(b.due));
+            due.Sort((a, b) => a.due != b.due ? a.due.CompareTo(b.due) : invokes.IndexOf(a).CompareTo(invokes.IndexOf(b)));
             foreach (InvokeEntry e in due)
             {
                 if (!invokes.Contains(e)) continue;

@@ -15,7 +15,8 @@ namespace UnityEngine
 
         public static int Range(int minInclusive, int maxExclusive)
         {
-            if (maxExclusive <= minInclusive) return minInclusive;
+            if (maxExclusive == minInclusive) return minInclusive;
+            if (maxExclusive < minInclusive) return rng.Next(maxExclusive + 1, minInclusive + 1);
             return rng.Next(minInclusive, maxExclusive);
         }
 

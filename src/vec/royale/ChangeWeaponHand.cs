@@ -34,6 +34,14 @@ namespace vec.royale
             }
         }
 
+        public void InActiveWeaponBag(int NumberWeapon)
+        {
+            if (NumberWeapon >= 0 && NumberWeapon < WeaponsBag.Length && WeaponsBag[NumberWeapon] != null)
+            {
+                WeaponsBag[NumberWeapon].SetActive(false);
+            }
+        }
+
         public void HideAllWeapon()
         {
             for (int i = 0; i < WeaponsHand.Length; i++)

@@ -154,7 +154,7 @@ namespace vec.royale
                                         if (us != null)
                                         {
                                             PhotonView photonView = ((Component)us).GetComponent<PhotonView>();
-                                            photonView.RPC("TakeDamagee", PhotonTargets.AllBuffered, 0.3f);
+                                            photonView.RPC("TakeDamagee", PhotonTargets.AllBuffered, 0.3f, Vector3.SignedAngle(transform.position - hit.transform.position, hit.transform.forward, Vector3.up));
                                         }
                                     }
                                 }
@@ -199,7 +199,7 @@ namespace vec.royale
                                         if (us != null)
                                         {
                                             PhotonView photonView = ((Component)us).GetComponent<PhotonView>();
-                                            photonView.RPC("TakeDamagee", PhotonTargets.AllBuffered, 0.3f);
+                                            photonView.RPC("TakeDamagee", PhotonTargets.AllBuffered, 0.3f, Vector3.SignedAngle(transform.position - hit.transform.position, hit.transform.forward, Vector3.up));
                                         }
                                     }
                                 }

@@ -486,6 +486,248 @@ namespace vec.royale
             }
         }
 
+        //outfit 1, knocked down 2, final death 3, zip line on 4, zip line off 5, revived 6
+        [PunRPC]
+        void ChangeClothees(string NamePlayer, int NumberCloth, int WhatMode)
+        {
+            GameObject fidPlayer = GameObject.Find(NamePlayer);
+
+            if (fidPlayer != null)
+            {
+                ChangeClothesAndOther clothes = fidPlayer.GetComponent<ChangeClothesAndOther>();
+
+                if (WhatMode == 1)
+                {
+                    clothes.ChangeClothespls(NumberCloth);
+                }
+                else if (WhatMode == 2)
+                {
+                    clothes.ChickenPls();
+                }
+                else if (WhatMode == 3)
+                {
+                    clothes.HideChicNow();
+                }
+                else if (WhatMode == 4)
+                {
+                    clothes.HandleZipLine();
+                }
+                else if (WhatMode == 5)
+                {
+                    clothes.HideZipLine();
+                }
+                else if (WhatMode == 6)
+                {
+                    clothes.ReturnHuman();
+                }
+            }
+        }
+
+        //start and stop healing the knocked teammate
+        [PunRPC]
+        void HelpFriend(string NameFriend)
+        {
+            GameObject fidFriend = GameObject.Find(NameFriend);
+
+            if (fidFriend != null)
+            {
+                fidFriend.GetComponent<ChangeClothesAndOther>().StartHealingMe();
+            }
+        }
+
+        [PunRPC]
+        void StopHelpFriend(string NameFriend)
+        {
+            GameObject fidFriend = GameObject.Find(NameFriend);
+
+            if (fidFriend != null)
+            {
+                fidFriend.GetComponent<ChangeClothesAndOther>().StoptHealingMe();
+            }
+        }
+
+        //بناء الحواجز الخشبية
+        [PunRPC]
+        void CreateObject(float x, float y, float z, float RotaPla, string NameObject, string RandomName)
+        {
+            GameObject Prop = null;
+            if (NameObject == "PropUp")
+            {
+                Prop = PropUP;
+            }
+            if (NameObject == "PropSquare")
+            {
+                Prop = PropSquare;
+            }
+            if (NameObject == "PropForward")
+            {
+                Prop = PropForward;
+            }
+            if (Prop != null)
+            {
+                GameObject obje = Instantiate(Prop) as GameObject;
+                obje.transform.localPosition = new Vector3(x, y, z);
+                obje.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                obje.name = RandomName;
+            }
+        }
+
+        //تدمير الحواجز والأشجار عند باقي اللاعبين
+        [PunRPC]
+        void DestoryProp(string NameProp, string WhatProp)
+        {
+            GameObject fidProp = GameObject.Find(NameProp);
+
+            if (fidProp != null)
+            {
+                if (WhatProp == "Forward" && fidProp.GetComponent<DamProp>() != null)
+                {
+                    fidProp.GetComponent<DamProp>().DestoryThis();
+                }
+                if (WhatProp == "Up" && fidProp.GetComponent<DamMasPropTw>() != null)
+                {
+                    fidProp.GetComponent<DamMasPropTw>().Destoryyy();
+                }
+                if (WhatProp == "Tree" && fidProp.GetComponent<DamageTree>() != null)
+                {
+                    fidProp.GetComponent<DamageTree>().DestoryThis();
+                }
+                if (WhatProp == "Wall" && fidProp.GetComponent<MasterWallScript>() != null)
+                {
+                    fidProp.GetComponent<MasterWallScript>().Destoryyy();
+                }
+            }
+        }
+
+        //فريق اللاعب عند كل اللاعبين
+        [PunRPC]
+        void MyTAG(string NamePlayer, string TagPlayer)
+        {
+            GameObject fidPlayer = GameObject.Find(NamePlayer);
+
+            if (fidPlayer != null)
+            {
+                fidPlayer.GetComponent<ChangeClothesAndOther>().SetTag(TagPlayer);
+            }
+        }
+
+        //اخفاء السلاح من حقيبه اللاعب عند اخذه باليد او رميه
+        [PunRPC]
+        void InActiveWeaponBag(string NamePlayer, int NumberWeaponActive)
+        {
+            if (Bot == false)
+            {
+                GameObject fidWeap = GameObject.Find(NamePlayer);
+
+                if (fidWeap != null)
+                {
+                    fidWeap.GetComponent<ChangeWeaponHand>().InActiveWeaponBag(NumberWeaponActive);
+                }
+            }
+        }
+
+        //الحقيبه والخوذه على اللاعب
+        [PunRPC]
+        void ActiveBags(string NamePlayer, int NumberBag)
+        {
+            GameObject fidPlayer = GameObject.Find(NamePlayer);
+
+            if (fidPlayer != null)
+            {
+                GameObject[] Bags = fidPlayer.GetComponent<PlayerSettingScriptNow>().BagModels;
+                for (int i = 0; i < Bags.Length; i++)
+                {
+                    Bags[i].SetActive(i == NumberBag);
+                }
+            }
+        }
+
+        [PunRPC]
+        void ActiveHelmets(string NamePlayer, int NumberHelmet)
+        {
+            GameObject fidPlayer = GameObject.Find(NamePlayer);
+
+            if (fidPlayer != null)
+            {
+                GameObject[] Helmets = fidPlayer.GetComponent<PlayerSettingScriptNow>().HelmetModels;
+                for (int i = 0; i < Helmets.Length; i++)
+                {
+                    Helmets[i].SetActive(i == NumberHelmet);
+                }
+            }
+        }
+
+        //ازالة الغرض الذي اخذه اللاعب عند باقي اللاعبين
+        [PunRPC]
+        void Destoryobject(string FallName, string WhatObject)
+        {
+            GameObject fidObject = GameObject.Find(FallName);
+
+            if (fidObject != null)
+            {
+                Destroy(fidObject);
+            }
+        }
+
+        //نار السلاح وصوته عند اللاعب
+        [PunRPC]
+        void FireStart(string NamePlayer)
+        {
+            GameObject fidPlayer = GameObject.Find(NamePlayer);
+
+            if (fidPlayer != null)
+            {
+                fidPlayer.GetComponent<PlayerSettingScriptNow>().ShowFireFX(1.1f);
+            }
+        }
+
+        [PunRPC]
+        void OneFire(string NamePlayer)
+        {
+            GameObject fidPlayer = GameObject.Find(NamePlayer);
+
+            if (fidPlayer != null)
+            {
+                fidPlayer.GetComponent<PlayerSettingScriptNow>().ShowFireFX(0.1f);
+            }
+        }
+
+        [PunRPC]
+        void FireEnd(string NamePlayer)
+        {
+            GameObject fidPlayer = GameObject.Find(NamePlayer);
+
+            if (fidPlayer != null)
+            {
+                fidPlayer.GetComponent<PlayerSettingScriptNow>().CancelInvoke("StopFireFX");
+                fidPlayer.GetComponent<PlayerSettingScriptNow>().StopFireFX();
+            }
+        }
+
+        void ShowFireFX(float TimeFire)
+        {
+            FireFxBoolActive = true;
+            FireFX.SetActive(true);
+            AudioSource FireSound = FireFX.GetComponent<AudioSource>();
+            if (FireSound != null && GetComponent<SoundFiresLinker>().IwantdontlistenmyFires == false)
+            {
+                FireSound.Play();
+            }
+            CancelInvoke("StopFireFX");
+            Invoke("StopFireFX", TimeFire);
+        }
+
+        void StopFireFX()
+        {
+            FireFxBoolActive = false;
+            FireFX.SetActive(false);
+            AudioSource FireSound = FireFX.GetComponent<AudioSource>();
+            if (FireSound != null)
+            {
+                FireSound.Stop();
+            }
+        }
+
         //بدء العد التنازلي للمباراة عند كل اللاعبين
         [PunRPC]
         void startcounttt(bool IsStart)

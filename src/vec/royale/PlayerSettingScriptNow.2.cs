@@ -266,7 +266,7 @@ namespace vec.royale
                                             }
                                         }
                                     }
-                                    p.GetComponent<PhotonView>().RPC("TakeDamage", PhotonTargets.AllBuffered, damagee, angle);
+                                    p.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
                                     Debug.Log("this is Enemy!!!");
                                 }
 									else if (p.transform.tag != this.tag)
@@ -310,7 +310,7 @@ namespace vec.royale
                                             }
                                         }
                                     }
-                                    p.GetComponent<PhotonView>().RPC("TakeDamage", PhotonTargets.AllBuffered, damagee, angle);
+                                    p.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
                                     Debug.Log("this is Enemy!!!");
                                 }
                             }
@@ -460,7 +460,7 @@ namespace vec.royale
                                                 }
                                             }
                                         }
-                                        p.GetComponent<PhotonView>().RPC("TakeDamage", PhotonTargets.AllBuffered, damagee, angle);
+                                        p.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
                                         Debug.Log("this is Enemy!!!");
                                     }
 									else if (p.transform.tag != this.tag)
@@ -505,7 +505,7 @@ namespace vec.royale
                                                 }
                                             }
                                         }
-                                        p.GetComponent<PhotonView>().RPC("TakeDamage", PhotonTargets.AllBuffered, damagee, angle);
+                                        p.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
                                         Debug.Log("this is Enemy!!!");
                                     }
                                 }
@@ -784,7 +784,7 @@ namespace vec.royale
                                                 }
                                             }
                                         }
-                                        p.GetComponent<PhotonView>().RPC("TakeDamage", PhotonTargets.AllBuffered, damagee, angle);
+                                        p.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
                                         Debug.Log("this is Enemy!!!");
                                     }
 									else if (p.transform.tag != this.tag)
@@ -828,7 +828,7 @@ namespace vec.royale
                                                 }
                                             }
                                         }
-                                        p.GetComponent<PhotonView>().RPC("TakeDamage", PhotonTargets.AllBuffered, damagee, angle);
+                                        p.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
                                         Debug.Log("this is Enemy!!!");
                                     }
                                 }
@@ -1066,7 +1066,7 @@ namespace vec.royale
                                                 }
                                             }
                                         }
-                                        p.GetComponent<PhotonView>().RPC("TakeDamage", PhotonTargets.AllBuffered, damagee, angle);
+                                        p.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
                                         Debug.Log("this is Enemy!!!");
                                     }
 									else if (p.transform.tag != this.tag)
@@ -1111,7 +1111,7 @@ namespace vec.royale
                                                 }
                                             }
                                         }
-                                        p.GetComponent<PhotonView>().RPC("TakeDamage", PhotonTargets.AllBuffered, damagee, angle);
+                                        p.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
                                         Debug.Log("this is Enemy!!!");
                                     }
                                 }
@@ -1363,7 +1363,7 @@ namespace vec.royale
                                                 }
                                             }
                                         }
-                                        p.GetComponent<PhotonView>().RPC("TakeDamage", PhotonTargets.AllBuffered, damagee, angle);
+                                        p.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
                                         Debug.Log("this is Enemy!!!");
                                     }
 									else if (p.transform.tag != this.tag)
@@ -1407,7 +1407,7 @@ namespace vec.royale
                                                 }
                                             }
                                         }
-                                        p.GetComponent<PhotonView>().RPC("TakeDamage", PhotonTargets.AllBuffered, damagee, angle);
+                                        p.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
                                         Debug.Log("this is Enemy!!!");
                                     }
                                 }
@@ -1643,7 +1643,7 @@ namespace vec.royale
                                                 }
                                             }
                                         }
-                                        p.GetComponent<PhotonView>().RPC("TakeDamage", PhotonTargets.AllBuffered, damagee, angle);
+                                        p.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
                                         Debug.Log("this is Enemy!!!");
                                     }
 									else if (p.transform.tag != this.tag)
@@ -1688,7 +1688,7 @@ namespace vec.royale
                                                 }
                                             }
                                         }
-                                        p.GetComponent<PhotonView>().RPC("TakeDamage", PhotonTargets.AllBuffered, damagee, angle);
+                                        p.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
                                         Debug.Log("this is Enemy!!!");
                                     }
                                 }
@@ -1818,7 +1818,7 @@ namespace vec.royale
                                             }
                                         }
                                     }
-                                    p.GetComponent<PhotonView>().RPC("TakeDamage", PhotonTargets.AllBuffered, damagee, angle);
+                                    p.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
                                     Debug.Log("this is Enemy!!!");
                                 }
 								else if (p.transform.tag != this.tag)
@@ -1863,7 +1863,7 @@ namespace vec.royale
                                             }
                                         }
                                     }
-                                    p.GetComponent<PhotonView>().RPC("TakeDamage", PhotonTargets.AllBuffered, damagee, angle);
+                                    p.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
                                     Debug.Log("this is Enemy!!!");
                                 }
                             }

@@ -252,6 +252,8 @@ namespace vec.royale
         public GameObject Helmet1;
         public GameObject Helmet2;
         public GameObject Helmet3;
+        public GameObject[] BagModels;
+        public GameObject[] HelmetModels;
         public GameObject Scope3;
         public GameObject Scope6;
         public GameObject Medice;

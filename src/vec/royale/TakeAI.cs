@@ -30,7 +30,7 @@ namespace vec.royale
 
         void CheckDeath()
         {
-            if (Health <= 0 && IsDead == false)
+            if (Health <= -0.5f && IsDead == false)
             {
                 IsDead = true;
                 Debug.Log("Bot dead: " + name);

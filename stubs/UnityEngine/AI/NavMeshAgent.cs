@@ -34,8 +34,9 @@ namespace UnityEngine.AI
         {
             if (!pathSet || isStopped) return;
             Vector3 position = transform.position;
-            if (Vector3.Distance(position, target) <= stoppingDistance) return;
-            Vector3 next = Vector3.MoveTowards(position, target, speed * dt);
+            Vector3 onMesh = new Vector3(target.x, position.y, target.z); // the navmesh is the flat ground the agent stands on
+            if (Vector3.Distance(position, onMesh) <= stoppingDistance) return;
+            Vector3 next = Vector3.MoveTowards(position, onMesh, speed * dt);
             Vector3 flat = new Vector3(next.x - position.x, 0f, next.z - position.z);
             if (flat.sqrMagnitude > 1E-8f) transform.rotation = Quaternion.LookRotation(flat);
             transform.position = next;
