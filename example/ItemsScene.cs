@@ -50,7 +50,7 @@ namespace Example
             grenade.AddComponent<Rigidbody>();
             GrendleScropt blast = grenade.AddComponent<GrendleScropt>();
             blast.expoo = grenade.AddComponent<AudioSource>();
-            blast.ExpoEffect = Unseen("ExpoEffect", grenade);
+            blast.ExpoEffect = PropsScene.Placeholder("ExpoEffect", grenade);
             Host.Prefab(grenade);
 
             foreach (PlayerSettingScriptNow player in new[] { scene.Me, scene.Other })
@@ -77,7 +77,7 @@ namespace Example
             ExplosionRocketRPG missile = rocket.AddComponent<ExplosionRocketRPG>();
             missile.MissleEffect = Blank("MissleEffect", rocket).AddComponent<AudioSource>();
             missile.MissleExp = Blank("MissleExp", rocket).AddComponent<AudioSource>();
-            missile.ExpEffetpar = Unseen("ExpEffetpar", rocket);
+            missile.ExpEffetpar = PropsScene.Placeholder("ExpEffetpar", rocket);
             missile.FireEfeectRocket = Blank("FireEfeectRocket", rocket);
             UnityEngine.Object.FindObjectOfType<FxMandid>().RocketRPG = Host.Prefab(rocket);
 
@@ -168,7 +168,7 @@ namespace Example
                 GameObject crate = new GameObject(name);
                 crate.AddComponent<BoxCollider>().size = new Vector3(2, 2, 2);
                 DamProp prop = crate.AddComponent<DamProp>();
-                prop.Expotion = Unseen("Expotion", crate);
+                prop.Expotion = PropsScene.Placeholder("Expotion", crate);
                 return prop;
             }
             string Loot(Vector3 near)
@@ -319,8 +319,8 @@ namespace Example
             {
                 model.SetActive(false);
             }
-            player.BagModels = new[] { Unseen("Bag1Model", player.gameObject), Unseen("Bag2Model", player.gameObject), Unseen("Bag3Model", player.gameObject) };
-            player.HelmetModels = new[] { Unseen("Helmet1Model", player.gameObject), Unseen("Helmet2Model", player.gameObject), Unseen("Helmet3Model", player.gameObject) };
+            player.BagModels = new[] { PropsScene.Placeholder("Bag1Model", player.gameObject), PropsScene.Placeholder("Bag2Model", player.gameObject), PropsScene.Placeholder("Bag3Model", player.gameObject) };
+            player.HelmetModels = new[] { PropsScene.Placeholder("Helmet1Model", player.gameObject), PropsScene.Placeholder("Helmet2Model", player.gameObject), PropsScene.Placeholder("Helmet3Model", player.gameObject) };
             player.FireFX.AddComponent<AudioSource>();
             player.FireFX.SetActive(false);
         }
@@ -332,7 +332,7 @@ namespace Example
             BoxCollider zone = item.AddComponent<BoxCollider>();
             zone.isTrigger = true;
             zone.size = new Vector3(1.5f, 1.5f, 1.5f);
-            item.AddComponent<LightItem>().LightObject = Unseen("Light", item);
+            item.AddComponent<LightItem>().LightObject = PropsScene.Placeholder("Light", item);
             return Host.Prefab(item);
         }
 
@@ -345,16 +345,8 @@ namespace Example
             zone.isTrigger = true;
             zone.center = new Vector3(0, 1, 0);
             zone.size = new Vector3(3, 2, 3);
-            box.AddComponent<LightItem>().LightObject = Unseen("Light", box);
+            box.AddComponent<LightItem>().LightObject = PropsScene.Placeholder("Light", box);
             box.SetActive(false);
-        }
-
-        // A model or effect the scene holds, hidden until the game shows it (missing art).
-        static GameObject Unseen(string name, GameObject parent)
-        {
-            GameObject part = Blank(name, parent);
-            part.SetActive(false);
-            return part;
         }
     }
 }

@@ -21,17 +21,17 @@ namespace Example
         static partial void AddProps(MatchScene scene)
         {
             scene.Tree = Prop("Tree1", new Vector3(1640, 0, 7297), new Vector3(1, 8, 1)).AddComponent<DamageTree>();
-            scene.Tree.Expotion = Effect("Expotion", scene.Tree.gameObject);
+            scene.Tree.Expotion = PropsScene.Placeholder("Expotion", scene.Tree.gameObject);
             scene.Crate = Prop("Crate1", new Vector3(1650, 0, 7297), new Vector3(2, 4, 2)).AddComponent<DamProp>();
-            scene.Crate.Expotion = Effect("Expotion", scene.Crate.gameObject);
+            scene.Crate.Expotion = PropsScene.Placeholder("Expotion", scene.Crate.gameObject);
             DamageTree tree2 = Prop("Tree2", new Vector3(1645, 0, 7290), new Vector3(1, 8, 1)).AddComponent<DamageTree>();
-            tree2.Expotion = Effect("Expotion", tree2.gameObject);
+            tree2.Expotion = PropsScene.Placeholder("Expotion", tree2.gameObject);
 
             GameObject house = new GameObject("HouseWall1");
             house.transform.position = new Vector3(1660, 0, 7297);
             scene.HouseWall = house.AddComponent<DamMasPropTw>();
-            scene.HouseWall.Expotion = Effect("Expotion", house);
-            scene.HouseWall.Expotion2 = Effect("Expotion2", house);
+            scene.HouseWall.Expotion = PropsScene.Placeholder("Expotion", house);
+            scene.HouseWall.Expotion2 = PropsScene.Placeholder("Expotion2", house);
             GameObject part = Prop("HouseWallPart1", house.transform.position, new Vector3(4, 5, 0.5f));
             part.transform.SetParent(house.transform);
             part.AddComponent<DamagePropTwo>().Master = house;
@@ -66,7 +66,7 @@ namespace Example
                 player.ArrowFriends = arrow;
                 // The hand the axe and the fists swing from, at chest height.
                 player.ShootByHandObject.transform.localPosition = new Vector3(0, 2, 0);
-                player.WoodEffetcPick.GetComponent<EffectPickScript>().Effect = Effect("Effect", player.WoodEffetcPick);
+                player.WoodEffetcPick.GetComponent<EffectPickScript>().Effect = PropsScene.Placeholder("Effect", player.WoodEffetcPick);
                 DoorStateUI panel = player.DoorStateUI.AddComponent<DoorStateUI>();
                 panel.Player = player.gameObject;
                 panel.ThisObject = player.DoorStateUI;
@@ -105,7 +105,7 @@ namespace Example
         static GameObject Cover(string name, Vector3[] centers, Vector3[] sizes)
         {
             GameObject cover = new GameObject(name);
-            cover.AddComponent<MasterWallScript>().Expotion = Effect("Expotion", cover);
+            cover.AddComponent<MasterWallScript>().Expotion = PropsScene.Placeholder("Expotion", cover);
             for (int i = 0; i < centers.Length; i++)
             {
                 GameObject piece = Blank(name + "Piece" + (i + 1), cover);
@@ -125,14 +125,6 @@ namespace Example
             return Host.Prefab(label);
         }
 
-        // An effect or model the scene holds, hidden until the game shows it (missing art).
-        static GameObject Effect(string name, GameObject parent)
-        {
-            GameObject effect = Blank(name, parent);
-            effect.SetActive(false);
-            return effect;
-        }
-
         // An RPG rocket in flight as FxMandid's FireRPG leaves it: it explodes on the first thing it hits after 0.25 s.
         public static ExplosionRocketRPG Rocket(Vector3 at, Vector3 velocity)
         {
@@ -147,7 +139,7 @@ namespace Example
             missile.MissleEffect = rocket.AddComponent<AudioSource>();
             missile.MissleEffect.Play();
             missile.MissleExp = Blank("MissleExp", rocket).AddComponent<AudioSource>();
-            missile.ExpEffetpar = Effect("ExpEffetpar", rocket);
+            missile.ExpEffetpar = PropsScene.Placeholder("ExpEffetpar", rocket);
             missile.FireEfeectRocket = Blank("FireEfeectRocket", rocket);
             return missile;
         }

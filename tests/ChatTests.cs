@@ -17,13 +17,19 @@ namespace Tests
             Host.Reset();
             PlayerPrefs.DeleteAll();
             PhotonServer.Reset();
+            int port = FreePort();
+            server = new GameWebServer(port);
+            server.Start();
+            Environment.SetEnvironmentVariable("ROYALE_WEB", "http://127.0.0.1:" + port);
+        }
+
+        public static int FreePort()
+        {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            server = new GameWebServer(port);
-            server.Start();
-            Environment.SetEnvironmentVariable("ROYALE_WEB", "http://127.0.0.1:" + port);
+            return port;
         }
 
         public void Dispose()

@@ -1,10 +1,9 @@
 using System;
-using System.Net;
-using System.Net.Sockets;
 using Example;
 using UnityEngine;
 using vec.royale;
 using Xunit;
+using static Tests.MatchStartTests;
 
 namespace Tests
 {
@@ -32,15 +31,9 @@ namespace Tests
             scene.Other.tag = "Squad1";
         }
 
-        static void RunUntil(Func<bool> done, float maxSeconds)
-        {
-            MatchStartTests.RunUntil(done, maxSeconds);
-        }
-
         void Land()
         {
-            RunUntil(() => scene.Me.IjumpedAndImInAir, 200);
-            RunUntil(() => !scene.Me.IjumpedAndImInAir, 200);
+            MatchStartTests.Land(scene);
         }
 
         // Picks up an AKM with a full magazine and takes it in hand.
@@ -287,7 +280,7 @@ namespace Tests
         [Fact]
         public void F10_the_win_is_saved_in_the_stats_and_uploaded()
         {
-            WebServer.GameWebServer server = new WebServer.GameWebServer(FreePort());
+            WebServer.GameWebServer server = new WebServer.GameWebServer(ChatTests.FreePort());
             server.Start();
             Environment.SetEnvironmentVariable("ROYALE_WEB", "http://127.0.0.1:" + server.Port);
             try
@@ -332,15 +325,6 @@ namespace Tests
             Assert.True(scene.Me.ExitPanal.activeSelf);
             scene.Me.LeaveRoomButton();
             Assert.False(PhotonNetwork.inRoom);
-        }
-
-        static int FreePort()
-        {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
         }
     }
 }

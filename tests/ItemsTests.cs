@@ -25,8 +25,7 @@ namespace Tests
 
         void Land(float andWait)
         {
-            MatchStartTests.RunUntil(() => me.IjumpedAndImInAir, 160);
-            MatchStartTests.RunUntil(() => !me.IjumpedAndImInAir, 120);
+            MatchStartTests.Land(scene);
             Host.Run(andWait, 0.05f);
         }
 

@@ -34,9 +34,15 @@ namespace Tests
 
         void Land()
         {
-            Board();
-            RunUntil(() => scene.Me.IjumpedAndImInAir, 120);
-            RunUntil(() => !scene.Me.IjumpedAndImInAir, 120);
+            Land(scene);
+        }
+
+        // Boards the plane, rides to the automatic jump and glides down to the ground.
+        public static void Land(MatchScene match)
+        {
+            RunUntil(() => match.Me.IminPlane, 30);
+            RunUntil(() => match.Me.IjumpedAndImInAir, 120);
+            RunUntil(() => !match.Me.IjumpedAndImInAir, 120);
         }
 
         [Fact]

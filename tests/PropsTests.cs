@@ -4,6 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using vec.royale;
 using Xunit;
+using static Tests.MatchStartTests;
 
 namespace Tests
 {
@@ -19,16 +20,9 @@ namespace Tests
             scene = MatchScene.Build();
         }
 
-        static void RunUntil(Func<bool> done, float maxSeconds)
-        {
-            MatchStartTests.RunUntil(done, maxSeconds);
-        }
-
         void Land()
         {
-            RunUntil(() => scene.Me.IminPlane, 30);
-            RunUntil(() => scene.Me.IjumpedAndImInAir, 120);
-            RunUntil(() => !scene.Me.IjumpedAndImInAir, 120);
+            MatchStartTests.Land(scene);
         }
 
         // Walks up to the prop and faces it (the props stand 3 units south of the path).

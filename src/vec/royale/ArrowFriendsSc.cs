@@ -1,23 +1,7 @@
-using UnityEngine;
-using UnityEngine.UI;
-
 namespace vec.royale
 {
-    public class ArrowFriendsSc : MonoBehaviour
+    // The arrow above a teammate shows the same number as its label.
+    public class ArrowFriendsSc : TextWor
     {
-        public Text NumberText;
-
-        public void WhatNumberwant(string number)
-        {
-            if (number == "none")
-            {
-                NumberText.enabled = false;
-            }
-            else
-            {
-                NumberText.text = number.Replace("player", "");
-                NumberText.enabled = true;
-            }
-        }
     }
 }
