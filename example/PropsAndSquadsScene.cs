@@ -146,6 +146,9 @@ namespace Example
 
         // A map-2 slasher bot (team null): NavPathForMap2Slashers walking with its NavMeshAgent; or a standing target of
         // the team given. FxDamage2 marks both as targets.
+        // A seed for which the two slashers of PlayProps take opposite teams.
+        public const int SlasherSeed = 4;
+
         public static GameObject Slasher(string name, Vector3 at, string team)
         {
             GameObject bot = new GameObject(name);
@@ -269,13 +272,23 @@ namespace Example
             Console.WriteLine("grenade beside the bot: bot " + (scene.Bot == null ? "dead" : "health " + scene.Bot.Health.ToString("0.00")) + ", crate " + (grenade.Crate == null ? "broken" : "stands")
                 + ", wall " + (grenade.Wall == null ? "broken" : "stands") + ", the crate 30 away " + (grenade.FarCrate == null ? "broken" : "stands"));
 
+            UnityEngine.Random.InitState(SlasherSeed);
             NavPathForMap2Slashers slasher = Slasher("Slasher", new Vector3(-215, 0, 0), null).GetComponent<NavPathForMap2Slashers>();
-            Slasher("Team1Target", new Vector3(-214, 0, 115), "Team1");
+            NavPathForMap2Slashers enemy = Slasher("Slasher2", new Vector3(-214, 0, 115), null).GetComponent<NavPathForMap2Slashers>();
             Slasher("Team2Target", new Vector3(-215, 0, -60), "Team2");
             Host.Run(5f, 0.05f);
-            Console.WriteLine("slasher bot in " + slasher.tag + ", at its team's spawn " + slasher.transform.position);
-            Host.Run(40f, 0.05f);
-            Console.WriteLine("slasher bot at " + slasher.transform.position + ", shots " + Host.Log.FindAll(l => l.StartsWith("Iam AI And i Shoot")).Count);
+            Console.WriteLine("slasher bots in " + slasher.tag + " and " + enemy.tag + ", at their teams' spawns " + slasher.transform.position + " " + enemy.transform.position);
+            for (int second = 0; second < 120 && !Host.Log.Contains("I dead :("); second++)
+            {
+                float[] before = { slasher.Health, enemy.Health };
+                Host.Run(1f, 0.05f);
+                if (before[0] != slasher.Health || before[1] != enemy.Health)
+                {
+                    Console.WriteLine("[" + second + " s] slasher health " + slasher.Health.ToString("0.0") + ", Slasher2 health " + enemy.Health.ToString("0.0"));
+                }
+            }
+            Console.WriteLine("slasher bot at " + slasher.transform.position + ", shots " + Host.Log.FindAll(l => l.StartsWith("Iam AI And i Shoot")).Count
+                + ", " + (Host.Log.Contains("I dead :(") ? "I dead :(" : "no slasher dead"));
         }
 
         static void StandBefore(PlayerSettingScriptNow player, Transform prop)

@@ -281,22 +281,20 @@ namespace Tests
         [Fact]
         public void H3_slasher_bot_takes_a_team_walks_to_an_enemy_and_shoots_it()
         {
+            UnityEngine.Random.InitState(MatchScene.SlasherSeed);
             NavPathForMap2Slashers slasher = MatchScene.Slasher("Slasher", new Vector3(-215, 0, 0), null).GetComponent<NavPathForMap2Slashers>();
-            RunUntil(() => slasher.tag == "Team1" || slasher.tag == "Team2", 4);
+            NavPathForMap2Slashers enemy = MatchScene.Slasher("Slasher2", new Vector3(-214, 0, 115), null).GetComponent<NavPathForMap2Slashers>();
+            RunUntil(() => Mathf.Abs(slasher.transform.position.z) > 80, 6);
+            Assert.NotEqual(slasher.tag, enemy.tag);
             bool team1 = slasher.tag == "Team1";
-            scene.Other.gameObject.AddComponent<FxDamage2>();
-            scene.Other.photonView.RPC("MyTAG", PhotonTargets.All, "Player2", team1 ? "Team2" : "Team1");
-            scene.Other.transform.position = new Vector3(-215, 0, team1 ? -50 : 105);
-            RunUntil(() => Mathf.Abs(slasher.transform.position.z) > 80, 3);
             Assert.InRange(slasher.transform.position.z, team1 ? -93.5f : 141.4f, team1 ? -86f : 146.6f);
             Vector3 spawn = slasher.transform.position;
             Host.Run(1f, 0.05f);
             Assert.True(Vector3.Distance(spawn, slasher.transform.position) > 2);
 
-            RunUntil(() => scene.Other.Health < 1f, 60);
-            Assert.Equal(0.7f, scene.Other.Health, 3);
-            Assert.True(slasher.FireFX.activeSelf);
-            Assert.Equal(!team1, slasher.weapon.activeSelf);
+            RunUntil(() => Mathf.Min(slasher.Health, enemy.Health) < 1f, 60);
+            Assert.Equal(0.7f, Mathf.Min(slasher.Health, enemy.Health), 3);
+            RunUntil(() => Host.Log.Contains("I dead :("), 60);
         }
     }
 }

@@ -335,6 +335,12 @@ namespace vec.royale
             }
         }
 
+        [PunRPC]
+        public void TakeDamagee(float damage, float angle)
+        {
+            Health -= damage;
+        }
+
         public void OnPhotonSerializeView(PhotonStream stream, PhotonMessageInfo info)
         {
             if (stream.isWriting)
