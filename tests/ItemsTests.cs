@@ -187,6 +187,21 @@ namespace Tests
         }
 
         [Fact]
+        public void B8_grenade_held_past_its_fuse_is_thrown_by_itself_and_the_next_one_still_throws()
+        {
+            PickUp(me.SpawnGrendle);
+            Assert.Equal("2", me.GrendleCounterText.text);
+            me.GrendChoose();
+            Hold(me.Grendlejoystick, 5.2f);
+            Assert.Single(UnityEngine.Object.FindObjectsOfType<GrendleScropt>());
+            Assert.Equal("1", me.GrendleCounterText.text);
+            Hold(me.Grendlejoystick, 1f);
+            Host.Run(0.6f, 0.05f);
+            Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<GrendleScropt>().Length);
+            Assert.False(me.ImageGrendle.activeSelf);
+        }
+
+        [Fact]
         public void B9_rpg_button_fires_a_rocket_that_explodes_on_the_target()
         {
             PickUp(me.SpawnRPG);

@@ -132,19 +132,10 @@ namespace vec.royale
                     #region ModesPlayerr
                     ModesPlayer("NoGrendle");
                     #endregion
-                    GrendleCounter--;
-                    if (GrendleCounter < 1)
-                    {
-                        ImageGrendle.SetActive(false);
-                        GrendleCounter = 0;
-                        GrendleCounterText.text = "";
-                    }
-                    else
-                    {
-                        GrendleCounterText.text = GrendleCounter + "";
-                    }
+                    CountGrendle();
                 }
                 IsFiring6 = false;
+                dontGrendle = false;
 
             }
             if (IsFiring6)
@@ -177,6 +168,7 @@ namespace vec.royale
                     this.GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("GrendleStart", PhotonTargets.All, new object[]{
                                     trax,tray,traz,transAngel,cameraAngel,0f
                                       });
+                    CountGrendle();
                     LineForGrendle.SetActive(false);
                     animator.SetBool("Throw Grenade", false);
                     if (IsStanding)

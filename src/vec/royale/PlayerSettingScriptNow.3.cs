@@ -461,6 +461,21 @@ namespace vec.royale
             }
         }
 
+        private void CountGrendle()
+        {
+            GrendleCounter--;
+            if (GrendleCounter < 1)
+            {
+                ImageGrendle.SetActive(false);
+                GrendleCounter = 0;
+                GrendleCounterText.text = "";
+            }
+            else
+            {
+                GrendleCounterText.text = GrendleCounter + "";
+            }
+        }
+
         private void WoodEffectPickk()
         {
             WoodEffetcPick.GetComponent<EffectPickScript>().GoEffect();
