@@ -272,7 +272,9 @@ namespace Example
                 WalkTo(box.position);
                 Console.WriteLine("walked to " + name + ": panel \"" + me.WeaponBoxUIText.text + " / " + me.WeaponBoxUITextType.text + "\"");
                 me.WeaponBoxUI.GetComponent<WeaponBoxUI>().ButtonBoxPressed();
-                Console.WriteLine("opened " + name + " (" + box.GetComponent<LightItem>().IsBoxOpened + "), loot:" + Loot(box.position));
+                Console.WriteLine("opened " + name + ", loot:" + Loot(box.position));
+                WalkTo(box.position);
+                Console.WriteLine("walked back to " + name + ": panel shown " + me.WeaponBoxUI.activeSelf);
             }
 
             Take("Scope6_A");

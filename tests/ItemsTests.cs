@@ -267,9 +267,13 @@ namespace Tests
             GameObject box = WalkOver("WeaponBox1");
             Assert.True(me.WeaponBoxUI.activeSelf && me.WeaponBoxUITextType.text == "Weapons Box");
             me.WeaponBoxUI.GetComponent<WeaponBoxUI>().ButtonBoxPressed();
-            Assert.True(box.GetComponent<LightItem>().IsBoxOpened && !me.WeaponBoxUI.activeSelf);
+            Assert.False(me.WeaponBoxUI.activeSelf);
             string[] weapons = me.WeaponNowList.Concat(new[] { "RPG", "Grenade" }).ToArray();
             Assert.Single(UnityEngine.Object.FindObjectsOfType<LightItem>(), item => weapons.Contains(item.tag) && Vector3.Distance(item.transform.position, box.transform.position) < 6);
+            me.transform.position += new Vector3(0, 0, 8);
+            Host.Step(0.05f);
+            WalkOver("WeaponBox1");
+            Assert.False(me.WeaponBoxUI.activeSelf);
         }
 
         [Fact]

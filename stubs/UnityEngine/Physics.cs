@@ -267,7 +267,8 @@ namespace UnityEngine
             }
             foreach (KeyValuePair<long, Collider[]> pair in triggerContacts)
             {
-                if (!triggers.ContainsKey(pair.Key)) SendPair("OnTriggerExit", pair.Value[0], pair.Value[1], false);
+                // As in Unity, a collider destroyed or switched off inside a trigger sends no exit.
+                if (!triggers.ContainsKey(pair.Key) && all.Contains(pair.Value[0]) && all.Contains(pair.Value[1])) SendPair("OnTriggerExit", pair.Value[0], pair.Value[1], false);
             }
             foreach (KeyValuePair<long, Collider[]> pair in collisions)
             {

@@ -5,7 +5,6 @@ namespace vec.royale
     public class LightItem : MonoBehaviour
     {
         public GameObject LightObject;
-        public bool IsBoxOpened;
 
         public void DoLight()
         {
@@ -14,7 +13,7 @@ namespace vec.royale
 
         public void OpenBox()
         {
-            IsBoxOpened = true;
+            GetComponent<Collider>().enabled = false;
             Debug.Log("Box opened: " + name);
         }
     }

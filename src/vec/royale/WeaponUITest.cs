@@ -25,6 +25,7 @@ namespace vec.royale
                 return;
             }
             PlayerSettingScriptNow.LocalPlayerInstance.GetComponent<PlayerSettingScriptNow>().TakeWeapon(whattag, whatnameobject);
+            Destroy(gameObject);
         }
     }
 }
