@@ -97,14 +97,19 @@ namespace Example
             me.TakeWeapon("AKM", "AKM1");
             me.Gshdh_Bullets[1] = 30;
             me.ButtonMenuPressed1();
-            Console.WriteLine("Player1 holds an AKM and shoots the bot:");
-            for (int shot = 0; shot < 4; shot++)
+            Console.WriteLine("Player1 holds an AKM and shoots the bot, then a second bot the master adds:");
+            foreach (TakeAI first in new[] { scene.Bot, null })
             {
-                Shoot(scene.Bot.transform, "the bot", 10);
+                TakeAI bot = first ?? PhotonNetwork.InstantiateSceneObject("PlayerNotReal", new Vector3(1730, 0, 7300), Quaternion.identity, 0, null).GetComponent<TakeAI>();
+                Host.Step(0.05f);
+                for (int shot = 0; shot < 4; shot++)
+                {
+                    Shoot(bot.transform, bot.name, 10);
+                }
+                RunUntil(() => bot == null, 3);
+                Host.Run(2f, 0.05f);
+                Console.WriteLine("  bot gone " + (bot == null) + ", " + me.KilledText.text);
             }
-            RunUntil(() => scene.Bot == null, 3);
-            Host.Run(2f, 0.05f);
-            Console.WriteLine("  bot gone " + (scene.Bot == null) + ", " + me.KilledText.text);
 
             Console.WriteLine("Player1 shoots Player2:");
             for (int shot = 0; shot < 4; shot++)

@@ -113,19 +113,25 @@ namespace Tests
         }
 
         [Fact]
-        public void D1_the_bot_is_knocked_then_killed_and_the_kill_counts()
+        public void D1_each_bot_is_knocked_then_killed_and_each_kill_counts()
         {
             Land();
             Arm();
-            for (int shot = 0; shot < 3; shot++)
+            TakeAI second = PhotonNetwork.InstantiateSceneObject("PlayerNotReal", new Vector3(1730, 0, 7300), Quaternion.identity, 0, null).GetComponent<TakeAI>();
+            Host.Step(0.05f);
+            foreach (TakeAI bot in new[] { scene.Bot, second })
             {
-                Shoot(scene.Bot.transform);
+                string name = bot.name;
+                for (int shot = 0; shot < 3; shot++)
+                {
+                    Shoot(bot.transform);
+                }
+                Assert.Equal(-0.2f, bot.Health, 3);
+                Assert.Equal("YOU<color=#FF5656FF> KNOCK DOWN </color>" + name, scene.Me.TextElitmedKnockDown.text);
+                Shoot(bot.transform);
+                RunUntil(() => bot == null, 3);
             }
-            Assert.Equal(-0.2f, scene.Bot.Health, 3);
-            Assert.Equal("YOU<color=#FF5656FF> KNOCK DOWN </color>PlayerNotReal(Clone)", scene.Me.TextElitmedKnockDown.text);
-            Shoot(scene.Bot.transform);
-            RunUntil(() => scene.Bot == null, 3);
-            Assert.Equal("KILLED  1", scene.Me.KilledText.text);
+            Assert.Equal("KILLED  2", scene.Me.KilledText.text);
         }
 
         [Fact]

@@ -7,25 +7,23 @@ namespace vec.royale
         public float Health = 1f;
         bool IsDead;
 
+        // Every client names the bot alike, after its PhotonView, so kills and the kill feed tell bots apart.
+        void Start()
+        {
+            name = "Bot" + GetComponent<PhotonView>().viewID;
+        }
+
         [PunRPC]
         public void TakeDamageAI(float damage)
         {
-            if (PhotonNetwork.isMasterClient)
-            {
-                Health -= damage;
-                Debug.Log("i am Ai And I Taked Damage :(");
-                CheckDeath();
-            }
+            Health -= damage;
+            Debug.Log("i am Ai And I Taked Damage :(");
+            CheckDeath();
         }
 
         public void RpgOrGrendleDamage(float damage, float dir)
         {
-            if (PhotonNetwork.isMasterClient)
-            {
-                Health -= damage;
-                Debug.Log("i am Ai And I Taked Damage :(");
-                CheckDeath();
-            }
+            TakeDamageAI(damage);
         }
 
         void CheckDeath()
