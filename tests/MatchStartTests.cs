@@ -73,13 +73,14 @@ namespace Tests
         }
 
         [Fact]
-        public void F2_countdown_waits_while_the_player_is_alone_in_the_room()
+        public void F2_countdown_waits_until_the_set_number_of_players_is_in_the_room()
         {
             Host.Reset();
-            MatchScene alone = MatchScene.Build("Player1", null);
+            PlayerPrefs.SetInt("count_players_to_start_game", 3);
+            MatchScene two = MatchScene.Build();
             Host.Run(5f, 0.05f);
-            Assert.Equal("Waiting Players", alone.Me.countdown.text);
-            Assert.False(alone.Me.IsStartGame);
+            Assert.Equal("Waiting Players", two.Me.countdown.text);
+            Assert.False(two.Me.IsStartGame);
         }
 
         [Fact]

@@ -617,7 +617,7 @@ namespace vec.royale
 
                 }
 
-                if (PhotonNetwork.isMasterClient)
+                if (PhotonNetwork.isMasterClient && photonView.isMine)
                 {
                     InvokeRepeating("CheckStartCount", 0f, 1f);
                 }
