@@ -195,6 +195,14 @@ namespace Tests
         }
 
         [Fact]
+        public void G1_player_picks_a_squad_when_the_friend_has_left()
+        {
+            PlayerPrefs.SetString("IWantJoinFriend", "Omar");
+            RunUntil(() => scene.Me.TextElitmedKnockDown.text == "FRIEND HAS<color=#FF5656FF> EXIT </color>BATTLE", 6);
+            RunUntil(() => scene.Me.tag == "Squad1", 6);
+        }
+
+        [Fact]
         public void G2_team_id_and_squad_tag_reach_every_client_and_the_stream_carries_them_until_landing()
         {
             ManagGame.teamwhere = 2;

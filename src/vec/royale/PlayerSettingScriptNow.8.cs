@@ -704,6 +704,7 @@ namespace vec.royale
                 TextElitmedKnockDown.text = "FRIEND HAS<color=#FF5656FF> EXIT </color>BATTLE";
                 ElitmedKnockDown.SetActive(true);
                 Invoke("StopKnoDown", 3f);
+                Invoke("StartFindTeam", 2f);
 
             }
 
