@@ -44,15 +44,16 @@ namespace Example
             GameObject loading = new GameObject("LoadingManager");
             loading.tag = "LoadingManage";
             scene.Loading = loading.AddComponent<LoadingManager>();
-            scene.Loading.LoadingPanel = PropsScene.Placeholder("LoadingPanel", loading);
+            scene.Loading.LoadingPanel = PropsScene.Placeholder("CanvasBackgroundsLoading", loading);
             UnityEngine.Object.DontDestroyOnLoad(loading);
             return scene;
         }
 
-        // Scene index 2, the match a friend's room leads to.
+        // Scene index 2, the match a friend's room leads to; the friend's client streams its squad tag to the player who joins.
         static void LoadMatch()
         {
-            MatchScene.Build(PlayerPrefs.GetString("PlayerName", "Player9563"), null);
+            MatchScene match = MatchScene.Build(PlayerPrefs.GetString("PlayerName", "Player9563"), null);
+            match.Other.OnPhotonSerializeView(new PhotonStream(false, new object[] { true, "Squad1", false }), new PhotonMessageInfo());
         }
 
         // The friends panel after the server has Omar in a listed room, Lina in the lobby, Ali in a match (room not listed)
@@ -60,7 +61,7 @@ namespace Example
         public static FriendsScene BuildListed()
         {
             FriendsScene scene = Build();
-            PhotonServer.AddRoom("OmarRoom", 1);
+            PhotonServer.AddRoom("OmarRoom", "Omar");
             PhotonServer.SetFriendOnline("Omar", "OmarRoom");
             PhotonServer.SetFriendOnline("Lina", null);
             PhotonServer.SetFriendOnline("Ali", "AliMatch");
@@ -114,8 +115,10 @@ namespace Example
             scene.Rows()[0].JoinRoomFriend();
             Console.WriteLine("  IWantJoinFriend=" + PlayerPrefs.GetString("IWantJoinFriend") + ", ModeGame=" + PlayerPrefs.GetString("ModeGame")
                 + ", IwantJoinCustumRoom=" + PlayerPrefs.GetString("IwantJoinCustumRoom"));
-            Console.WriteLine("  loading panel shown: " + scene.Loading.LoadingPanel.activeSelf + ", scene 2 loaded: " + (GameObject.Find("MatchScene") != null)
-                + ", friends panel gone: " + (scene.Friends == null));
+            Console.WriteLine("  loading panel shown: " + scene.Loading.LoadingPanel.activeSelf + ", friends panel gone: " + (scene.Friends == null));
+            Host.Run(4.5f, 0.05f);
+            Console.WriteLine("  room " + PhotonNetwork.room.Name + ": " + string.Join(", ", (object[])PhotonNetwork.playerList) + " | loading panel gone: " + (scene.Loading.LoadingPanel == null));
+            Console.WriteLine("  squad: " + Host.Log.Find(line => line.StartsWith("I'm in Team: ")) + " | my tag " + PlayerSettingScriptNow.LocalPlayerInstance.tag);
         }
     }
 }

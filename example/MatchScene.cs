@@ -61,11 +61,14 @@ namespace Example
             MatchScene scene = new MatchScene();
             PlayerPrefs.SetInt("wait_time_to_start_game", 10);
             PhotonServer.Connect(myName);
-            PhotonServer.JoinOrCreateRoom(Room);
+            PhotonServer.JoinOrCreateRoom(PlayerPrefs.GetString("IwantJoinCustumRoom", Room));
             PhotonNetwork.player.SetTeam(PunTeams.Team.blue);
 
             new GameObject("GameManager").AddComponent<ManagGame>();
-            new GameObject("CanvasBackgroundsLoading");
+            if (GameObject.Find("CanvasBackgroundsLoading") == null)
+            {
+                new GameObject("CanvasBackgroundsLoading");
+            }
             new GameObject("Gedar");
             new GameObject("CharFakeFake");
             Tagged("FakePlayers", "FaPla");
@@ -103,9 +106,15 @@ namespace Example
             scene.AirPlane = Plane(scene);
             GameObject botPrefab = BotPrefab();
             PhotonServer.RegisterPrefab(botPrefab);
-            scene.Bot = PhotonNetwork.InstantiateSceneObject("PlayerNotReal", new Vector3(1720, 0, 7300), Quaternion.identity, 0, null).GetComponent<TakeAI>();
+            // In a friend's room the friend is the master client: the bot comes from its spawn.
+            scene.Bot = (PhotonNetwork.isMasterClient ? PhotonNetwork.InstantiateSceneObject("PlayerNotReal", new Vector3(1720, 0, 7300), Quaternion.identity, 0, null)
+                : UnityEngine.Object.Instantiate(botPrefab, new Vector3(1720, 0, 7300), Quaternion.identity)).GetComponent<TakeAI>();
 
             scene.Me = Player(PhotonNetwork.player, new Vector3(1700, 0, 7300));
+            foreach (PhotonPlayer friend in PhotonNetwork.otherPlayers)
+            {
+                scene.Other = Player(friend, new Vector3(1710, 0, 7300));
+            }
             if (otherName != null)
             {
                 PhotonPlayer other = PhotonServer.AddPlayer(otherName);

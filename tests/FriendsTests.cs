@@ -56,7 +56,7 @@ namespace Tests
         }
 
         [Fact]
-        public void K3_join_friend_room_sets_prefs_shows_loading_and_loads_level_2()
+        public void K3_join_friend_room_sets_prefs_shows_loading_and_lands_in_the_friends_room_and_squad()
         {
             FriendsScene scene = FriendsScene.BuildListed();
             scene.Rows()[1].JoinRoomFriend();
@@ -68,6 +68,12 @@ namespace Tests
             Assert.True(scene.Loading.LoadingPanel.activeSelf);
             Assert.NotNull(GameObject.Find("AirPlane"));
             Assert.True(scene.Friends == null);
+            Assert.Equal("OmarRoom", PhotonNetwork.room.Name);
+            Assert.Contains(PhotonNetwork.otherPlayers, player => player.NickName == "Omar");
+            Host.Run(4.5f, 0.05f);
+            Assert.True(scene.Loading.LoadingPanel == null);
+            Assert.Contains("I'm in Team: Squad1 With My Friend: Omar", Host.Log);
+            Assert.Equal("Squad1", PlayerSettingScriptNow.LocalPlayerInstance.tag);
         }
 
         [Fact]

@@ -87,10 +87,10 @@ public static class PhotonServer
 
     public static void SetFriendOffline(string userId) { online.Remove(userId); }
 
-    public static void AddRoom(string name, int playerCount)
+    public static void AddRoom(string name, params string[] nickNames)
     {
         Room listed = new Room(name);
-        for (int i = 0; i < playerCount; i++) listed.players.Add(new PhotonPlayer(false, ++listed.lastActorNumber, ""));
+        foreach (string nickName in nickNames) listed.players.Add(new PhotonPlayer(false, ++listed.lastActorNumber, nickName));
         rooms.Add(listed);
     }
 
