@@ -35,7 +35,7 @@ namespace Example
             area.sizeDelta = new Vector2(200, 200);
         }
 
-        // The character's outfits and masks are hidden until ChangeClothees puts one on.
+        // The character's outfits, masks and zip-line magnet are hidden until ChangeClothees puts one on.
         static void Undressed(PlayerSettingScriptNow player)
         {
             ChangeClothesAndOther clothes = player.GetComponent<ChangeClothesAndOther>();
@@ -44,6 +44,7 @@ namespace Example
                 clothes.selectorArr[i].SetActive(false);
                 clothes.Masks[i].SetActive(false);
             }
+            clothes.ZipLineMagnatic.SetActive(false);
         }
 
         // A zip point: walking into its trigger takes the player to StartPointA, and the line carries it to ZipLineTarget.
@@ -138,13 +139,14 @@ namespace Example
             Host.Run(1f, 0.05f);
             me.transform.rotation = Quaternion.Euler(0, 180, 0);
             me.transform.position = new Vector3(1700, 0, 7300);
+            bool magnet = me.GetComponent<ChangeClothesAndOther>().ZipLineMagnatic.activeSelf;
             Thumb(controls.MoveJoystick.gameObject, true, new Vector2(100, 0));
             for (int i = 0; i < 200 && !me.IsZipLineMode; i++)
             {
                 Host.Step(0.05f);
             }
             Thumb(controls.MoveJoystick.gameObject, false, Vector2.zero);
-            Console.WriteLine("zip line: on at " + me.transform.position + ", magnet " + me.GetComponent<ChangeClothesAndOther>().ZipLineMagnatic.activeSelf);
+            Console.WriteLine("zip line: on at " + me.transform.position + ", magnet " + magnet + " -> " + me.GetComponent<ChangeClothesAndOther>().ZipLineMagnatic.activeSelf);
             float ride = 0;
             for (; ride < 10 && me.IsZipLineMode; ride += 0.05f)
             {

@@ -295,6 +295,9 @@ namespace Example
             player.WeaponBoxUI.SetActive(false);
             player.WeaponUIImage.SetActive(false);
             player.AmmoUIImage.SetActive(false);
+            player.ImageRPG.SetActive(false);
+            player.ImageGrendle.SetActive(false);
+            player.ImageMedice.SetActive(false);
             if (player.Firejoystick.GetComponent<Image>() == null)
             {
                 player.Firejoystick.AddComponent<Image>();

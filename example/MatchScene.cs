@@ -80,9 +80,12 @@ namespace Example
             cameraObject.AddComponent<PerLayerCulling>();
 
             scene.State = Tagged("StateControl", "StateControl").AddComponent<StateControlScript>();
+            scene.State.BigMap = PropsScene.Placeholder("BigMap", scene.State.gameObject);
             Wire(scene.State, scene.State.gameObject);
-            Wire(Tagged("LinePlane", "LinePlane").AddComponent<LinePlaneSc>(), null);
-            Wire(Tagged("FakeMap", "FakeMap").AddComponent<ActiveFaMap>(), null);
+            LinePlaneSc line = Tagged("LinePlane", "LinePlane").AddComponent<LinePlaneSc>();
+            line.Line = PropsScene.Placeholder("Line", line.gameObject);
+            ActiveFaMap fakeMap = Tagged("FakeMap", "FakeMap").AddComponent<ActiveFaMap>();
+            fakeMap.FakeMap = PropsScene.Placeholder("FakeMap", fakeMap.gameObject);
             Tagged("Sun", "Sun").AddComponent<ChangeSun>();
             Tagged("Terrain", "Terrain").AddComponent<Terrain>();
             Tagged("NamePlayers", "NamePlayers").AddComponent<NameScript>().FetchNames =

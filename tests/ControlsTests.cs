@@ -198,6 +198,7 @@ namespace Tests
             ZipPointASc zip = GameObject.FindGameObjectWithTag("ZipPoint").GetComponent<ZipPointASc>();
             ChangeClothesAndOther clothes = me.GetComponent<ChangeClothesAndOther>();
             AudioSource zipSound = clothes.SoundsManager.GetComponent<SoundsSrcipt>().ZipLineLoop;
+            Assert.False(clothes.ZipLineMagnatic.activeSelf);
             Push(1, 0);
             MatchStartTests.RunUntil(() => me.IsZipLineMode, 5);
             Push(0, 0);

@@ -309,6 +309,7 @@ namespace Tests
             MatchStartTests.RunUntil(() => GameObject.FindGameObjectsWithTag("M416").Length > 0, 5);
             Assert.All(new[] { "M416", "5.56mm", "Helmet1", "Medicine" }, tag => Assert.Contains(GameObject.FindGameObjectsWithTag(tag),
                 drop => Vector3.Distance(drop.transform.position, me.transform.position) < 10));
+            Assert.Empty(GameObject.FindGameObjectsWithTag("RPG"));
         }
     }
 }

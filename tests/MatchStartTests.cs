@@ -85,6 +85,8 @@ namespace Tests
         [Fact]
         public void F3_player_boards_the_plane()
         {
+            Assert.False(GameObject.FindGameObjectWithTag("LinePlane").GetComponent<LinePlaneSc>().Line.activeSelf
+                || GameObject.FindGameObjectWithTag("FakeMap").GetComponent<ActiveFaMap>().FakeMap.activeSelf);
             Board();
             Assert.True(scene.AirPlane.activeSelf);
             Assert.True(scene.AirPlane.GetComponent<MoveAirPlaneScr>().StartMove);
@@ -168,7 +170,7 @@ namespace Tests
         public void F13_map_button_shows_the_big_map_and_hides_the_minimap()
         {
             Host.Step(0.05f);
-            scene.State.BigMap.SetActive(false);
+            Assert.False(scene.State.BigMap.activeSelf);
             scene.Me.MapButton();
             Assert.True(scene.State.BigMap.activeSelf);
             scene.Me.HideMineMap();
