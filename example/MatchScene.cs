@@ -106,6 +106,7 @@ namespace Example
             Networked("FxMandid").AddComponent<FxMandid>();
             Networked("StaFx").AddComponent<StaFx>();
             Networked("FxActiveBlueMap").AddComponent<FxActiveBlueMap>();
+            new GameObject("BullitFX").AddComponent<BullitFX>();
             scene.AirPlane = Plane(scene);
             GameObject botPrefab = BotPrefab();
             PhotonServer.RegisterPrefab(botPrefab);

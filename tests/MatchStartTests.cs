@@ -56,6 +56,7 @@ namespace Tests
             Assert.Same(scene.MainCamera, Camera.main);
             Assert.True(GameObject.Find("CanvasBackgroundsLoading") == null);
             Assert.True(scene.State.IsStartCreateFaPlayer);
+            Assert.DoesNotContain("Missing BullitFX !!!!", Host.Log);
         }
 
         [Fact]
