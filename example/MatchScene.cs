@@ -61,11 +61,14 @@ namespace Example
             MatchScene scene = new MatchScene();
             PlayerPrefs.SetInt("wait_time_to_start_game", 10);
             PhotonServer.Connect(myName);
-            PhotonServer.JoinOrCreateRoom(Room);
+            PhotonServer.JoinOrCreateRoom(PlayerPrefs.GetString("IwantJoinCustumRoom", Room));
             PhotonNetwork.player.SetTeam(PunTeams.Team.blue);
 
             new GameObject("GameManager").AddComponent<ManagGame>();
-            new GameObject("CanvasBackgroundsLoading");
+            if (GameObject.Find("CanvasBackgroundsLoading") == null)
+            {
+                new GameObject("CanvasBackgroundsLoading");
+            }
             new GameObject("Gedar");
             new GameObject("CharFakeFake");
             Tagged("FakePlayers", "FaPla");
@@ -77,9 +80,12 @@ namespace Example
             cameraObject.AddComponent<PerLayerCulling>();
 
             scene.State = Tagged("StateControl", "StateControl").AddComponent<StateControlScript>();
+            scene.State.BigMap = PropsScene.Placeholder("BigMap", scene.State.gameObject);
             Wire(scene.State, scene.State.gameObject);
-            Wire(Tagged("LinePlane", "LinePlane").AddComponent<LinePlaneSc>(), null);
-            Wire(Tagged("FakeMap", "FakeMap").AddComponent<ActiveFaMap>(), null);
+            LinePlaneSc line = Tagged("LinePlane", "LinePlane").AddComponent<LinePlaneSc>();
+            line.Line = PropsScene.Placeholder("Line", line.gameObject);
+            ActiveFaMap fakeMap = Tagged("FakeMap", "FakeMap").AddComponent<ActiveFaMap>();
+            fakeMap.FakeMap = PropsScene.Placeholder("FakeMap", fakeMap.gameObject);
             Tagged("Sun", "Sun").AddComponent<ChangeSun>();
             Tagged("Terrain", "Terrain").AddComponent<Terrain>();
             Tagged("NamePlayers", "NamePlayers").AddComponent<NameScript>().FetchNames =
@@ -100,12 +106,19 @@ namespace Example
             Networked("FxMandid").AddComponent<FxMandid>();
             Networked("StaFx").AddComponent<StaFx>();
             Networked("FxActiveBlueMap").AddComponent<FxActiveBlueMap>();
+            new GameObject("BullitFX").AddComponent<BullitFX>();
             scene.AirPlane = Plane(scene);
             GameObject botPrefab = BotPrefab();
             PhotonServer.RegisterPrefab(botPrefab);
-            scene.Bot = PhotonNetwork.InstantiateSceneObject("PlayerNotReal", new Vector3(1720, 0, 7300), Quaternion.identity, 0, null).GetComponent<TakeAI>();
+            // In a friend's room the friend is the master client: the bot comes from its spawn.
+            scene.Bot = (PhotonNetwork.isMasterClient ? PhotonNetwork.InstantiateSceneObject("PlayerNotReal", new Vector3(1720, 0, 7300), Quaternion.identity, 0, null)
+                : UnityEngine.Object.Instantiate(botPrefab, new Vector3(1720, 0, 7300), Quaternion.identity)).GetComponent<TakeAI>();
 
             scene.Me = Player(PhotonNetwork.player, new Vector3(1700, 0, 7300));
+            foreach (PhotonPlayer friend in PhotonNetwork.otherPlayers)
+            {
+                scene.Other = Player(friend, new Vector3(1710, 0, 7300));
+            }
             if (otherName != null)
             {
                 PhotonPlayer other = PhotonServer.AddPlayer(otherName);
