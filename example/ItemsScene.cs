@@ -141,6 +141,7 @@ namespace Example
                 Console.WriteLine("walked over " + item + ": pick-up row \"" + row.GetComponent<WeaponUITest>().WeaponNameText.text + "\"");
                 row.GetComponent<WeaponUITest>().ButtonWeaponPressed();
                 Host.Run(0.3f, 0.05f);
+                Console.WriteLine("tapped it: row gone " + (row == null));
             }
             // Drags the look area upward until the camera looks level (it looks down after landing).
             void LookLevel()
@@ -284,6 +285,12 @@ namespace Example
             Console.WriteLine("scope: field of view " + fov + " -> " + Camera.main.fieldOfView);
             me.Scope();
             Console.WriteLine("scope again: field of view " + Camera.main.fieldOfView);
+            me.GrendChoose();
+            Host.PointerDown(me.Grendlejoystick, finger);
+            Host.Run(5.2f, 0.05f);
+            Host.PointerUp(me.Grendlejoystick, finger);
+            Console.WriteLine("last grenade held past its fuse: thrown by itself " + (GameObject.Find("GrendleIbject(Clone)") != null)
+                + ", grenades left \"" + me.GrendleCounterText.text + "\", icon shown " + me.ImageGrendle.activeSelf + ", it went off in the hand: health " + me.Health.ToString("0.00"));
         }
 
         // Where the player's muzzle and grenade throw are, the panels it fills, and its models hidden until shown.
