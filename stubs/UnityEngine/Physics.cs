@@ -268,7 +268,7 @@ namespace UnityEngine
             foreach (KeyValuePair<long, Collider[]> pair in triggerContacts)
             {
                 // As in Unity, a collider destroyed or switched off inside a trigger sends no exit.
-                if (!triggers.ContainsKey(pair.Key) && all.Contains(pair.Value[0]) && all.Contains(pair.Value[1])) SendPair("OnTriggerExit", pair.Value[0], pair.Value[1], false);
+                if (!triggers.ContainsKey(pair.Key) && shapes.ContainsKey(pair.Value[0]) && shapes.ContainsKey(pair.Value[1])) SendPair("OnTriggerExit", pair.Value[0], pair.Value[1], false);
             }
             foreach (KeyValuePair<long, Collider[]> pair in collisions)
             {
