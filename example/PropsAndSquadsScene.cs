@@ -144,12 +144,11 @@ namespace Example
             return missile;
         }
 
-        // A map-2 slasher bot (team null): NavPathForMap2Slashers walking with its NavMeshAgent; or a standing target of
-        // the team given. FxDamage2 marks both as targets.
         // A seed for which the two slashers of PlayProps take opposite teams.
         public const int SlasherSeed = 4;
 
-        public static GameObject Slasher(string name, Vector3 at, string team)
+        // A map-2 slasher bot: NavPathForMap2Slashers walking with its NavMeshAgent; FxDamage2 marks it as a target.
+        public static GameObject Slasher(string name, Vector3 at)
         {
             GameObject bot = new GameObject(name);
             bot.transform.position = at;
@@ -157,11 +156,6 @@ namespace Example
             bot.AddComponent<BoxCollider>().size = new Vector3(1, 4, 1);
             bot.AddComponent<Animator>();
             bot.AddComponent<FxDamage2>();
-            if (team != null)
-            {
-                bot.tag = team;
-                return bot;
-            }
             NavPathForMap2Slashers ai = bot.AddComponent<NavPathForMap2Slashers>();
             ai.agentt = bot.AddComponent<NavMeshAgent>();
             ai.ME = bot;
@@ -273,9 +267,8 @@ namespace Example
                 + ", wall " + (grenade.Wall == null ? "broken" : "stands") + ", the crate 30 away " + (grenade.FarCrate == null ? "broken" : "stands"));
 
             UnityEngine.Random.InitState(SlasherSeed);
-            NavPathForMap2Slashers slasher = Slasher("Slasher", new Vector3(-215, 0, 0), null).GetComponent<NavPathForMap2Slashers>();
-            NavPathForMap2Slashers enemy = Slasher("Slasher2", new Vector3(-214, 0, 115), null).GetComponent<NavPathForMap2Slashers>();
-            Slasher("Team2Target", new Vector3(-215, 0, -60), "Team2");
+            NavPathForMap2Slashers slasher = Slasher("Slasher", new Vector3(-215, 0, 0)).GetComponent<NavPathForMap2Slashers>();
+            NavPathForMap2Slashers enemy = Slasher("Slasher2", new Vector3(-214, 0, 115)).GetComponent<NavPathForMap2Slashers>();
             Host.Run(5f, 0.05f);
             Console.WriteLine("slasher bots in " + slasher.tag + " and " + enemy.tag + ", at their teams' spawns " + slasher.transform.position + " " + enemy.transform.position);
             for (int second = 0; second < 120 && !Host.Log.Contains("I dead :("); second++)

@@ -195,10 +195,12 @@ namespace Tests
             Hold(me.Grendlejoystick, 5.2f);
             Assert.Single(UnityEngine.Object.FindObjectsOfType<GrendleScropt>());
             Assert.Equal("1", me.GrendleCounterText.text);
+            Hold(me.Grendlejoystick, 5.2f);
+            Assert.False(me.ImageGrendle.activeSelf);
+            PickUp(me.SpawnGrendle);
             Hold(me.Grendlejoystick, 1f);
             Host.Run(0.6f, 0.05f);
-            Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<GrendleScropt>().Length);
-            Assert.False(me.ImageGrendle.activeSelf);
+            Assert.Equal("1", me.GrendleCounterText.text);
         }
 
         [Fact]

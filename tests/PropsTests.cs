@@ -290,8 +290,8 @@ namespace Tests
         public void H3_slasher_bot_takes_a_team_walks_to_an_enemy_and_shoots_it()
         {
             UnityEngine.Random.InitState(MatchScene.SlasherSeed);
-            NavPathForMap2Slashers slasher = MatchScene.Slasher("Slasher", new Vector3(-215, 0, 0), null).GetComponent<NavPathForMap2Slashers>();
-            NavPathForMap2Slashers enemy = MatchScene.Slasher("Slasher2", new Vector3(-214, 0, 115), null).GetComponent<NavPathForMap2Slashers>();
+            NavPathForMap2Slashers slasher = MatchScene.Slasher("Slasher", new Vector3(-215, 0, 0)).GetComponent<NavPathForMap2Slashers>();
+            NavPathForMap2Slashers enemy = MatchScene.Slasher("Slasher2", new Vector3(-214, 0, 115)).GetComponent<NavPathForMap2Slashers>();
             RunUntil(() => Mathf.Abs(slasher.transform.position.z) > 80, 6);
             Assert.NotEqual(slasher.tag, enemy.tag);
             bool team1 = slasher.tag == "Team1";

@@ -123,10 +123,10 @@ namespace vec.royale
                     }
                 }
             }
-            else if (IsFiring6)
+            else
             {
 
-                if (!dontGrendle)
+                if (IsFiring6 && !dontGrendle)
                 {
                     Invoke("TossGrendleeo", 0.5f);
                     #region ModesPlayerr
