@@ -144,7 +144,7 @@ namespace Example
             return missile;
         }
 
-        // A seed for which the two slashers of PlayProps take opposite teams.
+        // A seed for the team draws of the two slashers of PlayProps.
         public const int SlasherSeed = 4;
 
         // A map-2 slasher bot: NavPathForMap2Slashers walking with its NavMeshAgent; FxDamage2 marks it as a target.
@@ -267,9 +267,19 @@ namespace Example
                 + ", wall " + (grenade.Wall == null ? "broken" : "stands") + ", the crate 30 away " + (grenade.FarCrate == null ? "broken" : "stands"));
 
             UnityEngine.Random.InitState(SlasherSeed);
-            NavPathForMap2Slashers slasher = Slasher("Slasher", new Vector3(-215, 0, 0)).GetComponent<NavPathForMap2Slashers>();
-            NavPathForMap2Slashers enemy = Slasher("Slasher2", new Vector3(-214, 0, 115)).GetComponent<NavPathForMap2Slashers>();
-            Host.Run(5f, 0.05f);
+            NavPathForMap2Slashers slasher, enemy;
+            do // the other parts still draw from the shared source, so the pair is built again while both drew one team
+            {
+                slasher = Slasher("Slasher", new Vector3(-215, 0, 0)).GetComponent<NavPathForMap2Slashers>();
+                enemy = Slasher("Slasher2", new Vector3(-214, 0, 115)).GetComponent<NavPathForMap2Slashers>();
+                Host.Run(3.5f, 0.05f);
+                if (slasher.tag == enemy.tag)
+                {
+                    GameObject.Destroy(slasher.gameObject);
+                    GameObject.Destroy(enemy.gameObject);
+                }
+            } while (slasher.tag == enemy.tag);
+            Host.Run(1.5f, 0.05f);
             Console.WriteLine("slasher bots in " + slasher.tag + " and " + enemy.tag + ", at their teams' spawns " + slasher.transform.position + " " + enemy.transform.position);
             for (int second = 0; second < 120 && !Host.Log.Contains("I dead :("); second++)
             {
