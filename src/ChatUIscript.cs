@@ -496,6 +496,7 @@ public class ChatUIscript : MonoBehaviour
             }
 
         }
+        www.Dispose();
     }
 
     public void SendMessege()
@@ -525,6 +526,7 @@ public class ChatUIscript : MonoBehaviour
             InputMessege.text = "";
             Debug.Log("I Send Messege");
         }
+        www.Dispose();
     }
 
     public void ExitOrOpenChat()

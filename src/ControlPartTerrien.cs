@@ -45,7 +45,10 @@ public class ControlPartTerrien : MonoBehaviour
 					else
 					{
 						this.PartTerrien.GetComponent<MeshRenderer>().enabled = true;
-						this.PartTerrien2.SetActive(false);
+						if (this.PartTerrien2 != null)
+						{
+							this.PartTerrien2.SetActive(false);
+						}
 						if (this.PartOtherIfHast != null)
 						{
 							this.PartOtherIfHast.SetActive(true);
@@ -74,7 +77,10 @@ public class ControlPartTerrien : MonoBehaviour
 						else
 						{
 							this.PartTerrien.GetComponent<MeshRenderer>().enabled = false;
-							this.PartTerrien2.SetActive(false);
+							if (this.PartTerrien2 != null)
+							{
+								this.PartTerrien2.SetActive(false);
+							}
 							return;
 						}
 					}
@@ -97,7 +103,10 @@ public class ControlPartTerrien : MonoBehaviour
 						else
 						{
 							this.PartTerrien.GetComponent<MeshRenderer>().enabled = true;
-							this.PartTerrien2.SetActive(false);
+							if (this.PartTerrien2 != null)
+							{
+								this.PartTerrien2.SetActive(false);
+							}
 							if (Vector3.Distance(base.transform.position, this.main.transform.position) > 300f)
 							{
 								this.PartTerrien.GetComponent<MeshRenderer>().material = this.LowMa;
@@ -127,7 +136,10 @@ public class ControlPartTerrien : MonoBehaviour
 				}
 				else
 				{
-					this.PartTerrien2.SetActive(false);
+					if (this.PartTerrien2 != null)
+					{
+						this.PartTerrien2.SetActive(false);
+					}
 					this.PartTerrien.GetComponent<MeshRenderer>().enabled = true;
 					return;
 				}
@@ -153,7 +165,10 @@ public class ControlPartTerrien : MonoBehaviour
 			else
 			{
 				this.PartTerrien.GetComponent<MeshRenderer>().enabled = false;
-				this.PartTerrien2.SetActive(false);
+				if (this.PartTerrien2 != null)
+				{
+					this.PartTerrien2.SetActive(false);
+				}
 			}
 		}
 	}
@@ -178,7 +193,10 @@ public class ControlPartTerrien : MonoBehaviour
 			else
 			{
 				this.PartTerrien.GetComponent<MeshRenderer>().enabled = true;
-				this.PartTerrien2.SetActive(false);
+				if (this.PartTerrien2 != null)
+				{
+					this.PartTerrien2.SetActive(false);
+				}
 			}
 			base.CancelInvoke("CheckStartOnPlane");
 		}

@@ -106,6 +106,9 @@ namespace Tests
             Push(0, 0);
             Host.Run(0.5f, 0.05f);
             Assert.False(animator.GetBool("IsMove") || animator.GetFloat("Speed_f") != 0 || moves.FootSteps.isPlaying);
+            Push(0, 0.8f);
+            Host.Run(0.5f, 0.05f);
+            Assert.True(animator.GetBool("IsMove") && me.GunPoint.GetComponent<RectTransform>().localScale.x == 1.5f);
         }
 
         [Fact]
@@ -275,6 +278,8 @@ namespace Tests
         [Fact]
         public void L1_without_the_new_terrain_the_old_mesh_turns_to_its_low_material_past_300_m()
         {
+            ControlPartTerrien single = GameObject.Find("TerrainPart2").GetComponent<ControlPartTerrien>();
+            single.PartTerrien2 = null;
             ControlPartTerrien part = TerrainPartOn("OpenGLES2");
             MeshRenderer mesh = part.PartTerrien.GetComponent<MeshRenderer>();
             Assert.False(part.SupportNewTerrien || part.PartTerrien2.activeSelf);
@@ -282,6 +287,9 @@ namespace Tests
             me.transform.position = part.transform.position + new Vector3(0, 0, 400);
             Host.Run(5.1f, 0.05f);
             Assert.True(mesh.enabled && mesh.material == part.LowMa);
+            // A part with only the old mesh is checked too: it hides far from the camera and stops its plane check.
+            Assert.False(single.PartTerrien.activeSelf || single.IsInvoking("CheckStartOnPlane"));
+            Assert.DoesNotContain(Host.Log, line => line.StartsWith("NullReferenceException"));
         }
 
         [Fact]

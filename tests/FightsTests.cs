@@ -171,6 +171,10 @@ namespace Tests
             Assert.Equal(0.4f, scene.Bot.Health, 3);
             Assert.True(scene.Me.GetComponent<Animator>().GetBool("TakeHit"));
             Assert.True(scene.Me.ArrawFire.activeSelf);
+            // A grenade going off beside the player hurts it once, though its box and its controller are both in the blast.
+            PropsScene.Build(scene.Me.transform.position + new Vector3(3, 0, 0)).Grenade.WhenExplo(0f);
+            Host.Run(0.1f, 0.05f);
+            Assert.Equal(-0.2f, scene.Me.Health, 3);
         }
 
         [Fact]

@@ -107,6 +107,15 @@ namespace Tests
             Host.Run(0.3f, 0.05f);
             Assert.Equal(new[] { 30, 0 }, new[] { me.Gshdh_Bullets[4], me.Gun_Bullets[4] });
             Assert.Equal(new[] { "30", "0" }, new[] { me.GshdhBullet1.text, me.GunBullet1.text });
+            // Both slots' magazines half spent and a SCAR's reserve left from an earlier swap: new ammo only goes to the reserve.
+            PickUp(me.SpawnAKM);
+            me.Gshdh_Bullets[4] = 10;
+            me.Gshdh_Bullets[1] = 10;
+            me.Gun_Bullets[1] = 20;
+            me.Gun_Bullets[2] = 30;
+            PickUp(me.mm5_56);
+            Host.Run(0.3f, 0.05f);
+            Assert.Equal(new[] { 10, 30, 10, 20 }, new[] { me.Gshdh_Bullets[4], me.Gun_Bullets[4], me.Gshdh_Bullets[1], me.Gun_Bullets[1] });
         }
 
         [Fact]

@@ -99,6 +99,11 @@ namespace Tests
             Assert.False(scene.MainCamera.enabled);
             Host.Step(0.05f);
             Assert.True(GameObject.Find("Gedar") == null);
+            // Another player lands while this one is still on the plane: the fake players begin to drop out, one at a time.
+            int fakes = scene.Me.FaIntPlay;
+            UnityEngine.Object.FindObjectOfType<FxMandid>().GetComponent<PhotonView>().RPC("StartNages", PhotonTargets.All, true);
+            Host.Run(2f, 0.05f);
+            Assert.Equal(fakes - 1, scene.Me.FaIntPlay);
         }
 
         [Fact]

@@ -63,7 +63,8 @@ namespace Tests
             RunUntil(() => rocket.IExplotioned, 2);
             Assert.True(rocket.MissleExp.isPlaying && !rocket.MissleEffect.isPlaying && rocket.ExpEffetpar.activeSelf);
             Assert.False(rocket.FireEfeectRocket.activeSelf || rocket.GetComponent<MeshRenderer>().enabled);
-            Assert.True(scene.Me.Health <= health - 0.6f + 0.001f && scene.Tree.Expotion.activeSelf);
+            Assert.Equal(health - 0.6f, scene.Me.Health, 3);
+            Assert.True(scene.Tree.Expotion.activeSelf);
             Assert.Equal(0.4f, scene.Bot.Health, 3);
             Host.Run(1.1f, 0.05f);
             Assert.True(scene.Tree == null && scene.Crate == null && scene.HouseWall == null);
@@ -259,6 +260,13 @@ namespace Tests
         {
             Host.Step(0.05f);
             Assert.InRange(scene.Bot.GetComponent<TeamNumber>().teamID, 1, 2);
+            // In a friend's room the friend is the master: this client's copy of the bot draws no team of its own.
+            Host.Reset();
+            PhotonServer.AddRoom("Omar's room", "Omar");
+            PlayerPrefs.SetString("IwantJoinCustumRoom", "Omar's room");
+            scene = MatchScene.Build();
+            Host.Step(0.05f);
+            Assert.Equal(0, scene.Bot.GetComponent<TeamNumber>().teamID);
         }
 
         [Fact]
@@ -303,6 +311,15 @@ namespace Tests
             RunUntil(() => Mathf.Min(slasher.Health, enemy.Health) < 1f, 60);
             Assert.Equal(0.7f, Mathf.Min(slasher.Health, enemy.Health), 3);
             RunUntil(() => Host.Log.Contains("I dead :("), 60);
+            NavPathForMap2Slashers dead = slasher.Health <= 0 ? slasher : enemy;
+            NavPathForMap2Slashers survivor = dead == slasher ? enemy : slasher;
+            Vector3 fell = dead.transform.position;
+            Host.Run(4f, 0.05f);
+            Assert.Equal(fell, dead.transform.position);
+            Assert.Single(Host.Log, line => line == "I dead :(");
+            Host.Run(11f, 0.05f);
+            Assert.True(dead == null && survivor != null);
+            Assert.DoesNotContain(Host.Log, line => line.StartsWith("IndexOutOfRangeException"));
         }
     }
 }

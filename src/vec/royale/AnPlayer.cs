@@ -462,7 +462,7 @@ public class AnPlayer : Photon.MonoBehaviour
 
                 if (Time.frameCount % 5 == 0)
                 {
-                    if (z == 0 || x == 0)
+                    if (z == 0 && x == 0)
                     {
                         if (TW.IsSpeeeeedMoving == false)
                         {
@@ -594,7 +594,7 @@ public class AnPlayer : Photon.MonoBehaviour
 
                         if (Time.frameCount % 5 == 0)
                         {
-                            if (z == 0 || x == 0)
+                            if (z == 0 && x == 0)
                             {
                                 animator.SetBool("IsMove", false);
                                 TW.GunPoint.GetComponent<RectTransform>().localScale = new Vector2(1f, 1f);

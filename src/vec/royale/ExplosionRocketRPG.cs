@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace vec.royale
@@ -48,8 +49,15 @@ namespace vec.royale
                 ExpEffetpar.SetActive(true);
             }
             Collider[] hitColliders = Physics.OverlapSphere(transform.position, 23f);
+            // An object with several colliders (a player's box and controller) is hit once.
+            List<Transform> hitObjects = new List<Transform>();
             for(int i = 0; i < hitColliders.Length; i++)
             {
+                if (hitObjects.Contains(hitColliders[i].transform))
+                {
+                    continue;
+                }
+                hitObjects.Add(hitColliders[i].transform);
                 if (hitColliders[i].transform.tag == "Player" || hitColliders[i].transform.tag == "Squad0" || hitColliders[i].transform.tag == "Squad1" || hitColliders[i].transform.tag == "Squad2" || hitColliders[i].transform.tag == "Squad3" || hitColliders[i].transform.tag == "Squad4" || hitColliders[i].transform.tag == "Squad5" || hitColliders[i].transform.tag == "Squad6" || hitColliders[i].transform.tag == "Squad7" || hitColliders[i].transform.tag == "Squad8" || hitColliders[i].transform.tag == "Squad9" || hitColliders[i].transform.tag == "Squad10")
                 {
                     Vector3 dirPlayerToBot = transform.position - hitColliders[i].transform.position;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace vec.royale
@@ -26,8 +27,15 @@ namespace vec.royale
             ExpoEffect.SetActive(true);
 
             Collider[] hitColliders = Physics.OverlapSphere(transform.position,20f);
+            // An object with several colliders (a player's box and controller) is hit once.
+            List<Transform> hitObjects = new List<Transform>();
             for (int i = 0; i < hitColliders.Length; i++)
             {
+                if (hitObjects.Contains(hitColliders[i].transform))
+                {
+                    continue;
+                }
+                hitObjects.Add(hitColliders[i].transform);
                 Debug.Log(hitColliders[i].transform.name);
                 if (hitColliders[i].transform.tag == "Player" || hitColliders[i].transform.tag == "Squad0" || hitColliders[i].transform.tag == "Squad1" || hitColliders[i].transform.tag == "Squad2" || hitColliders[i].transform.tag == "Squad3" || hitColliders[i].transform.tag == "Squad4" || hitColliders[i].transform.tag == "Squad5" || hitColliders[i].transform.tag == "Squad6" || hitColliders[i].transform.tag == "Squad7" || hitColliders[i].transform.tag == "Squad8" || hitColliders[i].transform.tag == "Squad9" || hitColliders[i].transform.tag == "Squad10")
                 {

@@ -75,6 +75,8 @@ namespace vec.royale
                 agentt.Stop();
                 Debug.Log("I dead :(");
                 Destroy(ME, 5);
+                enabled = false;
+                return;
             }
 
             if (Tag != "")
@@ -238,7 +240,7 @@ namespace vec.royale
                         koko1 = false;
                     }
 
-                    if (targetEnimes[RandomEnemy] != null)
+                    if (RandomEnemy < targetEnimes.Length && targetEnimes[RandomEnemy] != null)
                     {
                         whatistarget = targetEnimes[RandomEnemy].transform.position;
                         yoyo1 = true;
@@ -271,7 +273,7 @@ namespace vec.royale
                         koko2 = false;
                     }
 
-                    if (targetEnimes[RandomEnemy] != null)
+                    if (RandomEnemy < targetEnimes.Length && targetEnimes[RandomEnemy] != null)
                     {
                         whatistarget = targetEnimes[RandomEnemy].transform.position;
                         yoyo2 = true;

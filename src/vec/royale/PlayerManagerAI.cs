@@ -7,7 +7,7 @@ namespace vec.royale
     {
         private void Start()
         {
-            if (GetComponent<TeamNumber>().teamID == 0)
+            if (GetComponent<TeamNumber>().teamID == 0 && photonView.isMine)
             {
                 int TeamRandom = Random.Range(1, 3);
                 GetComponent<PhotonView>().RPC("SetTeamID", PhotonTargets.AllBuffered, TeamRandom);

@@ -323,9 +323,10 @@ namespace vec.royale
                                             ElitmedKnockDown.SetActive(true);
                                             Invoke("StopKnoDown", 3f);
                                         }
-                                        else
+                                        else if (IsKillBefo != AI.transform.name)
                                         {
                                             Debug.Log("You Killed : " + AI.transform.name);
+                                            IsKillBefo = AI.transform.name;
                                             fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, AI.transform.name, true);
                                             countdown.fontSize = 50;
                                             string fixedText = ArabicFixerTool.FixLine(AI.transform.name);
@@ -519,9 +520,10 @@ namespace vec.royale
                                             ElitmedKnockDown.SetActive(true);
                                             Invoke("StopKnoDown", 3f);
                                         }
-                                        else
+                                        else if (IsKillBefo != AI.transform.name)
                                         {
                                             Debug.Log("You Killed : " + AI.transform.name);
+                                            IsKillBefo = AI.transform.name;
                                             fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, AI.transform.name, true);
                                             countdown.fontSize = 50;
                                             string fixedText = ArabicFixerTool.FixLine(AI.transform.name);
@@ -1876,9 +1878,10 @@ namespace vec.royale
                                             ElitmedKnockDown.SetActive(true);
                                             Invoke("StopKnoDown", 3f);
                                         }
-                                        else
+                                        else if (IsKillBefo != AI.transform.name)
                                         {
                                             Debug.Log("You Killed : " + AI.transform.name);
+                                            IsKillBefo = AI.transform.name;
                                             fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, AI.transform.name, true);
                                             countdown.fontSize = 50;
                                             string fixedText = ArabicFixerTool.FixLine(AI.transform.name);
@@ -2348,12 +2351,12 @@ namespace vec.royale
                     SCS.IsHideAll = true;
                     GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>().enabled = false;
                     Destroy(GameObject.FindGameObjectWithTag("FaPla"));
+                    InvokeRepeating("CheckValueNagesFromSCS", 0f, 1f);
                     onceforPlane = false;
                 }
                 if (IminPlane)
                 {
 
-                    InvokeRepeating("CheckValueNagesFromSCS", 0f, 1f);
                     AnimPlayer.ImInAir();
                    
                     MiniMap.SetActive(false);

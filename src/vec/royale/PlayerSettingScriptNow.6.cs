@@ -201,14 +201,13 @@ namespace vec.royale
 					//WeaponUI or GetItem 
 					for (int i = 0 ; i < OtheritemList.Length ; i++) {
 						
-						//Light
-						if(other.GetComponent<LightItem>() != null)
-						{
-							other.GetComponent<LightItem>().DoLight();
-						}
-						
 						//if it in same tag in other's list
 						if (other.tag == OtheritemList[i]) {
+							//Light
+							if(other.GetComponent<LightItem>() != null)
+							{
+								other.GetComponent<LightItem>().DoLight();
+							}
 							//Ui
 							GameObject ObjUI = Instantiate (WeapinUIInstat);
 							ObjUI.transform.SetParent (canvesWeapon.transform);

@@ -311,7 +311,7 @@ namespace vec.royale
                         }
                         for (int i = 0; i < WeaponNowList.Length; i++)
                         {
-                            if (BagWharHave[0] == WeaponNowList[a] && Gshdh_Bullets[i] == 0 && Gun_Bullets[i] > 0)
+                            if (BagWharHave[0] == WeaponNowList[i] && Gshdh_Bullets[i] == 0 && Gun_Bullets[i] > 0)
                             {
                                 if (BagWharHave[0] == Weapon5BulletList[i])
                                 {
@@ -381,7 +381,7 @@ namespace vec.royale
                         }
                         for (int i = 0; i < WeaponNowList.Length; i++)
                         {
-                            if (BagWharHave[1] == WeaponNowList[a] && Gshdh_Bullets[i] == 0 && Gun_Bullets[i] > 0)
+                            if (BagWharHave[1] == WeaponNowList[i] && Gshdh_Bullets[i] == 0 && Gun_Bullets[i] > 0)
                             {
                                 if (BagWharHave[1] == Weapon5BulletList[i])
                                 {

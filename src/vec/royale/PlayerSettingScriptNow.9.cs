@@ -290,6 +290,7 @@ namespace vec.royale
                 string results = www.downloadHandler.text;
                 Debug.Log("I send data to DatabaseRespone From Database is : " + results);
             }
+            www.Dispose();
         }
 
 
