@@ -31,13 +31,13 @@ namespace vec.royale
                     float rang = this.rang;
                     if (Physics.Raycast(position, forward, out hit, rang))
                     {
-                        PlayerSettingScriptNow component = hit.transform.GetComponent<PlayerSettingScriptNow>();
-                        TakeAI componentAI = hit.transform.GetComponent<TakeAI>();
-                        if (component != null)
+                        PlayerSettingScriptNow player = hit.transform.GetComponent<PlayerSettingScriptNow>();
+                        TakeAI bot = hit.transform.GetComponent<TakeAI>();
+                        if (player != null)
                         {
                             if(IsModeSquad)
                             {
-                                if(component.transform.tag != this.tag)
+                                if(player.transform.tag != this.tag)
                                 {
                                     FireAxis = true;
                                     GunPoint.GetComponent<Image>().color = new Color32((byte)255, (byte)0, (byte)0, (byte)255);
@@ -49,7 +49,7 @@ namespace vec.royale
                                 GunPoint.GetComponent<Image>().color = new Color32((byte)255, (byte)0, (byte)0, (byte)255);
                             }
                         }
-                        else if(componentAI != null)
+                        else if(bot != null)
                         {
                             FireAxis = true;
                             GunPoint.GetComponent<Image>().color = new Color32((byte)255, (byte)0, (byte)0, (byte)255);
@@ -200,42 +200,42 @@ namespace vec.royale
                     {
                         animator.SetBool("Fire", true);
                         IsFiring1 = true;
-                        RaycastHit raycast;
+                        RaycastHit hit;
                         if (Physics.Raycast(ShootByHandObject.transform.position,
-                            ShootByHandObject.transform.forward, out raycast, 3f))
+                            ShootByHandObject.transform.forward, out hit, 3f))
                         {
-                            EfBlood b = raycast.transform.GetComponent<EfBlood>();
-                            if (b != null)
+                            EfBlood blood = hit.transform.GetComponent<EfBlood>();
+                            if (blood != null)
                             {
-                                b.BloodNow();
+                                blood.BloodNow();
                             }
-                            Debug.Log("I Shooted : " + raycast.transform.name);
-                            PlayerSettingScriptNow p = raycast.transform.GetComponent<PlayerSettingScriptNow>();
-                            if (p != null)
+                            Debug.Log("I Shooted : " + hit.transform.name);
+                            PlayerSettingScriptNow player = hit.transform.GetComponent<PlayerSettingScriptNow>();
+                            if (player != null)
                             {
-                                if (p.GetComponent<PhotonView>() == null)
+                                if (player.GetComponent<PhotonView>() == null)
                                 {
                                     Debug.Log("WTF?!");
                                 }
                                 else if (!IsModeSquad)
                                 {
-                                    Vector3 from = this.transform.position - p.transform.position;
-                                    Vector3 to = p.transform.forward;
+                                    Vector3 from = this.transform.position - player.transform.position;
+                                    Vector3 to = player.transform.forward;
                                     float angle = Vector3.SignedAngle(from, to, Vector3.up);
                                     if (angle < 0)
                                     {
                                         angle += 360;
                                     }
-                                    if (p.Health - this.damagee <= 0f)
+                                    if (player.Health - this.damagee <= 0f)
                                     {
-                                        if ((p.Health - this.damagee) > -0.5f)
+                                        if ((player.Health - this.damagee) > -0.5f)
                                         {
-                                            if (IsKnockoutBefore != p.transform.name)
+                                            if (IsKnockoutBefore != player.transform.name)
                                             {
-                                                Debug.Log("You Knocked Down : " + p.transform.name);
-                                                fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, p.transform.name,false);
-                                                IsKnockoutBefore = p.transform.name;
-                                                string fixedText = ArabicFixerTool.FixLine(p.transform.name);
+                                                Debug.Log("You Knocked Down : " + player.transform.name);
+                                                fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name,false);
+                                                IsKnockoutBefore = player.transform.name;
+                                                string fixedText = ArabicFixerTool.FixLine(player.transform.name);
                                                 TextElitmedKnockDown.text = "YOU<color=#FF5656FF> KNOCK DOWN </color>" + fixedText;
                                                 ElitmedKnockDown.SetActive(true);
                                                 Invoke("StopKnoDown", 3f);
@@ -243,43 +243,43 @@ namespace vec.royale
                                         }
                                         else
                                         {
-                                            if (IsKillBefo != p.transform.name)
+                                            if (IsKillBefo != player.transform.name)
                                             {
                                                 numberKiller++;
                                                 myScoreeer += (int)10f;
-                                                Debug.Log("You Killed : " + p.transform.name);
-                                                fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, p.transform.name, true);
-                                                IsKillBefo = p.transform.name;
+                                                Debug.Log("You Killed : " + player.transform.name);
+                                                fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, true);
+                                                IsKillBefo = player.transform.name;
                                                 countdown.fontSize = 50;
-                                                string fixedText = ArabicFixerTool.FixLine(p.transform.name);
+                                                string fixedText = ArabicFixerTool.FixLine(player.transform.name);
                                                 LastELIMINATED = fixedText;
                                                 Invoke("ShowELIMINATED", 1.2f);
-                                                p.GetComponent<PhotonView>().RPC("NameKiller", PhotonTargets.All, this.photonView.owner.NickName);
+                                                player.GetComponent<PhotonView>().RPC("NameKiller", PhotonTargets.All, this.photonView.owner.NickName);
                                             }
                                         }
                                     }
-                                    p.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
+                                    player.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
                                     Debug.Log("this is Enemy!!!");
                                 }
-									else if (p.transform.tag != this.tag)
+									else if (player.transform.tag != this.tag)
                                     {
-                                    Vector3 from = this.transform.position - p.transform.position;
-                                    Vector3 to = p.transform.forward;
+                                    Vector3 from = this.transform.position - player.transform.position;
+                                    Vector3 to = player.transform.forward;
                                     float angle = Vector3.SignedAngle(from, to, Vector3.up);
                                     if (angle < 0)
                                     {
                                         angle += 360;
                                     }
-                                    if (p.Health - this.damagee <= 0f)
+                                    if (player.Health - this.damagee <= 0f)
                                     {
-                                        if ((p.Health - this.damagee) > -0.5f)
+                                        if ((player.Health - this.damagee) > -0.5f)
                                         {
-                                            if (IsKnockoutBefore != p.transform.name)
+                                            if (IsKnockoutBefore != player.transform.name)
                                             {
-                                                Debug.Log("You Knocked Down : " + p.transform.name);
-                                                fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, p.transform.name, false);
-                                                IsKnockoutBefore = p.transform.name;
-                                                string fixedText = ArabicFixerTool.FixLine(p.transform.name);
+                                                Debug.Log("You Knocked Down : " + player.transform.name);
+                                                fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, false);
+                                                IsKnockoutBefore = player.transform.name;
+                                                string fixedText = ArabicFixerTool.FixLine(player.transform.name);
                                                 TextElitmedKnockDown.text = "YOU<color=#FF5656FF> KNOCK DOWN </color>" + fixedText;
                                                 ElitmedKnockDown.SetActive(true);
                                                 Invoke("StopKnoDown", 3f);
@@ -287,49 +287,49 @@ namespace vec.royale
                                         }
                                         else
                                         {
-                                            if (IsKillBefo != p.transform.name)
+                                            if (IsKillBefo != player.transform.name)
                                             {
                                                 numberKiller++;
                                                 myScoreeer += 10;
-                                                Debug.Log("You Killed : " + p.transform.name);
-                                                fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, p.transform.name, true);
-                                                IsKillBefo = p.transform.name;
+                                                Debug.Log("You Killed : " + player.transform.name);
+                                                fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, true);
+                                                IsKillBefo = player.transform.name;
                                                 countdown.fontSize = 50;
-                                                string fixedText = ArabicFixerTool.FixLine(p.transform.name);
+                                                string fixedText = ArabicFixerTool.FixLine(player.transform.name);
                                                 LastELIMINATED = fixedText;
                                                 Invoke("ShowELIMINATED", 1.2f);
-                                                p.GetComponent<PhotonView>().RPC("NameKiller", PhotonTargets.All, this.photonView.owner.NickName);
+                                                player.GetComponent<PhotonView>().RPC("NameKiller", PhotonTargets.All, this.photonView.owner.NickName);
                                             }
                                         }
                                     }
-                                    p.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
+                                    player.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
                                     Debug.Log("this is Enemy!!!");
                                 }
                             }
                             else
                             {
-                                TakeAI AI = raycast.transform.GetComponent<TakeAI>();
-                                if (AI != null)
+                                TakeAI bot = hit.transform.GetComponent<TakeAI>();
+                                if (bot != null)
                                 {
                                     
-                                    if(AI.Health - damagee <= 0f)
+                                    if(bot.Health - damagee <= 0f)
                                     {
-                                        if(AI.Health - damagee > -0.5)
+                                        if(bot.Health - damagee > -0.5)
                                         {
-                                            Debug.Log("You Knocked Down : " + AI.transform.name);
-                                            fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, AI.transform.name, false);
-                                            string fixedText = ArabicFixerTool.FixLine(AI.transform.name);
+                                            Debug.Log("You Knocked Down : " + bot.transform.name);
+                                            fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, bot.transform.name, false);
+                                            string fixedText = ArabicFixerTool.FixLine(bot.transform.name);
                                             TextElitmedKnockDown.text = "YOU<color=#FF5656FF> KNOCK DOWN </color>" + fixedText;
                                             ElitmedKnockDown.SetActive(true);
                                             Invoke("StopKnoDown", 3f);
                                         }
-                                        else if (IsKillBefo != AI.transform.name)
+                                        else if (IsKillBefo != bot.transform.name)
                                         {
-                                            Debug.Log("You Killed : " + AI.transform.name);
-                                            IsKillBefo = AI.transform.name;
-                                            fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, AI.transform.name, true);
+                                            Debug.Log("You Killed : " + bot.transform.name);
+                                            IsKillBefo = bot.transform.name;
+                                            fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, bot.transform.name, true);
                                             countdown.fontSize = 50;
-                                            string fixedText = ArabicFixerTool.FixLine(AI.transform.name);
+                                            string fixedText = ArabicFixerTool.FixLine(bot.transform.name);
                                             LastELIMINATED = fixedText;
                                             Invoke("ShowELIMINATED", 1.2f);
                                             numberKiller++;
@@ -337,33 +337,33 @@ namespace vec.royale
                                         }
                                        
                                     }
-                                    AI.GetComponent<PhotonView>().RPC("TakeDamageAI", PhotonTargets.AllBuffered, damagee);
+                                    bot.GetComponent<PhotonView>().RPC("TakeDamageAI", PhotonTargets.AllBuffered, damagee);
                                 }
-                                DamProp d = raycast.transform.GetComponent<DamProp>();
-                                if (d != null)
+                                DamProp prop = hit.transform.GetComponent<DamProp>();
+                                if (prop != null)
                                 {
                                     Invoke("HandParticleSystem", 0.4f);
-                                    if (d.GetDamage(0.1f))
+                                    if (prop.GetDamage(0.1f))
                                     {
-                                        d.DestoryThis();
-                                        AudioSource.PlayClipAtPoint(BoomWood, d.transform.position);
+                                        prop.DestoryThis();
+                                        AudioSource.PlayClipAtPoint(BoomWood, prop.transform.position);
                                         this.GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().
-                                            RPC("DestoryProp", PhotonTargets.Others, raycast.transform.name, "Forward");
+                                            RPC("DestoryProp", PhotonTargets.Others, hit.transform.name, "Forward");
                                     }
                                 }
                                 else
                                 {
-                                    DamagePropTwo d2 = raycast.transform.GetComponent<DamagePropTwo>();
-                                    if (d2 != null)
+                                    DamagePropTwo propPart = hit.transform.GetComponent<DamagePropTwo>();
+                                    if (propPart != null)
                                     {
                                         Invoke("HandParticleSystem", 0.4f);
-                                        if (d2.MathDamage(0.1f))
+                                        if (propPart.MathDamage(0.1f))
                                         {
-                                            d2.NameObject();
-                                            d2.Destorythis();
-                                            AudioSource.PlayClipAtPoint(BoomWood, d2.transform.position);
+                                            propPart.NameObject();
+                                            propPart.Destorythis();
+                                            AudioSource.PlayClipAtPoint(BoomWood, propPart.transform.position);
                                             this.GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().
-                                                RPC("DestoryProp", PhotonTargets.Others, d2.NameObject(), "Up");
+                                                RPC("DestoryProp", PhotonTargets.Others, propPart.NameObject(), "Up");
                                         }
                                     }
                                    
@@ -391,20 +391,20 @@ namespace vec.royale
                     {
                         animator.SetBool("Fire", true);
                         IsFiring2 = true;
-                        RaycastHit raycast;
+                        RaycastHit hit;
                         if (Physics.Raycast(ShootByHandObject.transform.position,
-                            ShootByHandObject.transform.forward, out raycast, 2f))
+                            ShootByHandObject.transform.forward, out hit, 2f))
                         {
-                            EfBlood b = raycast.transform.GetComponent<EfBlood>();
-                            if (b != null)
+                            EfBlood blood = hit.transform.GetComponent<EfBlood>();
+                            if (blood != null)
                             {
-                                b.BloodNow();
+                                blood.BloodNow();
                             }
-                            Debug.Log("I Shooted : " + raycast.transform.name);
-                            PlayerSettingScriptNow p = raycast.transform.GetComponent<PlayerSettingScriptNow>();
-                            if (p != null)
+                            Debug.Log("I Shooted : " + hit.transform.name);
+                            PlayerSettingScriptNow player = hit.transform.GetComponent<PlayerSettingScriptNow>();
+                            if (player != null)
                             {
-                                if (p.GetComponent<PhotonView>() == null)
+                                if (player.GetComponent<PhotonView>() == null)
                                 {
                                     Debug.Log("WTF?!");
                                 }
@@ -413,23 +413,23 @@ namespace vec.royale
                                     Invoke("bbloodHandParticleSystem", 0.4f);
                                     if (!IsModeSquad)
                                     {
-                                        Vector3 from = this.transform.position - p.transform.position;
-                                        Vector3 to = p.transform.forward;
+                                        Vector3 from = this.transform.position - player.transform.position;
+                                        Vector3 to = player.transform.forward;
                                         float angle = Vector3.SignedAngle(from, to, Vector3.up);
                                         if (angle < 0)
                                         {
                                             angle += 360;
                                         }
-                                        if (p.Health - this.damagee <= 0f)
+                                        if (player.Health - this.damagee <= 0f)
                                         {
-                                            if ((p.Health - this.damagee) > -0.5f)
+                                            if ((player.Health - this.damagee) > -0.5f)
                                             {
-                                                if (IsKnockoutBefore != p.transform.name)
+                                                if (IsKnockoutBefore != player.transform.name)
                                                 {
-                                                    Debug.Log("You Knocked Down : " + p.transform.name);
-                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, p.transform.name, false);
-                                                    IsKnockoutBefore = p.transform.name;
-                                                    string fixedText = ArabicFixerTool.FixLine(p.transform.name);
+                                                    Debug.Log("You Knocked Down : " + player.transform.name);
+                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, false);
+                                                    IsKnockoutBefore = player.transform.name;
+                                                    string fixedText = ArabicFixerTool.FixLine(player.transform.name);
                                                     TextElitmedKnockDown.text = "YOU<color=#FF5656FF> KNOCK DOWN </color>" + fixedText;
                                                     ElitmedKnockDown.SetActive(true);
                                                     Invoke("StopKnoDown", 3f);
@@ -437,44 +437,44 @@ namespace vec.royale
                                             }
                                             else
                                             {
-                                                if (IsKillBefo != p.transform.name)
+                                                if (IsKillBefo != player.transform.name)
                                                 {
                                                     numberKiller++;
                                                     myScoreeer += (int)10f;
-                                                    Debug.Log("You Killed : " + p.transform.name);
+                                                    Debug.Log("You Killed : " + player.transform.name);
                                                     fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", 
-                                                        PhotonTargets.Others, this.photonView.owner.NickName, p.transform.name, true);
-                                                    IsKillBefo = p.transform.name;
+                                                        PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, true);
+                                                    IsKillBefo = player.transform.name;
                                                     countdown.fontSize = 50;
-                                                    string fixedText = ArabicFixerTool.FixLine(p.transform.name);
+                                                    string fixedText = ArabicFixerTool.FixLine(player.transform.name);
                                                     LastELIMINATED = fixedText;
                                                     Invoke("ShowELIMINATED", 1.2f);
-                                                    p.GetComponent<PhotonView>().RPC("NameKiller", PhotonTargets.All, this.photonView.owner.NickName);
+                                                    player.GetComponent<PhotonView>().RPC("NameKiller", PhotonTargets.All, this.photonView.owner.NickName);
                                                 }
                                             }
                                         }
-                                        p.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
+                                        player.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
                                         Debug.Log("this is Enemy!!!");
                                     }
-									else if (p.transform.tag != this.tag)
+									else if (player.transform.tag != this.tag)
                                     {
-                                        Vector3 from = this.transform.position - p.transform.position;
-                                        Vector3 to = p.transform.forward;
+                                        Vector3 from = this.transform.position - player.transform.position;
+                                        Vector3 to = player.transform.forward;
                                         float angle = Vector3.SignedAngle(from, to, Vector3.up);
                                         if (angle < 0)
                                         {
                                             angle += 360;
                                         }
-                                        if (p.Health - this.damagee <= 0f)
+                                        if (player.Health - this.damagee <= 0f)
                                         {
-                                            if ((p.Health - this.damagee) > -0.5f)
+                                            if ((player.Health - this.damagee) > -0.5f)
                                             {
-                                                if (IsKnockoutBefore != p.transform.name)
+                                                if (IsKnockoutBefore != player.transform.name)
                                                 {
-                                                    Debug.Log("You Knocked Down : " + p.transform.name);
-                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, p.transform.name, false);
-                                                    IsKnockoutBefore = p.transform.name;
-                                                    string fixedText = ArabicFixerTool.FixLine(p.transform.name);
+                                                    Debug.Log("You Knocked Down : " + player.transform.name);
+                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, false);
+                                                    IsKnockoutBefore = player.transform.name;
+                                                    string fixedText = ArabicFixerTool.FixLine(player.transform.name);
                                                     TextElitmedKnockDown.text = "YOU<color=#FF5656FF> KNOCK DOWN </color>" + fixedText;
                                                     ElitmedKnockDown.SetActive(true);
                                                     Invoke("StopKnoDown", 3f);
@@ -482,51 +482,51 @@ namespace vec.royale
                                             }
                                             else
                                             {
-                                                if (IsKillBefo != p.transform.name)
+                                                if (IsKillBefo != player.transform.name)
                                                 {
                                                     numberKiller++;
                                                     myScoreeer += (int)10f;
-                                                    Debug.Log("You Killed : " + p.transform.name);
+                                                    Debug.Log("You Killed : " + player.transform.name);
                                                     fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", 
-                                                        PhotonTargets.Others, this.photonView.owner.NickName, p.transform.name, true);
-                                                    IsKillBefo = p.transform.name;
+                                                        PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, true);
+                                                    IsKillBefo = player.transform.name;
                                                     countdown.fontSize = 50;
-                                                    string fixedText = ArabicFixerTool.FixLine(p.transform.name);
+                                                    string fixedText = ArabicFixerTool.FixLine(player.transform.name);
                                                     LastELIMINATED = fixedText;
                                                     Invoke("ShowELIMINATED", 1.2f);
-                                                    p.GetComponent<PhotonView>().RPC("NameKiller", PhotonTargets.All, this.photonView.owner.NickName);
+                                                    player.GetComponent<PhotonView>().RPC("NameKiller", PhotonTargets.All, this.photonView.owner.NickName);
                                                 }
                                             }
                                         }
-                                        p.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
+                                        player.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
                                         Debug.Log("this is Enemy!!!");
                                     }
                                 }
                             }
                             else
                             {
-                                TakeAI AI = raycast.transform.GetComponent<TakeAI>();
-                                if (AI != null)
+                                TakeAI bot = hit.transform.GetComponent<TakeAI>();
+                                if (bot != null)
                                 {
 
-                                    if (AI.Health - damagee <= 0f)
+                                    if (bot.Health - damagee <= 0f)
                                     {
-                                        if (AI.Health - damagee > -0.5)
+                                        if (bot.Health - damagee > -0.5)
                                         {
-                                            Debug.Log("You Knocked Down : " + AI.transform.name);
-                                            fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, AI.transform.name, false);
-                                            string fixedText = ArabicFixerTool.FixLine(AI.transform.name);
+                                            Debug.Log("You Knocked Down : " + bot.transform.name);
+                                            fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, bot.transform.name, false);
+                                            string fixedText = ArabicFixerTool.FixLine(bot.transform.name);
                                             TextElitmedKnockDown.text = "YOU<color=#FF5656FF> KNOCK DOWN </color>" + fixedText;
                                             ElitmedKnockDown.SetActive(true);
                                             Invoke("StopKnoDown", 3f);
                                         }
-                                        else if (IsKillBefo != AI.transform.name)
+                                        else if (IsKillBefo != bot.transform.name)
                                         {
-                                            Debug.Log("You Killed : " + AI.transform.name);
-                                            IsKillBefo = AI.transform.name;
-                                            fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, AI.transform.name, true);
+                                            Debug.Log("You Killed : " + bot.transform.name);
+                                            IsKillBefo = bot.transform.name;
+                                            fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, bot.transform.name, true);
                                             countdown.fontSize = 50;
-                                            string fixedText = ArabicFixerTool.FixLine(AI.transform.name);
+                                            string fixedText = ArabicFixerTool.FixLine(bot.transform.name);
                                             LastELIMINATED = fixedText;
                                             Invoke("ShowELIMINATED", 1.2f);
                                             numberKiller++;
@@ -534,33 +534,33 @@ namespace vec.royale
                                         }
                                        
                                     }
-                                    AI.GetComponent<PhotonView>().RPC("TakeDamageAI", PhotonTargets.AllBuffered, damagee);
+                                    bot.GetComponent<PhotonView>().RPC("TakeDamageAI", PhotonTargets.AllBuffered, damagee);
                                 }
-                                DamProp d = raycast.transform.GetComponent<DamProp>();
-                                if (d != null)
+                                DamProp prop = hit.transform.GetComponent<DamProp>();
+                                if (prop != null)
                                 {
                                     Invoke("HandParticleSystem", 0.4f);
-                                    if (d.GetDamage(0.1f))
+                                    if (prop.GetDamage(0.1f))
                                     {
-                                        d.DestoryThis();
-                                        AudioSource.PlayClipAtPoint(BoomWood, d.transform.position);
+                                        prop.DestoryThis();
+                                        AudioSource.PlayClipAtPoint(BoomWood, prop.transform.position);
                                         this.GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().
-                                            RPC("DestoryProp", PhotonTargets.Others, raycast.transform.name, "Forward");
+                                            RPC("DestoryProp", PhotonTargets.Others, hit.transform.name, "Forward");
                                     }
                                 }
                                 else
                                 {
-                                    DamagePropTwo d2 = raycast.transform.GetComponent<DamagePropTwo>();
-                                    if (d2 != null)
+                                    DamagePropTwo propPart = hit.transform.GetComponent<DamagePropTwo>();
+                                    if (propPart != null)
                                     {
                                         Invoke("HandParticleSystem", 0.4f);
-                                        if (d2.MathDamage(0.1f))
+                                        if (propPart.MathDamage(0.1f))
                                         {
-                                            d2.NameObject();
-                                            d2.Destorythis();
-                                            AudioSource.PlayClipAtPoint(BoomWood, d2.transform.position);
+                                            propPart.NameObject();
+                                            propPart.Destorythis();
+                                            AudioSource.PlayClipAtPoint(BoomWood, propPart.transform.position);
                                             this.GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().
-                                                RPC("DestoryProp", PhotonTargets.Others, d2.NameObject(), "Up");
+                                                RPC("DestoryProp", PhotonTargets.Others, propPart.NameObject(), "Up");
                                         }
                                     }
                                    
@@ -644,40 +644,40 @@ namespace vec.royale
                                 Instantiate(bulletLinePoowerPrefab, this.FireLoca.transform.position,
                                                 Quaternion.LookRotation(hit.transform.position.
                                                 normalized)).GetComponent<bullttScript>().SetVectorAndTrans(hit.point);
-                                DamProp fr = hit.transform.GetComponent<DamProp>();
+                                DamProp prop = hit.transform.GetComponent<DamProp>();
 
-                                if (fr != null)
+                                if (prop != null)
                                 {
-                                    if (fr.GetDamage(0.1f))
+                                    if (prop.GetDamage(0.1f))
                                     {
-                                        fr.DestoryThis();
-                                        AudioSource.PlayClipAtPoint(BoomWood, fr.transform.position);
+                                        prop.DestoryThis();
+                                        AudioSource.PlayClipAtPoint(BoomWood, prop.transform.position);
                                         this.GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().
                                             RPC("DestoryProp", PhotonTargets.Others, hit.transform.name, "Forward");
                                     }
                                 }
                                 else
                                 {
-                                    DamagePropTwo fgh = hit.transform.GetComponent<DamagePropTwo>();
-                                    if (fgh != null)
+                                    DamagePropTwo propPart = hit.transform.GetComponent<DamagePropTwo>();
+                                    if (propPart != null)
                                     {
-                                        if (fgh.MathDamage(0.1f))
+                                        if (propPart.MathDamage(0.1f))
                                         {
-                                            fgh.NameObject();
-                                            fgh.Destorythis();
-                                            AudioSource.PlayClipAtPoint(BoomWood, fgh.transform.position);
+                                            propPart.NameObject();
+                                            propPart.Destorythis();
+                                            AudioSource.PlayClipAtPoint(BoomWood, propPart.transform.position);
                                             this.GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().
-                                                RPC("DestoryProp", PhotonTargets.Others, fgh.NameObject(), "Up");
+                                                RPC("DestoryProp", PhotonTargets.Others, propPart.NameObject(), "Up");
                                         }
                                     }
                                 }
 
 
 
-                                EfBlood b4 = hit.transform.GetComponent<EfBlood>();
-                                if (b4 != null)
+                                EfBlood blood = hit.transform.GetComponent<EfBlood>();
+                                if (blood != null)
                                 {
-                                    b4.BloodNowWeapon();
+                                    blood.BloodNowWeapon();
                                 }
                             }
 
@@ -730,32 +730,32 @@ namespace vec.royale
                                         hit.point, this.photonView.owner.NickName);
                                 }
                                 Debug.Log("I Shooted : " + hit.transform.name);
-                                PlayerSettingScriptNow p = hit.transform.GetComponent<PlayerSettingScriptNow>();
-                                if (p != null)
+                                PlayerSettingScriptNow player = hit.transform.GetComponent<PlayerSettingScriptNow>();
+                                if (player != null)
                                 {
-                                    if (p.GetComponent<PhotonView>() == null)
+                                    if (player.GetComponent<PhotonView>() == null)
                                     {
                                         Debug.Log("WTF?!");
                                     }
                                     else if (!IsModeSquad)
                                     {
-                                        Vector3 from = this.transform.position - p.transform.position;
-                                        Vector3 to = p.transform.forward;
+                                        Vector3 from = this.transform.position - player.transform.position;
+                                        Vector3 to = player.transform.forward;
                                         float angle = Vector3.SignedAngle(from, to, Vector3.up);
                                         if (angle < 0)
                                         {
                                             angle += 360;
                                         }
-                                        if (p.Health - this.damagee <= 0f)
+                                        if (player.Health - this.damagee <= 0f)
                                         {
-                                            if ((p.Health - this.damagee) > -0.5f)
+                                            if ((player.Health - this.damagee) > -0.5f)
                                             {
-                                                if (IsKnockoutBefore != p.transform.name)
+                                                if (IsKnockoutBefore != player.transform.name)
                                                 {
-                                                    Debug.Log("You Knocked Down : " + p.transform.name);
-                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, p.transform.name, false);
-                                                    IsKnockoutBefore = p.transform.name;
-                                                    string fixedText = ArabicFixerTool.FixLine(p.transform.name);
+                                                    Debug.Log("You Knocked Down : " + player.transform.name);
+                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, false);
+                                                    IsKnockoutBefore = player.transform.name;
+                                                    string fixedText = ArabicFixerTool.FixLine(player.transform.name);
                                                     TextElitmedKnockDown.text = "YOU<color=#FF5656FF> KNOCK DOWN </color>" + fixedText;
                                                     ElitmedKnockDown.SetActive(true);
                                                     Invoke("StopKnoDown", 3f);
@@ -763,43 +763,43 @@ namespace vec.royale
                                             }
                                             else
                                             {
-                                                if (IsKillBefo != p.transform.name)
+                                                if (IsKillBefo != player.transform.name)
                                                 {
                                                     numberKiller++;
                                                     myScoreeer += (int)10f;
-                                                    Debug.Log("You Killed : " + p.transform.name);
-                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, p.transform.name, true);
-                                                    IsKillBefo = p.transform.name;
-                                                    string fixedText = ArabicFixerTool.FixLine(p.transform.name);
+                                                    Debug.Log("You Killed : " + player.transform.name);
+                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, true);
+                                                    IsKillBefo = player.transform.name;
+                                                    string fixedText = ArabicFixerTool.FixLine(player.transform.name);
                                                     countdown.fontSize = 50;
                                                     LastELIMINATED = fixedText;
                                                     Invoke("ShowELIMINATED", 1.2f);
-                                                    p.GetComponent<PhotonView>().RPC("NameKiller", PhotonTargets.All, this.photonView.owner.NickName);
+                                                    player.GetComponent<PhotonView>().RPC("NameKiller", PhotonTargets.All, this.photonView.owner.NickName);
                                                 }
                                             }
                                         }
-                                        p.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
+                                        player.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
                                         Debug.Log("this is Enemy!!!");
                                     }
-									else if (p.transform.tag != this.tag)
+									else if (player.transform.tag != this.tag)
                                     {
-                                        Vector3 from = this.transform.position - p.transform.position;
-                                        Vector3 to = p.transform.forward;
+                                        Vector3 from = this.transform.position - player.transform.position;
+                                        Vector3 to = player.transform.forward;
                                         float angle = Vector3.SignedAngle(from, to, Vector3.up);
                                         if (angle < 0)
                                         {
                                             angle += 360;
                                         }
-                                        if (p.Health - this.damagee <= 0f)
+                                        if (player.Health - this.damagee <= 0f)
                                         {
-                                            if ((p.Health - this.damagee) > -0.5f)
+                                            if ((player.Health - this.damagee) > -0.5f)
                                             {
-                                                if (IsKnockoutBefore != p.transform.name)
+                                                if (IsKnockoutBefore != player.transform.name)
                                                 {
-                                                    Debug.Log("You Knocked Down : " + p.transform.name);
-                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, p.transform.name, false);
-                                                    IsKnockoutBefore = p.transform.name;
-                                                    string fixedText = ArabicFixerTool.FixLine(p.transform.name);
+                                                    Debug.Log("You Knocked Down : " + player.transform.name);
+                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, false);
+                                                    IsKnockoutBefore = player.transform.name;
+                                                    string fixedText = ArabicFixerTool.FixLine(player.transform.name);
                                                     TextElitmedKnockDown.text = "YOU<color=#FF5656FF> KNOCK DOWN </color>" + fixedText;
                                                     ElitmedKnockDown.SetActive(true);
                                                     Invoke("StopKnoDown", 3f);
@@ -807,40 +807,40 @@ namespace vec.royale
                                             }
                                             else
                                             {
-                                                if (IsKillBefo != p.transform.name)
+                                                if (IsKillBefo != player.transform.name)
                                                 {
                                                     numberKiller++;
                                                     myScoreeer += (int)10f;
-                                                    Debug.Log("You Killed : " + p.transform.name);
-                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, p.transform.name, true);
-                                                    IsKillBefo = p.transform.name;
+                                                    Debug.Log("You Killed : " + player.transform.name);
+                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, true);
+                                                    IsKillBefo = player.transform.name;
                                                     countdown.fontSize = 50;
-                                                    string fixedText = ArabicFixerTool.FixLine(p.transform.name);
+                                                    string fixedText = ArabicFixerTool.FixLine(player.transform.name);
                                                     LastELIMINATED = fixedText;
                                                     Invoke("ShowELIMINATED", 1.2f);
-                                                    p.GetComponent<PhotonView>().RPC("NameKiller", PhotonTargets.All, this.photonView.owner.NickName);
+                                                    player.GetComponent<PhotonView>().RPC("NameKiller", PhotonTargets.All, this.photonView.owner.NickName);
                                                 }
                                             }
                                         }
-                                        p.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
+                                        player.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
                                         Debug.Log("this is Enemy!!!");
                                     }
                                 }
                                 else
                                 {
-                                    TakeAI AI = hit.transform.GetComponent<TakeAI>();
-                                    if (AI != null)
+                                    TakeAI bot = hit.transform.GetComponent<TakeAI>();
+                                    if (bot != null)
                                     {
-                                        if (AI.Health - damagee <= 0f)
+                                        if (bot.Health - damagee <= 0f)
                                         {
-                                            if (AI.Health - damagee > -0.5f)
+                                            if (bot.Health - damagee > -0.5f)
                                             {
-                                                if (IsKnockoutBefore != AI.transform.name)
+                                                if (IsKnockoutBefore != bot.transform.name)
                                                 {
-                                                    Debug.Log("You Knocked out : " + AI.transform.name);
-                                                    IsKnockoutBefore = AI.transform.name;
-                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, AI.transform.name, false);
-                                                    string fixedText = ArabicFixerTool.FixLine(AI.transform.name);
+                                                    Debug.Log("You Knocked out : " + bot.transform.name);
+                                                    IsKnockoutBefore = bot.transform.name;
+                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, bot.transform.name, false);
+                                                    string fixedText = ArabicFixerTool.FixLine(bot.transform.name);
                                                     TextElitmedKnockDown.text = "YOU<color=#FF5656FF> KNOCK DOWN </color>" + fixedText;
                                                     ElitmedKnockDown.SetActive(true);
                                                     Invoke("StopKnoDown", 3f);
@@ -848,13 +848,13 @@ namespace vec.royale
                                             }
                                             else
                                             {
-                                                if (IsKillBefo != AI.transform.name)
+                                                if (IsKillBefo != bot.transform.name)
                                                 {
-                                                    Debug.Log("You Killed : " + AI.transform.name);
-                                                    IsKillBefo = AI.transform.name;
-                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, AI.transform.name, true);
+                                                    Debug.Log("You Killed : " + bot.transform.name);
+                                                    IsKillBefo = bot.transform.name;
+                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, bot.transform.name, true);
                                                     countdown.fontSize = 50;
-                                                    string fixedText = ArabicFixerTool.FixLine(AI.transform.name);
+                                                    string fixedText = ArabicFixerTool.FixLine(bot.transform.name);
                                                     LastELIMINATED = fixedText;
                                                     Invoke("ShowELIMINATED", 1.2f);
                                                     numberKiller++;
@@ -865,7 +865,7 @@ namespace vec.royale
 
 
                                         }
-                                        AI.GetComponent<PhotonView>().RPC("TakeDamageAI", PhotonTargets.AllBuffered, damagee);
+                                        bot.GetComponent<PhotonView>().RPC("TakeDamageAI", PhotonTargets.AllBuffered, damagee);
 
                                     }
                                 }
@@ -930,14 +930,14 @@ namespace vec.royale
                                 Instantiate(bulletLinePoowerPrefab, this.FireLoca.transform.position,
                                                 Quaternion.LookRotation(hit.transform.position.
                                                 normalized)).GetComponent<bullttScript>().SetVectorAndTrans(hit.point);
-                                DamProp fr = hit.transform.GetComponent<DamProp>();
+                                DamProp prop = hit.transform.GetComponent<DamProp>();
 
-                                if (fr != null)
+                                if (prop != null)
                                 {
-                                    if (fr.GetDamage(0.1f))
+                                    if (prop.GetDamage(0.1f))
                                     {
-                                        fr.DestoryThis();
-                                        AudioSource.PlayClipAtPoint(BoomWood, fr.transform.position);
+                                        prop.DestoryThis();
+                                        AudioSource.PlayClipAtPoint(BoomWood, prop.transform.position);
                                         this.GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().
                                             RPC("DestoryProp", PhotonTargets.Others, hit.transform.name, "Forward");
                                     }
@@ -945,24 +945,24 @@ namespace vec.royale
                                 }
                                 else
                                 {
-                                    DamagePropTwo fr1 = hit.transform.GetComponent<DamagePropTwo>();
-                                    if (fr1 != null)
+                                    DamagePropTwo propPart = hit.transform.GetComponent<DamagePropTwo>();
+                                    if (propPart != null)
                                     {
-                                        if (fr1.MathDamage(0.1f))
+                                        if (propPart.MathDamage(0.1f))
                                         {
-                                            fr1.NameObject();
-                                            fr1.Destorythis();
-                                            AudioSource.PlayClipAtPoint(BoomWood, fr1.transform.position);
+                                            propPart.NameObject();
+                                            propPart.Destorythis();
+                                            AudioSource.PlayClipAtPoint(BoomWood, propPart.transform.position);
                                             this.GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().
-                                                RPC("DestoryProp", PhotonTargets.Others, fr1.NameObject(), "Up");
+                                                RPC("DestoryProp", PhotonTargets.Others, propPart.NameObject(), "Up");
                                         }
                                     }
                                 }
 
-                                EfBlood b6 = hit.transform.GetComponent<EfBlood>();
-                                if (b6 != null)
+                                EfBlood blood = hit.transform.GetComponent<EfBlood>();
+                                if (blood != null)
                                 {
-                                    b6.BloodNowWeapon();
+                                    blood.BloodNowWeapon();
                                 }
                             }
                             NextFire = false;
@@ -1011,32 +1011,32 @@ namespace vec.royale
                                     fxManeger.GetComponent<PhotonView>().RPC("FireReciveTargetFX", PhotonTargets.Others, hit.point, this.photonView.owner.NickName);
                                 }
                                 Debug.Log("I Shooted : " + hit.transform.name);
-                                PlayerSettingScriptNow p = hit.transform.GetComponent<PlayerSettingScriptNow>();
-                                if (p != null)
+                                PlayerSettingScriptNow player = hit.transform.GetComponent<PlayerSettingScriptNow>();
+                                if (player != null)
                                 {
-                                    if (p.GetComponent<PhotonView>() == null)
+                                    if (player.GetComponent<PhotonView>() == null)
                                     {
                                         Debug.Log("WTF?!");
                                     }
                                     else if (!IsModeSquad)
                                     {
-                                        Vector3 from = this.transform.position - p.transform.position;
-                                        Vector3 to = p.transform.forward;
+                                        Vector3 from = this.transform.position - player.transform.position;
+                                        Vector3 to = player.transform.forward;
                                         float angle = Vector3.SignedAngle(from, to, Vector3.up);
                                         if (angle < 0)
                                         {
                                             angle += 360;
                                         }
-                                        if (p.Health - this.damagee <= 0f)
+                                        if (player.Health - this.damagee <= 0f)
                                         {
-                                            if ((p.Health - this.damagee) > - 0.5f)
+                                            if ((player.Health - this.damagee) > - 0.5f)
                                             {
-                                                if (IsKnockoutBefore != p.transform.name)
+                                                if (IsKnockoutBefore != player.transform.name)
                                                 {
-                                                    Debug.Log("You Knocked Down : " + p.transform.name);
-                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, p.transform.name, false);
-                                                    IsKnockoutBefore = p.transform.name;
-                                                    string fixedText = ArabicFixerTool.FixLine(p.transform.name);
+                                                    Debug.Log("You Knocked Down : " + player.transform.name);
+                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, false);
+                                                    IsKnockoutBefore = player.transform.name;
+                                                    string fixedText = ArabicFixerTool.FixLine(player.transform.name);
                                                     TextElitmedKnockDown.text = "YOU<color=#FF5656FF> KNOCK DOWN </color>" + fixedText;
                                                     ElitmedKnockDown.SetActive(true);
                                                     Invoke("StopKnoDown", 3f);
@@ -1044,44 +1044,44 @@ namespace vec.royale
                                             }
                                             else
                                             {
-                                                if (IsKillBefo != p.transform.name)
+                                                if (IsKillBefo != player.transform.name)
                                                 {
                                                     numberKiller++;
                                                     myScoreeer += (int)10f;
-                                                    Debug.Log("You Killed : " + p.transform.name);
+                                                    Debug.Log("You Killed : " + player.transform.name);
                                                     fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", 
-                                                        PhotonTargets.Others, this.photonView.owner.NickName, p.transform.name, true);
-                                                    IsKillBefo = p.transform.name;
+                                                        PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, true);
+                                                    IsKillBefo = player.transform.name;
                                                     countdown.fontSize = 50;
-                                                    string fixedText = ArabicFixerTool.FixLine(p.transform.name);
+                                                    string fixedText = ArabicFixerTool.FixLine(player.transform.name);
                                                     LastELIMINATED = fixedText;
                                                     Invoke("ShowELIMINATED", 1.2f);
-                                                    p.GetComponent<PhotonView>().RPC("NameKiller", PhotonTargets.All, this.photonView.owner.NickName);
+                                                    player.GetComponent<PhotonView>().RPC("NameKiller", PhotonTargets.All, this.photonView.owner.NickName);
                                                 }
                                             }
                                         }
-                                        p.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
+                                        player.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
                                         Debug.Log("this is Enemy!!!");
                                     }
-									else if (p.transform.tag != this.tag)
+									else if (player.transform.tag != this.tag)
                                     {
-                                        Vector3 from = this.transform.position - p.transform.position;
-                                        Vector3 to = p.transform.forward;
+                                        Vector3 from = this.transform.position - player.transform.position;
+                                        Vector3 to = player.transform.forward;
                                         float angle = Vector3.SignedAngle(from, to, Vector3.up);
                                         if (angle < 0)
                                         {
                                             angle += 360;
                                         }
-                                        if (p.Health - this.damagee <= 0f)
+                                        if (player.Health - this.damagee <= 0f)
                                         {
-                                            if ((p.Health - this.damagee) > -0.5f)
+                                            if ((player.Health - this.damagee) > -0.5f)
                                             {
-                                                if (IsKnockoutBefore != p.transform.name)
+                                                if (IsKnockoutBefore != player.transform.name)
                                                 {
-                                                    Debug.Log("You Knocked Down : " + p.transform.name);
-                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, p.transform.name, false);
-                                                    IsKnockoutBefore = p.transform.name;
-                                                    string fixedText = ArabicFixerTool.FixLine(p.transform.name);
+                                                    Debug.Log("You Knocked Down : " + player.transform.name);
+                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, false);
+                                                    IsKnockoutBefore = player.transform.name;
+                                                    string fixedText = ArabicFixerTool.FixLine(player.transform.name);
                                                     TextElitmedKnockDown.text = "YOU<color=#FF5656FF> KNOCK DOWN </color>" + fixedText;
                                                     ElitmedKnockDown.SetActive(true);
                                                     Invoke("StopKnoDown", 3f);
@@ -1089,42 +1089,42 @@ namespace vec.royale
                                             }
                                             else
                                             {
-                                                if (IsKillBefo != p.transform.name)
+                                                if (IsKillBefo != player.transform.name)
                                                 {
                                                     numberKiller++;
                                                     myScoreeer += (int)10f;
-                                                    Debug.Log("You Killed : " + p.transform.name);
+                                                    Debug.Log("You Killed : " + player.transform.name);
                                                     fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", 
-                                                        PhotonTargets.Others, this.photonView.owner.NickName, p.transform.name, true);
-                                                    IsKillBefo = p.transform.name;
+                                                        PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, true);
+                                                    IsKillBefo = player.transform.name;
                                                     countdown.fontSize = 50;
-                                                    string fixedText = ArabicFixerTool.FixLine(p.transform.name);
+                                                    string fixedText = ArabicFixerTool.FixLine(player.transform.name);
                                                     LastELIMINATED = fixedText;
                                                     Invoke("ShowELIMINATED", 1.2f);
-                                                    p.GetComponent<PhotonView>().RPC("NameKiller", PhotonTargets.All, this.photonView.owner.NickName);
+                                                    player.GetComponent<PhotonView>().RPC("NameKiller", PhotonTargets.All, this.photonView.owner.NickName);
                                                 }
                                             }
                                         }
-                                        p.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
+                                        player.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
                                         Debug.Log("this is Enemy!!!");
                                     }
                                 }
                                 else
                                 {
-                                    TakeAI AI = hit.transform.GetComponent<TakeAI>();
-                                    if (AI != null)
+                                    TakeAI bot = hit.transform.GetComponent<TakeAI>();
+                                    if (bot != null)
                                     {
                                         
-                                        if (AI.Health - damagee <= 0f)
+                                        if (bot.Health - damagee <= 0f)
                                         {
-                                            if (AI.Health - damagee > -0.5f)
+                                            if (bot.Health - damagee > -0.5f)
                                             {
-                                                if (IsKnockoutBefore != AI.transform.name)
+                                                if (IsKnockoutBefore != bot.transform.name)
                                                 {
-                                                    Debug.Log("You Knocked Down : " + AI.transform.name);
-                                                    IsKnockoutBefore = AI.transform.name;
-                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, AI.transform.name, false);
-                                                    string fixedText = ArabicFixerTool.FixLine(AI.transform.name);
+                                                    Debug.Log("You Knocked Down : " + bot.transform.name);
+                                                    IsKnockoutBefore = bot.transform.name;
+                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, bot.transform.name, false);
+                                                    string fixedText = ArabicFixerTool.FixLine(bot.transform.name);
                                                     TextElitmedKnockDown.text = "YOU<color=#FF5656FF> KNOCK DOWN </color>" + fixedText;
                                                     ElitmedKnockDown.SetActive(true);
                                                     Invoke("StopKnoDown", 3f);
@@ -1132,13 +1132,13 @@ namespace vec.royale
                                             }
                                             else
                                             {
-                                                if (IsKillBefo != AI.transform.name)
+                                                if (IsKillBefo != bot.transform.name)
                                                 {
-                                                    Debug.Log("You Killed : " + AI.transform.name);
-                                                    IsKillBefo = AI.transform.name;
-                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, AI.transform.name, true);
+                                                    Debug.Log("You Killed : " + bot.transform.name);
+                                                    IsKillBefo = bot.transform.name;
+                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, bot.transform.name, true);
                                                     countdown.fontSize = 50;
-                                                    string fixedText = ArabicFixerTool.FixLine(AI.transform.name);
+                                                    string fixedText = ArabicFixerTool.FixLine(bot.transform.name);
                                                     LastELIMINATED = fixedText;
                                                     Invoke("ShowELIMINATED", 1.2f);
                                                     numberKiller++;
@@ -1149,7 +1149,7 @@ namespace vec.royale
 
 
                                         }
-                                        AI.GetComponent<PhotonView>().RPC("TakeDamageAI", PhotonTargets.AllBuffered, damagee);
+                                        bot.GetComponent<PhotonView>().RPC("TakeDamageAI", PhotonTargets.AllBuffered, damagee);
                                     }
                                 }
                             }
@@ -1228,14 +1228,14 @@ namespace vec.royale
                                 Instantiate(bulletLinePoowerPrefab, this.FireLoca.transform.position,
                                                 Quaternion.LookRotation(hit.transform.position.
                                                 normalized)).GetComponent<bullttScript>().SetVectorAndTrans(hit.point);
-                                DamProp fr = hit.transform.GetComponent<DamProp>();
+                                DamProp prop = hit.transform.GetComponent<DamProp>();
 
-                                if (fr != null)
+                                if (prop != null)
                                 {
-                                    if (fr.GetDamage(0.1f))
+                                    if (prop.GetDamage(0.1f))
                                     {
-                                        fr.DestoryThis();
-                                        AudioSource.PlayClipAtPoint(BoomWood, fr.transform.position);
+                                        prop.DestoryThis();
+                                        AudioSource.PlayClipAtPoint(BoomWood, prop.transform.position);
                                         this.GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().
                                             RPC("DestoryProp", PhotonTargets.Others, hit.transform.name, "Forward");
                                     }
@@ -1243,24 +1243,24 @@ namespace vec.royale
                                 }
                                 else
                                 {
-                                    DamagePropTwo fr1 = hit.transform.GetComponent<DamagePropTwo>();
-                                    if (fr1 != null)
+                                    DamagePropTwo propPart = hit.transform.GetComponent<DamagePropTwo>();
+                                    if (propPart != null)
                                     {
-                                        if (fr1.MathDamage(0.1f))
+                                        if (propPart.MathDamage(0.1f))
                                         {
-                                            fr1.NameObject();
-                                            fr1.Destorythis();
-                                            AudioSource.PlayClipAtPoint(BoomWood, fr1.transform.position);
+                                            propPart.NameObject();
+                                            propPart.Destorythis();
+                                            AudioSource.PlayClipAtPoint(BoomWood, propPart.transform.position);
                                             this.GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().
-                                                RPC("DestoryProp", PhotonTargets.Others, fr1.NameObject(), "Up");
+                                                RPC("DestoryProp", PhotonTargets.Others, propPart.NameObject(), "Up");
                                         }
                                     }
                                 }
 
-                                EfBlood b7 = hit.transform.GetComponent<EfBlood>();
-                                if (b7 != null)
+                                EfBlood blood = hit.transform.GetComponent<EfBlood>();
+                                if (blood != null)
                                 {
-                                    b7.BloodNowWeapon();
+                                    blood.BloodNowWeapon();
                                 }
                             }
                             NextFire = false;
@@ -1308,32 +1308,32 @@ namespace vec.royale
                                     fxManeger.GetComponent<PhotonView>().RPC("FireReciveTargetFX", PhotonTargets.Others, hit.point, this.photonView.owner.NickName);
                                 }
                                 Debug.Log("I Shooted : " + hit.transform.name);
-                                PlayerSettingScriptNow p = hit.transform.GetComponent<PlayerSettingScriptNow>();
-                                if (p != null)
+                                PlayerSettingScriptNow player = hit.transform.GetComponent<PlayerSettingScriptNow>();
+                                if (player != null)
                                 {
-                                    if (p.GetComponent<PhotonView>() == null)
+                                    if (player.GetComponent<PhotonView>() == null)
                                     {
                                         Debug.Log("WTF?!");
                                     }
                                     else if (!IsModeSquad)
                                     {
-                                        Vector3 from = this.transform.position - p.transform.position;
-                                        Vector3 to = p.transform.forward;
+                                        Vector3 from = this.transform.position - player.transform.position;
+                                        Vector3 to = player.transform.forward;
                                         float angle = Vector3.SignedAngle(from, to, Vector3.up);
                                         if (angle < 0)
                                         {
                                             angle += 360;
                                         }
-                                        if (p.Health - this.damagee <= 0f)
+                                        if (player.Health - this.damagee <= 0f)
                                         {
-                                            if ((p.Health - this.damagee) > -0.5f)
+                                            if ((player.Health - this.damagee) > -0.5f)
                                             {
-                                                if (IsKnockoutBefore != p.transform.name)
+                                                if (IsKnockoutBefore != player.transform.name)
                                                 {
-                                                    Debug.Log("You Knocked Down : " + p.transform.name);
-                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, p.transform.name, false);
-                                                    IsKnockoutBefore = p.transform.name;
-                                                    string fixedText = ArabicFixerTool.FixLine(p.transform.name);
+                                                    Debug.Log("You Knocked Down : " + player.transform.name);
+                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, false);
+                                                    IsKnockoutBefore = player.transform.name;
+                                                    string fixedText = ArabicFixerTool.FixLine(player.transform.name);
                                                     TextElitmedKnockDown.text = "YOU<color=#FF5656FF> KNOCK DOWN </color>" + fixedText;
                                                     ElitmedKnockDown.SetActive(true);
                                                     Invoke("StopKnoDown", 3f);
@@ -1341,44 +1341,44 @@ namespace vec.royale
                                             }
                                             else
                                             {
-                                                if (IsKillBefo != p.transform.name)
+                                                if (IsKillBefo != player.transform.name)
                                                 {
                                                     numberKiller++;
                                                     myScoreeer += (int)10f;
-                                                    Debug.Log("You Killed : " + p.transform.name);
+                                                    Debug.Log("You Killed : " + player.transform.name);
                                                     fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", 
-                                                        PhotonTargets.Others, this.photonView.owner.NickName, p.transform.name, true);
-                                                    IsKillBefo = p.transform.name;
+                                                        PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, true);
+                                                    IsKillBefo = player.transform.name;
                                                     countdown.fontSize = 50;
-                                                    string fixedText = ArabicFixerTool.FixLine(p.transform.name);
+                                                    string fixedText = ArabicFixerTool.FixLine(player.transform.name);
                                                     LastELIMINATED = fixedText;
                                                     Invoke("ShowELIMINATED", 1.2f);
-                                                    p.GetComponent<PhotonView>().RPC("NameKiller", PhotonTargets.All, this.photonView.owner.NickName);
+                                                    player.GetComponent<PhotonView>().RPC("NameKiller", PhotonTargets.All, this.photonView.owner.NickName);
                                                 }
                                             }
                                         }
-                                        p.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
+                                        player.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
                                         Debug.Log("this is Enemy!!!");
                                     }
-									else if (p.transform.tag != this.tag)
+									else if (player.transform.tag != this.tag)
                                     {
-                                        Vector3 from = this.transform.position - p.transform.position;
-                                        Vector3 to = p.transform.forward;
+                                        Vector3 from = this.transform.position - player.transform.position;
+                                        Vector3 to = player.transform.forward;
                                         float angle = Vector3.SignedAngle(from, to, Vector3.up);
                                         if (angle < 0)
                                         {
                                             angle += 360;
                                         }
-                                        if (p.Health - this.damagee <= 0f)
+                                        if (player.Health - this.damagee <= 0f)
                                         {
-                                            if ((p.Health - this.damagee) > -0.5f)
+                                            if ((player.Health - this.damagee) > -0.5f)
                                             {
-                                                if (IsKnockoutBefore != p.transform.name)
+                                                if (IsKnockoutBefore != player.transform.name)
                                                 {
-                                                    Debug.Log("You Knocked Down : " + p.transform.name);
-                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, p.transform.name, false);
-                                                    IsKnockoutBefore = p.transform.name;
-                                                    string fixedText = ArabicFixerTool.FixLine(p.transform.name);
+                                                    Debug.Log("You Knocked Down : " + player.transform.name);
+                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, false);
+                                                    IsKnockoutBefore = player.transform.name;
+                                                    string fixedText = ArabicFixerTool.FixLine(player.transform.name);
                                                     TextElitmedKnockDown.text = "YOU<color=#FF5656FF> KNOCK DOWN </color>" + fixedText;
                                                     ElitmedKnockDown.SetActive(true);
                                                     Invoke("StopKnoDown", 3f);
@@ -1386,41 +1386,41 @@ namespace vec.royale
                                             }
                                             else
                                             {
-                                                if (IsKillBefo != p.transform.name)
+                                                if (IsKillBefo != player.transform.name)
                                                 {
                                                     numberKiller++;
                                                     myScoreeer += (int)10f;
-                                                    Debug.Log("You Killed : " + p.transform.name);
-                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, p.transform.name, true);
-                                                    IsKillBefo = p.transform.name;
+                                                    Debug.Log("You Killed : " + player.transform.name);
+                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, true);
+                                                    IsKillBefo = player.transform.name;
                                                     countdown.fontSize = 50;
-                                                    string fixedText = ArabicFixerTool.FixLine(p.transform.name);
+                                                    string fixedText = ArabicFixerTool.FixLine(player.transform.name);
                                                     LastELIMINATED = fixedText;
                                                     Invoke("ShowELIMINATED", 1.2f);
-                                                    p.GetComponent<PhotonView>().RPC("NameKiller", PhotonTargets.All, this.photonView.owner.NickName);
+                                                    player.GetComponent<PhotonView>().RPC("NameKiller", PhotonTargets.All, this.photonView.owner.NickName);
                                                 }
                                             }
                                         }
-                                        p.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
+                                        player.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
                                         Debug.Log("this is Enemy!!!");
                                     }
                                 }
                                 else
                                 {
-                                    TakeAI AI = hit.transform.GetComponent<TakeAI>();
-                                    if (AI != null)
+                                    TakeAI bot = hit.transform.GetComponent<TakeAI>();
+                                    if (bot != null)
                                     {
                                         
-                                        if (AI.Health - damagee <= 0f)
+                                        if (bot.Health - damagee <= 0f)
                                         {
-                                            if (AI.Health - damagee > -0.5f)
+                                            if (bot.Health - damagee > -0.5f)
                                             {
-                                                if (IsKnockoutBefore != AI.transform.name)
+                                                if (IsKnockoutBefore != bot.transform.name)
                                                 {
-                                                    Debug.Log("You Knocked Down : " + AI.transform.name);
-                                                    IsKnockoutBefore = AI.transform.name;
-                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, AI.transform.name, false);
-                                                    string fixedText = ArabicFixerTool.FixLine(AI.transform.name);
+                                                    Debug.Log("You Knocked Down : " + bot.transform.name);
+                                                    IsKnockoutBefore = bot.transform.name;
+                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, bot.transform.name, false);
+                                                    string fixedText = ArabicFixerTool.FixLine(bot.transform.name);
                                                     TextElitmedKnockDown.text = "YOU<color=#FF5656FF> KNOCK DOWN </color>" + fixedText;
                                                     ElitmedKnockDown.SetActive(true);
                                                     Invoke("StopKnoDown", 3f);
@@ -1428,13 +1428,13 @@ namespace vec.royale
                                             }
                                             else
                                             {
-                                                if (IsKillBefo != AI.transform.name)
+                                                if (IsKillBefo != bot.transform.name)
                                                 {
-                                                    Debug.Log("You Killed : " + AI.transform.name);
-                                                    IsKillBefo = AI.transform.name;
-                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, AI.transform.name, true);
+                                                    Debug.Log("You Killed : " + bot.transform.name);
+                                                    IsKillBefo = bot.transform.name;
+                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, bot.transform.name, true);
                                                     countdown.fontSize = 50;
-                                                    string fixedText = ArabicFixerTool.FixLine(AI.transform.name);
+                                                    string fixedText = ArabicFixerTool.FixLine(bot.transform.name);
                                                     LastELIMINATED = fixedText;
                                                     Invoke("ShowELIMINATED", 1.2f);
                                                     numberKiller++;
@@ -1443,7 +1443,7 @@ namespace vec.royale
                                                 
                                             }
                                         }
-                                        AI.GetComponent<PhotonView>().RPC("TakeDamageAI", PhotonTargets.AllBuffered, damagee);
+                                        bot.GetComponent<PhotonView>().RPC("TakeDamageAI", PhotonTargets.AllBuffered, damagee);
                                     }
                                 }
                             }
@@ -1507,14 +1507,14 @@ namespace vec.royale
                                 Instantiate(bulletLinePoowerPrefab, this.FireLoca.transform.position,
                                                 Quaternion.LookRotation(hit.transform.position.
                                                 normalized)).GetComponent<bullttScript>().SetVectorAndTrans(hit.point);
-                                DamProp fr = hit.transform.GetComponent<DamProp>();
+                                DamProp prop = hit.transform.GetComponent<DamProp>();
 
-                                if (fr != null)
+                                if (prop != null)
                                 {
-                                    if (fr.GetDamage(0.1f))
+                                    if (prop.GetDamage(0.1f))
                                     {
-                                        fr.DestoryThis();
-                                        AudioSource.PlayClipAtPoint(BoomWood, fr.transform.position);
+                                        prop.DestoryThis();
+                                        AudioSource.PlayClipAtPoint(BoomWood, prop.transform.position);
                                         this.GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().
                                             RPC("DestoryProp", PhotonTargets.Others, hit.transform.name, "Forward");
                                     }
@@ -1522,24 +1522,24 @@ namespace vec.royale
                                 }
                                 else
                                 {
-                                    DamagePropTwo fr1 = hit.transform.GetComponent<DamagePropTwo>();
-                                    if (fr1 != null)
+                                    DamagePropTwo propPart = hit.transform.GetComponent<DamagePropTwo>();
+                                    if (propPart != null)
                                     {
-                                        if (fr1.MathDamage(0.1f))
+                                        if (propPart.MathDamage(0.1f))
                                         {
-                                            fr1.NameObject();
-                                            fr1.Destorythis();
-                                            AudioSource.PlayClipAtPoint(BoomWood, fr1.transform.position);
+                                            propPart.NameObject();
+                                            propPart.Destorythis();
+                                            AudioSource.PlayClipAtPoint(BoomWood, propPart.transform.position);
                                             this.GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().
-                                                RPC("DestoryProp", PhotonTargets.Others, fr1.NameObject(), "Up");
+                                                RPC("DestoryProp", PhotonTargets.Others, propPart.NameObject(), "Up");
                                         }
                                     }
                                 }
 
-                                EfBlood b8 = hit.transform.GetComponent<EfBlood>();
-                                if (b8 != null)
+                                EfBlood blood = hit.transform.GetComponent<EfBlood>();
+                                if (blood != null)
                                 {
-                                    b8.BloodNowWeapon();
+                                    blood.BloodNowWeapon();
                                 }
                             }
                             NextFire = false;
@@ -1588,32 +1588,32 @@ namespace vec.royale
                                     fxManeger.GetComponent<PhotonView>().RPC("FireReciveTargetFX", PhotonTargets.Others, hit.point, this.photonView.owner.NickName);
                                 }
                                 Debug.Log("I Shooted : " + hit.transform.name);
-                                PlayerSettingScriptNow p = hit.transform.GetComponent<PlayerSettingScriptNow>();
-                                if (p != null)
+                                PlayerSettingScriptNow player = hit.transform.GetComponent<PlayerSettingScriptNow>();
+                                if (player != null)
                                 {
-                                    if (p.GetComponent<PhotonView>() == null)
+                                    if (player.GetComponent<PhotonView>() == null)
                                     {
                                         Debug.Log("WTF?!");
                                     }
                                     else if (!IsModeSquad)
                                     {
-                                        Vector3 from = this.transform.position - p.transform.position;
-                                        Vector3 to = p.transform.forward;
+                                        Vector3 from = this.transform.position - player.transform.position;
+                                        Vector3 to = player.transform.forward;
                                         float angle = Vector3.SignedAngle(from, to, Vector3.up);
                                         if (angle < 0)
                                         {
                                             angle += 360;
                                         }
-                                        if (p.Health - this.damagee <= 0f)
+                                        if (player.Health - this.damagee <= 0f)
                                         {
-                                            if ((p.Health - this.damagee) > -0.5f)
+                                            if ((player.Health - this.damagee) > -0.5f)
                                             {
-                                                if (IsKnockoutBefore != p.transform.name)
+                                                if (IsKnockoutBefore != player.transform.name)
                                                 {
-                                                    Debug.Log("You Knocked Down : " + p.transform.name);
-                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, p.transform.name, false);
-                                                    IsKnockoutBefore = p.transform.name;
-                                                    string fixedText = ArabicFixerTool.FixLine(p.transform.name);
+                                                    Debug.Log("You Knocked Down : " + player.transform.name);
+                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, false);
+                                                    IsKnockoutBefore = player.transform.name;
+                                                    string fixedText = ArabicFixerTool.FixLine(player.transform.name);
                                                     TextElitmedKnockDown.text = "YOU<color=#FF5656FF> KNOCK DOWN </color>" + fixedText;
                                                     ElitmedKnockDown.SetActive(true);
                                                     Invoke("StopKnoDown", 3f);
@@ -1621,44 +1621,44 @@ namespace vec.royale
                                             }
                                             else
                                             {
-                                                if (IsKillBefo != p.transform.name)
+                                                if (IsKillBefo != player.transform.name)
                                                 {
                                                     numberKiller++;
                                                     myScoreeer += (int)10f;
-                                                    Debug.Log("You Killed : " + p.transform.name);
+                                                    Debug.Log("You Killed : " + player.transform.name);
                                                     fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", 
-                                                        PhotonTargets.Others, this.photonView.owner.NickName, p.transform.name, true);
-                                                    IsKillBefo = p.transform.name;
+                                                        PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, true);
+                                                    IsKillBefo = player.transform.name;
                                                     countdown.fontSize = 50;
-                                                    string fixedText = ArabicFixerTool.FixLine(p.transform.name);
+                                                    string fixedText = ArabicFixerTool.FixLine(player.transform.name);
                                                     LastELIMINATED = fixedText;
                                                     Invoke("ShowELIMINATED", 1.2f);
-                                                    p.GetComponent<PhotonView>().RPC("NameKiller", PhotonTargets.All, this.photonView.owner.NickName);
+                                                    player.GetComponent<PhotonView>().RPC("NameKiller", PhotonTargets.All, this.photonView.owner.NickName);
                                                 }
                                             }
                                         }
-                                        p.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
+                                        player.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
                                         Debug.Log("this is Enemy!!!");
                                     }
-									else if (p.transform.tag != this.tag)
+									else if (player.transform.tag != this.tag)
                                     {
-                                        Vector3 from = this.transform.position - p.transform.position;
-                                        Vector3 to = p.transform.forward;
+                                        Vector3 from = this.transform.position - player.transform.position;
+                                        Vector3 to = player.transform.forward;
                                         float angle = Vector3.SignedAngle(from, to, Vector3.up);
                                         if (angle < 0)
                                         {
                                             angle += 360;
                                         }
-                                        if (p.Health - this.damagee <= 0f)
+                                        if (player.Health - this.damagee <= 0f)
                                         {
-                                            if ((p.Health - this.damagee) > -0.5f)
+                                            if ((player.Health - this.damagee) > -0.5f)
                                             {
-                                                if (IsKnockoutBefore != p.transform.name)
+                                                if (IsKnockoutBefore != player.transform.name)
                                                 {
-                                                    Debug.Log("You Knocked Down : " + p.transform.name);
-                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, p.transform.name, false);
-                                                    IsKnockoutBefore = p.transform.name;
-                                                    string fixedText = ArabicFixerTool.FixLine(p.transform.name);
+                                                    Debug.Log("You Knocked Down : " + player.transform.name);
+                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, false);
+                                                    IsKnockoutBefore = player.transform.name;
+                                                    string fixedText = ArabicFixerTool.FixLine(player.transform.name);
                                                     TextElitmedKnockDown.text = "YOU<color=#FF5656FF> KNOCK DOWN </color>" + fixedText;
                                                     ElitmedKnockDown.SetActive(true);
                                                     Invoke("StopKnoDown", 3f);
@@ -1666,42 +1666,42 @@ namespace vec.royale
                                             }
                                             else
                                             {
-                                                if (IsKillBefo != p.transform.name)
+                                                if (IsKillBefo != player.transform.name)
                                                 {
                                                     numberKiller++;
                                                     myScoreeer += (int)10f;
-                                                    Debug.Log("You Killed : " + p.transform.name);
+                                                    Debug.Log("You Killed : " + player.transform.name);
                                                     fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock",
-                                                        PhotonTargets.Others, this.photonView.owner.NickName, p.transform.name, true);
-                                                    IsKillBefo = p.transform.name;
+                                                        PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, true);
+                                                    IsKillBefo = player.transform.name;
                                                     countdown.fontSize = 50;
-                                                    string fixedText = ArabicFixerTool.FixLine(p.transform.name);
+                                                    string fixedText = ArabicFixerTool.FixLine(player.transform.name);
                                                     LastELIMINATED = fixedText;
                                                     Invoke("ShowELIMINATED", 1.2f);
-                                                    p.GetComponent<PhotonView>().RPC("NameKiller", PhotonTargets.All, this.photonView.owner.NickName);
+                                                    player.GetComponent<PhotonView>().RPC("NameKiller", PhotonTargets.All, this.photonView.owner.NickName);
                                                 }
                                             }
                                         }
-                                        p.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
+                                        player.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
                                         Debug.Log("this is Enemy!!!");
                                     }
                                 }
                                 else
                                 {
-                                    TakeAI AI = hit.transform.GetComponent<TakeAI>();
-                                    if (AI != null)
+                                    TakeAI bot = hit.transform.GetComponent<TakeAI>();
+                                    if (bot != null)
                                     {
                                         
-                                        if (AI.Health - damagee <= 0f)
+                                        if (bot.Health - damagee <= 0f)
                                         {
-                                            if (AI.Health - damagee > -0.5f)
+                                            if (bot.Health - damagee > -0.5f)
                                             {
-                                                if (IsKnockoutBefore != AI.transform.name)
+                                                if (IsKnockoutBefore != bot.transform.name)
                                                 {
-                                                    Debug.Log("You Knocked Down : " + AI.transform.name);
-                                                    IsKnockoutBefore = AI.transform.name;
-                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, AI.transform.name, false);
-                                                    string fixedText = ArabicFixerTool.FixLine(AI.transform.name);
+                                                    Debug.Log("You Knocked Down : " + bot.transform.name);
+                                                    IsKnockoutBefore = bot.transform.name;
+                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, bot.transform.name, false);
+                                                    string fixedText = ArabicFixerTool.FixLine(bot.transform.name);
                                                     TextElitmedKnockDown.text = "YOU<color=#FF5656FF> KNOCK DOWN </color>" + fixedText;
                                                     ElitmedKnockDown.SetActive(true);
                                                     Invoke("StopKnoDown", 3f);
@@ -1709,13 +1709,13 @@ namespace vec.royale
                                             }
                                             else
                                             {
-                                                if (IsKillBefo != AI.transform.name)
+                                                if (IsKillBefo != bot.transform.name)
                                                 {
-                                                    Debug.Log("You Killed : " + AI.transform.name);
-                                                    IsKillBefo = AI.transform.name;
-                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, AI.transform.name, true);
+                                                    Debug.Log("You Killed : " + bot.transform.name);
+                                                    IsKillBefo = bot.transform.name;
+                                                    fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, bot.transform.name, true);
                                                     countdown.fontSize = 50;
-                                                    string fixedText = ArabicFixerTool.FixLine(AI.transform.name);
+                                                    string fixedText = ArabicFixerTool.FixLine(bot.transform.name);
                                                     LastELIMINATED = fixedText;
                                                     Invoke("ShowELIMINATED", 1.2f);
                                                     numberKiller++;
@@ -1724,7 +1724,7 @@ namespace vec.royale
                                                 
                                             }
                                         }
-                                        AI.GetComponent<PhotonView>().RPC("TakeDamageAI", PhotonTargets.AllBuffered, damagee);
+                                        bot.GetComponent<PhotonView>().RPC("TakeDamageAI", PhotonTargets.AllBuffered, damagee);
                                     }
                                 }
                             }
@@ -1753,42 +1753,42 @@ namespace vec.royale
                     {
                         animator.SetBool("Fire", true);
                         IsFiring5 = true;
-                        RaycastHit raycast;
+                        RaycastHit hit;
                         if (Physics.Raycast(ShootByHandObject.transform.position,
-                            Camera.main.transform.forward, out raycast, 5f))
+                            Camera.main.transform.forward, out hit, 5f))
                         {
-                            EfBlood b5 = raycast.transform.GetComponent<EfBlood>();
-                            if (b5 != null)
+                            EfBlood blood = hit.transform.GetComponent<EfBlood>();
+                            if (blood != null)
                             {
-                                b5.BloodNow();
+                                blood.BloodNow();
                             }
-                            Debug.Log("I Shooted : " + raycast.transform.name);
-                            PlayerSettingScriptNow p = raycast.transform.GetComponent<PlayerSettingScriptNow>();
-                            if (p != null)
+                            Debug.Log("I Shooted : " + hit.transform.name);
+                            PlayerSettingScriptNow player = hit.transform.GetComponent<PlayerSettingScriptNow>();
+                            if (player != null)
                             {
-                                if (p.GetComponent<PhotonView>() == null)
+                                if (player.GetComponent<PhotonView>() == null)
                                 {
                                     Debug.Log("WTF?!");
                                 }
                                 else if (!IsModeSquad)
                                 {
-                                    Vector3 from = this.transform.position - p.transform.position;
-                                    Vector3 to = p.transform.forward;
+                                    Vector3 from = this.transform.position - player.transform.position;
+                                    Vector3 to = player.transform.forward;
                                     float angle = Vector3.SignedAngle(from, to, Vector3.up);
                                     if(angle < 0)
                                     {
                                         angle += 360;
                                     }
-                                    if(p.Health - this.damagee <= 0f)
+                                    if(player.Health - this.damagee <= 0f)
                                     {
-                                        if((p.Health - this.damagee) > -0.5f)
+                                        if((player.Health - this.damagee) > -0.5f)
                                         { 
-                                            if (IsKnockoutBefore != p.transform.name)
+                                            if (IsKnockoutBefore != player.transform.name)
                                             {
-                                                Debug.Log("You Knocked Down : " + p.transform.name);
-                                                fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, p.transform.name, false);
-                                                IsKnockoutBefore = p.transform.name;
-                                                string fixedText = ArabicFixerTool.FixLine(p.transform.name);
+                                                Debug.Log("You Knocked Down : " + player.transform.name);
+                                                fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, false);
+                                                IsKnockoutBefore = player.transform.name;
+                                                string fixedText = ArabicFixerTool.FixLine(player.transform.name);
                                                 TextElitmedKnockDown.text = "YOU<color=#FF5656FF> KNOCK DOWN </color>" + fixedText;
                                                 ElitmedKnockDown.SetActive(true);
                                                 Invoke("StopKnoDown", 3f);
@@ -1796,44 +1796,44 @@ namespace vec.royale
                                         }
                                         else
                                         {
-                                            if (IsKillBefo != p.transform.name)
+                                            if (IsKillBefo != player.transform.name)
                                             {
                                                 numberKiller++;
                                                 myScoreeer += (int)10f;
-                                                Debug.Log("You Killed : " + p.transform.name);
+                                                Debug.Log("You Killed : " + player.transform.name);
                                                 fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", 
-                                                    PhotonTargets.Others, this.photonView.owner.NickName, p.transform.name, true);
-                                                IsKillBefo = p.transform.name;
+                                                    PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, true);
+                                                IsKillBefo = player.transform.name;
                                                 countdown.fontSize = 50;
-                                                string fixedText = ArabicFixerTool.FixLine(p.transform.name);
+                                                string fixedText = ArabicFixerTool.FixLine(player.transform.name);
                                                 LastELIMINATED = fixedText;
                                                 Invoke("ShowELIMINATED", 1.2f);
-                                                p.GetComponent<PhotonView>().RPC("NameKiller", PhotonTargets.All, this.photonView.owner.NickName);
+                                                player.GetComponent<PhotonView>().RPC("NameKiller", PhotonTargets.All, this.photonView.owner.NickName);
                                             }
                                         }
                                     }
-                                    p.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
+                                    player.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
                                     Debug.Log("this is Enemy!!!");
                                 }
-								else if (p.transform.tag != this.tag)
+								else if (player.transform.tag != this.tag)
                                 {
-                                    Vector3 from = this.transform.position - p.transform.position;
-                                    Vector3 to = p.transform.forward;
+                                    Vector3 from = this.transform.position - player.transform.position;
+                                    Vector3 to = player.transform.forward;
                                     float angle = Vector3.SignedAngle(from, to, Vector3.up);
                                     if (angle < 0)
                                     {
                                         angle += 360;
                                     }
-                                    if (p.Health - this.damagee <= 0f)
+                                    if (player.Health - this.damagee <= 0f)
                                     {
-                                        if ((p.Health - this.damagee) > -0.5f)
+                                        if ((player.Health - this.damagee) > -0.5f)
                                         {
-                                            if (IsKnockoutBefore != p.transform.name)
+                                            if (IsKnockoutBefore != player.transform.name)
                                             {
-                                                Debug.Log("You Knocked Down : " + p.transform.name);
-                                                fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, p.transform.name, false);
-                                                IsKnockoutBefore = p.transform.name;
-                                                string fixedText = ArabicFixerTool.FixLine(p.transform.name);
+                                                Debug.Log("You Knocked Down : " + player.transform.name);
+                                                fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, false);
+                                                IsKnockoutBefore = player.transform.name;
+                                                string fixedText = ArabicFixerTool.FixLine(player.transform.name);
                                                 TextElitmedKnockDown.text = "YOU<color=#FF5656FF> KNOCK DOWN </color>" + fixedText;
                                                 ElitmedKnockDown.SetActive(true);
                                                 Invoke("StopKnoDown", 3f);
@@ -1841,50 +1841,50 @@ namespace vec.royale
                                         }
                                         else
                                         {
-                                            if (IsKillBefo != p.transform.name)
+                                            if (IsKillBefo != player.transform.name)
                                             {
                                                 numberKiller++;
                                                 myScoreeer += (int)10f;
-                                                Debug.Log("You Killed : " + p.transform.name);
+                                                Debug.Log("You Killed : " + player.transform.name);
                                                 fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", 
-                                                    PhotonTargets.Others, this.photonView.owner.NickName, p.transform.name, true);
-                                                IsKillBefo = p.transform.name;
-                                                string fixedText = ArabicFixerTool.FixLine(p.transform.name);
+                                                    PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, true);
+                                                IsKillBefo = player.transform.name;
+                                                string fixedText = ArabicFixerTool.FixLine(player.transform.name);
                                                 countdown.fontSize = 50;
                                                 LastELIMINATED = fixedText;
                                                 Invoke("ShowELIMINATED", 1.2f);
-                                                p.GetComponent<PhotonView>().RPC("NameKiller", PhotonTargets.All, this.photonView.owner.NickName);
+                                                player.GetComponent<PhotonView>().RPC("NameKiller", PhotonTargets.All, this.photonView.owner.NickName);
                                             }
                                         }
                                     }
-                                    p.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
+                                    player.GetComponent<PhotonView>().RPC("TakeDamagee", PhotonTargets.AllBuffered, damagee, angle);
                                     Debug.Log("this is Enemy!!!");
                                 }
                             }
                             else
                             {
-                                TakeAI AI = raycast.transform.GetComponent<TakeAI>();
-                                if (AI != null)
+                                TakeAI bot = hit.transform.GetComponent<TakeAI>();
+                                if (bot != null)
                                 {
 
-                                    if (AI.Health - damagee <= 0f)
+                                    if (bot.Health - damagee <= 0f)
                                     {
-                                        if (AI.Health - damagee > -0.5)
+                                        if (bot.Health - damagee > -0.5)
                                         {
-                                            Debug.Log("You Knocked Down : " + AI.transform.name);
-                                            fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, AI.transform.name, false);
-                                            string fixedText = ArabicFixerTool.FixLine(AI.transform.name);
+                                            Debug.Log("You Knocked Down : " + bot.transform.name);
+                                            fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, bot.transform.name, false);
+                                            string fixedText = ArabicFixerTool.FixLine(bot.transform.name);
                                             TextElitmedKnockDown.text = "YOU<color=#FF5656FF> KNOCK DOWN </color>" + fixedText;
                                             ElitmedKnockDown.SetActive(true);
                                             Invoke("StopKnoDown", 3f);
                                         }
-                                        else if (IsKillBefo != AI.transform.name)
+                                        else if (IsKillBefo != bot.transform.name)
                                         {
-                                            Debug.Log("You Killed : " + AI.transform.name);
-                                            IsKillBefo = AI.transform.name;
-                                            fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, AI.transform.name, true);
+                                            Debug.Log("You Killed : " + bot.transform.name);
+                                            IsKillBefo = bot.transform.name;
+                                            fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, bot.transform.name, true);
                                             countdown.fontSize = 50;
-                                            string fixedText = ArabicFixerTool.FixLine(AI.transform.name);
+                                            string fixedText = ArabicFixerTool.FixLine(bot.transform.name);
                                             LastELIMINATED = fixedText;
                                             Invoke("ShowELIMINATED", 1.2f);
                                             numberKiller++;
@@ -1892,17 +1892,17 @@ namespace vec.royale
                                         }
 
                                     }
-                                    AI.GetComponent<PhotonView>().RPC("TakeDamageAI", PhotonTargets.AllBuffered, damagee);
+                                    bot.GetComponent<PhotonView>().RPC("TakeDamageAI", PhotonTargets.AllBuffered, damagee);
                                 }
-                                DamProp d = raycast.transform.GetComponent<DamProp>();
-                                if (d != null)
+                                DamProp prop = hit.transform.GetComponent<DamProp>();
+                                if (prop != null)
                                 {
-                                    if (d.GetDamage(0.1f))
+                                    if (prop.GetDamage(0.1f))
                                     {
-                                        d.DestoryThis();
-                                        AudioSource.PlayClipAtPoint(BoomWood, d.transform.position);
+                                        prop.DestoryThis();
+                                        AudioSource.PlayClipAtPoint(BoomWood, prop.transform.position);
                                         this.GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().
-                                            RPC("DestoryProp", PhotonTargets.Others, raycast.transform.name, "Forward");
+                                            RPC("DestoryProp", PhotonTargets.Others, hit.transform.name, "Forward");
                                         Invoke("StopWallChoping", 0.7f);
                                     }
                                     else
@@ -1915,16 +1915,16 @@ namespace vec.royale
                                        
                                     }
                                 }
-                                DamagePropTwo d2 = raycast.transform.GetComponent<DamagePropTwo>();
-                                if (d2 != null)
+                                DamagePropTwo propPart = hit.transform.GetComponent<DamagePropTwo>();
+                                if (propPart != null)
                                 {
-                                    if (d2.MathDamage(0.1f))
+                                    if (propPart.MathDamage(0.1f))
                                     {
-                                        d2.NameObject();
-                                        d2.Destorythis();
-                                        AudioSource.PlayClipAtPoint(BoomWood, d2.transform.position);
+                                        propPart.NameObject();
+                                        propPart.Destorythis();
+                                        AudioSource.PlayClipAtPoint(BoomWood, propPart.transform.position);
                                         this.GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().
-                                            RPC("DestoryProp", PhotonTargets.Others, d2.NameObject(), "Up");
+                                            RPC("DestoryProp", PhotonTargets.Others, propPart.NameObject(), "Up");
                                         Invoke("StopWallChoping", 0.7f);
                                     }
                                     else
@@ -1936,19 +1936,19 @@ namespace vec.royale
                                         }
                                     }
                                 }
-                                DamageTree t = raycast.transform.GetComponent<DamageTree>();
-                                ChildWallScript c = raycast.transform.GetComponent<ChildWallScript>();
-                                if(t != null)
+                                DamageTree tree = hit.transform.GetComponent<DamageTree>();
+                                ChildWallScript wallPart = hit.transform.GetComponent<ChildWallScript>();
+                                if(tree != null)
                                 {
                                     WoodCounter += 3;
                                     Invoke("WoodEffectPickk", 0.3f);
-                                    if (t.GetDamage(0.1f))
+                                    if (tree.GetDamage(0.1f))
                                     {
-                                        t.DestoryThis();
+                                        tree.DestoryThis();
                                         this.GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().
-                                            RPC("DestoryProp", PhotonTargets.Others, raycast.transform.name, "Tree");
+                                            RPC("DestoryProp", PhotonTargets.Others, hit.transform.name, "Tree");
                                         Invoke("StopWallChoping", 0.7f);
-                                        AudioSource.PlayClipAtPoint(BoomWood, t.transform.position);
+                                        AudioSource.PlayClipAtPoint(BoomWood, tree.transform.position);
                                     }
                                     else
                                     {
@@ -1960,17 +1960,17 @@ namespace vec.royale
                                         
                                     }
                                 }
-                                else if(c != null)
+                                else if(wallPart != null)
                                 {
                                     WoodCounter += 3;
                                     Invoke("WoodEffectPickk", 0.3f);
-                                    if (c.MathDamage(50f))
+                                    if (wallPart.MathDamage(50f))
                                     {
-                                        c.NameObject();
-                                        c.Destorythis();
-                                        AudioSource.PlayClipAtPoint(BoomWood, c.transform.position);
+                                        wallPart.NameObject();
+                                        wallPart.Destorythis();
+                                        AudioSource.PlayClipAtPoint(BoomWood, wallPart.transform.position);
                                         this.GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().
-                                            RPC("DestoryProp", PhotonTargets.Others, c.NameObject(), "Wall");
+                                            RPC("DestoryProp", PhotonTargets.Others, wallPart.NameObject(), "Wall");
                                         Invoke("StopWallChoping", 0.7f);
                                     }
                                     else
