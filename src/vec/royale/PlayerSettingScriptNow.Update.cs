@@ -40,19 +40,19 @@ namespace vec.royale
                                 if(player.transform.tag != this.tag)
                                 {
                                     FireAxis = true;
-                                    GunPoint.GetComponent<Image>().color = new Color32((byte)255, (byte)0, (byte)0, (byte)255);
+                                    GunPoint.GetComponent<Image>().color = new Color32(255, 0, 0, 255);
                                 }
                             }
                             else
                             {
                                 FireAxis = true;
-                                GunPoint.GetComponent<Image>().color = new Color32((byte)255, (byte)0, (byte)0, (byte)255);
+                                GunPoint.GetComponent<Image>().color = new Color32(255, 0, 0, 255);
                             }
                         }
                         else if(bot != null)
                         {
                             FireAxis = true;
-                            GunPoint.GetComponent<Image>().color = new Color32((byte)255, (byte)0, (byte)0, (byte)255);
+                            GunPoint.GetComponent<Image>().color = new Color32(255, 0, 0, 255);
                         }
                     }
                 }
@@ -246,7 +246,7 @@ namespace vec.royale
                                             if (IsKillBefo != player.transform.name)
                                             {
                                                 numberKiller++;
-                                                myScoreeer += (int)10f;
+                                                myScoreeer += 10;
                                                 Debug.Log("You Killed : " + player.transform.name);
                                                 fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, true);
                                                 IsKillBefo = player.transform.name;
@@ -440,7 +440,7 @@ namespace vec.royale
                                                 if (IsKillBefo != player.transform.name)
                                                 {
                                                     numberKiller++;
-                                                    myScoreeer += (int)10f;
+                                                    myScoreeer += 10;
                                                     Debug.Log("You Killed : " + player.transform.name);
                                                     fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", 
                                                         PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, true);
@@ -485,7 +485,7 @@ namespace vec.royale
                                                 if (IsKillBefo != player.transform.name)
                                                 {
                                                     numberKiller++;
-                                                    myScoreeer += (int)10f;
+                                                    myScoreeer += 10;
                                                     Debug.Log("You Killed : " + player.transform.name);
                                                     fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", 
                                                         PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, true);
@@ -766,7 +766,7 @@ namespace vec.royale
                                                 if (IsKillBefo != player.transform.name)
                                                 {
                                                     numberKiller++;
-                                                    myScoreeer += (int)10f;
+                                                    myScoreeer += 10;
                                                     Debug.Log("You Killed : " + player.transform.name);
                                                     fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, true);
                                                     IsKillBefo = player.transform.name;
@@ -810,7 +810,7 @@ namespace vec.royale
                                                 if (IsKillBefo != player.transform.name)
                                                 {
                                                     numberKiller++;
-                                                    myScoreeer += (int)10f;
+                                                    myScoreeer += 10;
                                                     Debug.Log("You Killed : " + player.transform.name);
                                                     fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, true);
                                                     IsKillBefo = player.transform.name;
@@ -1047,7 +1047,7 @@ namespace vec.royale
                                                 if (IsKillBefo != player.transform.name)
                                                 {
                                                     numberKiller++;
-                                                    myScoreeer += (int)10f;
+                                                    myScoreeer += 10;
                                                     Debug.Log("You Killed : " + player.transform.name);
                                                     fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", 
                                                         PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, true);
@@ -1092,7 +1092,7 @@ namespace vec.royale
                                                 if (IsKillBefo != player.transform.name)
                                                 {
                                                     numberKiller++;
-                                                    myScoreeer += (int)10f;
+                                                    myScoreeer += 10;
                                                     Debug.Log("You Killed : " + player.transform.name);
                                                     fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", 
                                                         PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, true);
@@ -1162,7 +1162,7 @@ namespace vec.royale
             {
                 FirelightEfeect.SetActive(false);
                 animator.SetBool("Fire", false);
-                GunPoint.GetComponent<Image>().color = new Color32((byte)255, (byte)255, (byte)255, (byte)255);
+                GunPoint.GetComponent<Image>().color = new Color32(255, 255, 255, 255);
                 IsFiring3 = false;
             }
             #endregion
@@ -1344,7 +1344,7 @@ namespace vec.royale
                                                 if (IsKillBefo != player.transform.name)
                                                 {
                                                     numberKiller++;
-                                                    myScoreeer += (int)10f;
+                                                    myScoreeer += 10;
                                                     Debug.Log("You Killed : " + player.transform.name);
                                                     fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", 
                                                         PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, true);
@@ -1389,7 +1389,7 @@ namespace vec.royale
                                                 if (IsKillBefo != player.transform.name)
                                                 {
                                                     numberKiller++;
-                                                    myScoreeer += (int)10f;
+                                                    myScoreeer += 10;
                                                     Debug.Log("You Killed : " + player.transform.name);
                                                     fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, true);
                                                     IsKillBefo = player.transform.name;
@@ -1624,7 +1624,7 @@ namespace vec.royale
                                                 if (IsKillBefo != player.transform.name)
                                                 {
                                                     numberKiller++;
-                                                    myScoreeer += (int)10f;
+                                                    myScoreeer += 10;
                                                     Debug.Log("You Killed : " + player.transform.name);
                                                     fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", 
                                                         PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, true);
@@ -1669,7 +1669,7 @@ namespace vec.royale
                                                 if (IsKillBefo != player.transform.name)
                                                 {
                                                     numberKiller++;
-                                                    myScoreeer += (int)10f;
+                                                    myScoreeer += 10;
                                                     Debug.Log("You Killed : " + player.transform.name);
                                                     fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock",
                                                         PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, true);
@@ -1737,7 +1737,7 @@ namespace vec.royale
             {
                 FirelightEfeect.SetActive(false);
                 animator.SetBool("Fire", false);
-                GunPoint.GetComponent<Image>().color = new Color32((byte)255, (byte)255, (byte)255, (byte)255);
+                GunPoint.GetComponent<Image>().color = new Color32(255, 255, 255, 255);
                 IsFiring4 = false;
             }
             #endregion
@@ -1799,7 +1799,7 @@ namespace vec.royale
                                             if (IsKillBefo != player.transform.name)
                                             {
                                                 numberKiller++;
-                                                myScoreeer += (int)10f;
+                                                myScoreeer += 10;
                                                 Debug.Log("You Killed : " + player.transform.name);
                                                 fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", 
                                                     PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, true);
@@ -1844,7 +1844,7 @@ namespace vec.royale
                                             if (IsKillBefo != player.transform.name)
                                             {
                                                 numberKiller++;
-                                                myScoreeer += (int)10f;
+                                                myScoreeer += 10;
                                                 Debug.Log("You Killed : " + player.transform.name);
                                                 fxManeger.GetComponent<PhotonView>().RPC("OneKillOneOrKnock", 
                                                     PhotonTargets.Others, this.photonView.owner.NickName, player.transform.name, true);
@@ -2041,7 +2041,7 @@ namespace vec.royale
                 {
                     FloatHelpFriendHurt -= Time.deltaTime;
                     CountHealingFriend.SetActive(true);
-                    TextCountHealingFriend.text = ((float)(Math.Round((double)this.FloatHelpFriendHurt, 1))).ToString();
+                    TextCountHealingFriend.text = ((float)(Math.Round(this.FloatHelpFriendHurt, 1))).ToString();
                     CircleMedicieFriend.GetComponent<Image>().fillAmount = this.FloatHelpFriendHurt / 8f;
                     IsHealingFriendNow = true;
                     if (FloatHelpFriendHurt <= 0f)
@@ -2065,7 +2065,7 @@ namespace vec.royale
                     {
                         FloatHelpFromFriend -= Time.deltaTime;
                         CountHealingHelpFromFriend.SetActive(true);
-                        TextCountHealingHelpFromFriend.text = ((float)(Math.Round((double)this.FloatHelpFromFriend, 1))).ToString();
+                        TextCountHealingHelpFromFriend.text = ((float)(Math.Round(this.FloatHelpFromFriend, 1))).ToString();
                         CircleMedicieHelpFromFriend.GetComponent<Image>().fillAmount = this.FloatHelpFromFriend / 7f;
                         IsHealingHelpFromFriendNow = true;
                         if (FloatHelpFromFriend <= 0f)
@@ -2097,7 +2097,7 @@ namespace vec.royale
                         StartDrink.Play();
                     }
                     CountHealing.SetActive(true);
-                    TextCountHealing.text = ((float)(Math.Round((double)this.FloatMedicTake, 1))).ToString();
+                    TextCountHealing.text = ((float)(Math.Round(this.FloatMedicTake, 1))).ToString();
                     CircleMedicie.GetComponent<Image>().fillAmount = this.FloatMedicTake / 4f;
                     animator.SetInteger("HandMoves", 2);
                     if (this.animator.GetBool("IsMove"))
