@@ -28,7 +28,6 @@ namespace vec.royale
                     RaycastHit hit;
                     Vector3 position = Camera.main.transform.position;
                     Vector3 forward = Camera.main.transform.forward;
-                    float rang = this.rang;
                     if (Physics.Raycast(position, forward, out hit, rang))
                     {
                         PlayerSettingScriptNow player = hit.transform.GetComponent<PlayerSettingScriptNow>();
@@ -636,7 +635,6 @@ namespace vec.royale
                             RaycastHit hit;
                             Vector3 position = Camera.main.transform.position;
                             Vector3 forward = Camera.main.transform.forward;
-                            float rang = this.rang;
                             if (Physics.Raycast(position, forward, out hit, rang))
                             {
                                 Destroy(Instantiate(SmokeFireWhenReciveTarger, hit.point,
@@ -721,7 +719,6 @@ namespace vec.royale
                             RaycastHit hit;
                             Vector3 position = Camera.main.transform.position;
                             Vector3 forward = Camera.main.transform.forward;
-                            float rang = this.rang;
                             if (Physics.Raycast(position, forward, out hit, rang))
                             {
                                 if (fxManeger != null)
@@ -922,7 +919,6 @@ namespace vec.royale
                             RaycastHit hit;
                             Vector3 position = Camera.main.transform.position;
                             Vector3 forward = Camera.main.transform.forward;
-                            float rang = this.rang;
                             if (Physics.Raycast(position, forward, out hit, rang))
                             {
                                 Destroy(Instantiate(SmokeFireWhenReciveTarger, hit.point,
@@ -1003,7 +999,6 @@ namespace vec.royale
                             RaycastHit hit;
                             Vector3 position = Camera.main.transform.position;
                             Vector3 forward = Camera.main.transform.forward;
-                            float rang = this.rang;
                             if (Physics.Raycast(position, forward, out hit, rang))
                             {
                                 if (fxManeger != null)
@@ -1220,7 +1215,6 @@ namespace vec.royale
                             RaycastHit hit;
                             Vector3 position = Camera.main.transform.position;
                             Vector3 forward = Camera.main.transform.forward;
-                            float rang = this.rang;
                             if (Physics.Raycast(position, forward, out hit, rang))
                             {
                                 Destroy(Instantiate(SmokeFireWhenReciveTarger, hit.point,
@@ -1300,7 +1294,6 @@ namespace vec.royale
                             RaycastHit hit;
                             Vector3 position = Camera.main.transform.position;
                             Vector3 forward = Camera.main.transform.forward;
-                            float rang = this.rang;
                             if (Physics.Raycast(position, forward, out hit, rang))
                             {
                                 if (fxManeger != null)
@@ -1499,7 +1492,6 @@ namespace vec.royale
                             RaycastHit hit;
                             Vector3 position = Camera.main.transform.position;
                             Vector3 forward = Camera.main.transform.forward;
-                            float rang = this.rang;
                             if (Physics.Raycast(position, forward, out hit, rang))
                             {
                                 Destroy(Instantiate(SmokeFireWhenReciveTarger, hit.point,
@@ -1580,7 +1572,6 @@ namespace vec.royale
                             RaycastHit hit;
                             Vector3 position = Camera.main.transform.position;
                             Vector3 forward = Camera.main.transform.forward;
-                            float rang = this.rang;
                             if (Physics.Raycast(position, forward, out hit, rang))
                             {
                                 if (fxManeger != null)
