@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using System;
-using vec.royale;
 using Random = UnityEngine.Random;
 
 namespace vec.royale
@@ -97,20 +96,20 @@ namespace vec.royale
                         {
                             if(IminPlane == false)
                             {
-                                Transform foud =
+                                Transform found =
                                     playersOfMyTeam[i].transform.Find("NumberFriendPlayer(Clone)");
-                                if (foud == null)
+                                if (found == null)
                                 {
-                                    GameObject Guy = Instantiate(NumberUIFriendObject) as GameObject;
+                                    GameObject numberLabel = Instantiate(NumberUIFriendObject);
                                     int Number = i + 1;
-                                    Guy.GetComponent<TextWor>().WhatNumberwant("player" + Number);
-                                    Guy.transform.SetParent(playersOfMyTeam[i].transform);
-                                    Guy.transform.localPosition = new Vector3(0, 5f, 0);
+                                    numberLabel.GetComponent<TextWor>().WhatNumberwant("player" + Number);
+                                    numberLabel.transform.SetParent(playersOfMyTeam[i].transform);
+                                    numberLabel.transform.localPosition = new Vector3(0, 5f, 0);
                                 }
                                 else
                                 {
                                     int Number = i + 1;
-                                    foud.GetComponent<TextWor>().WhatNumberwant("player" + Number);
+                                    found.GetComponent<TextWor>().WhatNumberwant("player" + Number);
                                 }
                             }
                             else
@@ -118,10 +117,10 @@ namespace vec.royale
                                 Transform found = playersOfMyTeam[i].transform.Find("NumberFriendPlayer(Clone)");
                                 if (found == null)
                                 {
-                                    GameObject Guy = Instantiate(NumberUIFriendObject) as GameObject;
-                                    Guy.GetComponent<TextWor>().WhatNumberwant("none");
-                                    Guy.transform.SetParent(playersOfMyTeam[i].transform);
-                                    Guy.transform.localPosition = new Vector3(0, 5f, 0);
+                                    GameObject numberLabel = Instantiate(NumberUIFriendObject);
+                                    numberLabel.GetComponent<TextWor>().WhatNumberwant("none");
+                                    numberLabel.transform.SetParent(playersOfMyTeam[i].transform);
+                                    numberLabel.transform.localPosition = new Vector3(0, 5f, 0);
                                 }
                                 else
                                 {
@@ -143,12 +142,12 @@ namespace vec.royale
                             Transform found = playersOfMyTeam[i].transform.Find("ArrowFriends(Clone)");
                             if (found == null)
                             {
-                                GameObject Guy = Instantiate(ArrowFriends) as GameObject;
-                                Guy.transform.SetParent(playersOfMyTeam[i].transform);
-                                Guy.transform.localPosition = new Vector3(0, 100f, 0);
-                                Guy.transform.localEulerAngles = new Vector3(0, 180, 0);
+                                GameObject arrow = Instantiate(ArrowFriends);
+                                arrow.transform.SetParent(playersOfMyTeam[i].transform);
+                                arrow.transform.localPosition = new Vector3(0, 100f, 0);
+                                arrow.transform.localEulerAngles = new Vector3(0, 180, 0);
                                 int Number = i + 1;
-                                Guy.GetComponent<ArrowFriendsSc>().WhatNumberwant("player" + Number);
+                                arrow.GetComponent<ArrowFriendsSc>().WhatNumberwant("player" + Number);
                             }
                             else
                             {
@@ -548,36 +547,36 @@ namespace vec.royale
         {
             if (photonView.isMine)
             {
-               string Sen = PlayerPrefs.GetString("Sensitivity", "Medium");
+               string sensitivity = PlayerPrefs.GetString("Sensitivity", "Medium");
 
-               if (Sen  == "Low")
+               if (sensitivity  == "Low")
                {
                    SenLow();
                }
                
-               if (Sen == "Medium")
+               if (sensitivity == "Medium")
                {
                    SenMediem();
                }
                
-               if (Sen == "High")
+               if (sensitivity == "High")
                {
                    SenHigh();
                }
 
-               string Qlity = PlayerPrefs.GetString("Quality", "Medium");
+               string quality = PlayerPrefs.GetString("Quality", "Medium");
 
-               if (Qlity  == "Low")
+               if (quality  == "Low")
                {
                    QualityLow();
                }
                
-               if (Qlity == "Medium")
+               if (quality == "Medium")
                {
                    QualityMediem();
                }
                
-               if (Qlity == "High")
+               if (quality == "High")
                {
                    QualityHigh();
                }
@@ -616,10 +615,10 @@ namespace vec.royale
         {
             if (AirPlane != null)
             {
-                GameObject WhoRU = Instantiate(ManWithParashot,
+                GameObject parachutist = Instantiate(ManWithParashot,
                     new Vector3(AirPlane.transform.position.x, AirPlane.transform.position.y + 5,
-                        AirPlane.transform.position.z), Quaternion.Euler(0, Random.Range(10, 340), 0)) as GameObject;
-                Destroy(WhoRU, Random.Range(10, 18));
+                        AirPlane.transform.position.z), Quaternion.Euler(0, Random.Range(10, 340), 0));
+                Destroy(parachutist, Random.Range(10, 18));
             }
         }
 
