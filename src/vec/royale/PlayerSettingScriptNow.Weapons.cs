@@ -7,13 +7,9 @@ using UnityEngine.UI;
 
 namespace vec.royale
 {
-    #region Using Directives
-    using UnityEngine;
-    using UnityEngine.UI;
-    #endregion
     public partial class PlayerSettingScriptNow : Photon.PunBehaviour, IPunObservable
     {
-        public void TakeWeapon(string NameOfWeapon, string FallName)
+        public void TakeWeapon(string itemTag, string itemName)
         {
             animator.SetFloat("Body_Vertical_f", 0.0f);
             animator.SetBool("PickUpItem", true);
@@ -29,7 +25,7 @@ namespace vec.royale
                 //!!!!!Weapon!!!!//
                 //!!!!!Weapon!!!!//
 
-                if (NameOfWeapon == WeaponNowList[i])
+                if (itemTag == WeaponNowList[i])
                 {
                     GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("ActiveWeaponBag", PhotonTargets.All, photonView.owner.NickName, i);
 
@@ -174,9 +170,9 @@ namespace vec.royale
                                     BagWharHave[0] = WeaponNowList[i];
                                     if (Gshdh_Bullets[i] > 30)
                                     {
-                                        int Calculate = Gshdh_Bullets[i] - 30;
-                                        Gshdh_Bullets[i] = Gshdh_Bullets[i] - Calculate;
-                                        Gun_Bullets[i] = Gun_Bullets[i] + Calculate;
+                                        int excess = Gshdh_Bullets[i] - 30;
+                                        Gshdh_Bullets[i] = Gshdh_Bullets[i] - excess;
+                                        Gun_Bullets[i] = Gun_Bullets[i] + excess;
                                     }
                                 }
 
@@ -321,9 +317,9 @@ namespace vec.royale
                                     BagWharHave[1] = WeaponNowList[i];
                                     if (Gshdh_Bullets[i] > 30)
                                     {
-                                        int Calculate = Gshdh_Bullets[i] - 30;
-                                        Gshdh_Bullets[i] = Gshdh_Bullets[i] - Calculate;
-                                        Gun_Bullets[i] = Gun_Bullets[i] + Calculate;
+                                        int excess = Gshdh_Bullets[i] - 30;
+                                        Gshdh_Bullets[i] = Gshdh_Bullets[i] - excess;
+                                        Gun_Bullets[i] = Gun_Bullets[i] + excess;
 
                                     }
                                 }
@@ -495,8 +491,8 @@ namespace vec.royale
 
 
                     //destory Item
-                    Destroy(GameObject.Find(FallName));
-                    GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("Destoryobject", PhotonTargets.Others, FallName, WeaponNowList[i]);
+                    Destroy(GameObject.Find(itemName));
+                    GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("Destoryobject", PhotonTargets.Others, itemName, WeaponNowList[i]);
 
 
 
@@ -513,11 +509,11 @@ namespace vec.royale
             //take Ummo
             for (int l = 0; l < WeaponUmmo.Length; l++)
             {
-                if (NameOfWeapon == WeaponUmmo[l])
+                if (itemTag == WeaponUmmo[l])
                 {
                     //destory Item
-                    Destroy(GameObject.Find(FallName));
-                    GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("Destoryobject", PhotonTargets.Others, FallName, WeaponUmmo[l]);
+                    Destroy(GameObject.Find(itemName));
+                    GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("Destoryobject", PhotonTargets.Others, itemName, WeaponUmmo[l]);
                     for (int i = 0; i < WeaponNowList.Length; i++)
                     {
                         if (BagWharHave[0] == "none")
@@ -556,19 +552,19 @@ namespace vec.royale
             //Items
             for (int l = 0; l < OtheritemList.Length; l++)
             {
-                if (NameOfWeapon == OtheritemList[l])
+                if (itemTag == OtheritemList[l])
                 {
                     //destory Item
-                    Destroy(GameObject.Find(FallName));
-                    GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("Destoryobject", PhotonTargets.Others, FallName, OtheritemList[l]);
-                    if (NameOfWeapon == "Scope3")
+                    Destroy(GameObject.Find(itemName));
+                    GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("Destoryobject", PhotonTargets.Others, itemName, OtheritemList[l]);
+                    if (itemTag == "Scope3")
                     {
                         IsScope = true;
                         ScopeUI.SetActive(true);
                         WhatIsScope = "3";
                         UnityEngine.Debug.Log("I Take Scope x3");
                     }
-                    if (NameOfWeapon == "Scope6")
+                    if (itemTag == "Scope6")
                     {
                         IsScope = true;
                         ScopeUI.SetActive(true);
@@ -576,38 +572,38 @@ namespace vec.royale
                         UnityEngine.Debug.Log("I Take Scope x6");
                     }
                     //Bag
-                    if (NameOfWeapon == "Bag1")
+                    if (itemTag == "Bag1")
                     {
                         GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("ActiveBags", PhotonTargets.All, photonView.owner.NickName, 0);
-                        Bag = NameOfWeapon;
+                        Bag = itemTag;
                     }
-                    if (NameOfWeapon == "Bag2")
+                    if (itemTag == "Bag2")
                     {
                         GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("ActiveBags", PhotonTargets.All, photonView.owner.NickName, 1);
-                        Bag = NameOfWeapon;
+                        Bag = itemTag;
                     }
-                    if (NameOfWeapon == "Bag3")
+                    if (itemTag == "Bag3")
                     {
                         GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("ActiveBags", PhotonTargets.All, photonView.owner.NickName, 2);
-                        Bag = NameOfWeapon;
+                        Bag = itemTag;
                     }
                     //Helmet
-                    if (NameOfWeapon == "Helmet1")
+                    if (itemTag == "Helmet1")
                     {
                         GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("ActiveHelmets", PhotonTargets.All, photonView.owner.NickName, 0);
-                        Helmet = NameOfWeapon;
+                        Helmet = itemTag;
                     }
-                    if (NameOfWeapon == "Helmet2")
+                    if (itemTag == "Helmet2")
                     {
                         GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("ActiveHelmets", PhotonTargets.All, photonView.owner.NickName, 1);
-                        Helmet = NameOfWeapon;
+                        Helmet = itemTag;
                     }
-                    if (NameOfWeapon == "Helmet3")
+                    if (itemTag == "Helmet3")
                     {
                         GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("ActiveHelmets", PhotonTargets.All, photonView.owner.NickName, 2);
-                        Helmet = NameOfWeapon;
+                        Helmet = itemTag;
                     }
-                    if (NameOfWeapon == "Wood")
+                    if (itemTag == "Wood")
                     {
                         WoodCounter = WoodCounter + 10;
                     }
@@ -620,40 +616,40 @@ namespace vec.royale
 
 
 
-            if (NameOfWeapon == "Medicine")
+            if (itemTag == "Medicine")
             {
                 MedicineCount++;
                 ImageMedice.SetActive(true);
                 MedicineCountText.text = "" + MedicineCount;
                 //destory Item
-                Destroy(GameObject.Find(FallName));
-                GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("Destoryobject", PhotonTargets.Others, FallName, "Medicine");
+                Destroy(GameObject.Find(itemName));
+                GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("Destoryobject", PhotonTargets.Others, itemName, "Medicine");
             }
-            if (NameOfWeapon == "Grenade")
+            if (itemTag == "Grenade")
             {
                 GrendleCounter = GrendleCounter + 2;
                 ImageGrendle.SetActive(true);
                 GrendleCounterText.text = "" + GrendleCounter;
                 //destory Item
-                Destroy(GameObject.Find(FallName));
-                GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("Destoryobject", PhotonTargets.Others, FallName, "Grenade");
+                Destroy(GameObject.Find(itemName));
+                GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("Destoryobject", PhotonTargets.Others, itemName, "Grenade");
             }
-            if (NameOfWeapon == "RPG")
+            if (itemTag == "RPG")
             {
                 ImageRPG.SetActive(true);
                 RPGCounterText.text = "" + RPGCounter;
                 //destory Item
-                Destroy(GameObject.Find(FallName));
-                GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("Destoryobject", PhotonTargets.Others, FallName, "RPG");
+                Destroy(GameObject.Find(itemName));
+                GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("Destoryobject", PhotonTargets.Others, itemName, "RPG");
             }
-            if (NameOfWeapon == "RPGGrenade")
+            if (itemTag == "RPGGrenade")
             {
                 RPGCounter += 3;
                 RPGCounterText.text = "" + RPGCounter;
                 BulletRPG.SetActive(true);
                 //destory Item
-                Destroy(GameObject.Find(FallName));
-                GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("Destoryobject", PhotonTargets.Others, FallName, "RPGGrenade");
+                Destroy(GameObject.Find(itemName));
+                GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("Destoryobject", PhotonTargets.Others, itemName, "RPGGrenade");
             }
 
 
