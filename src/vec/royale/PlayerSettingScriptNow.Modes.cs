@@ -384,11 +384,11 @@ namespace vec.royale
 
         
 
-        public void AddBulletToWeapon(int howgunBullet, string whitchWeapinMenu, int HowMush5or30)
+        public void AddBulletToWeapon(int reserveBullets, string weaponSlot, int magazineSize)
         {
-            if (howgunBullet > 0)
+            if (reserveBullets > 0)
             {
-                if (whitchWeapinMenu == "0")
+                if (weaponSlot == "0")
                 {
                     for (int i = 0; i < WeaponNowList.Length; i++)
                     {
@@ -403,9 +403,9 @@ namespace vec.royale
 
                                     if (Gshdh_Bullets[i] > 5)
                                     {
-                                        int numberabove = Gshdh_Bullets[i] - 5;
-                                        Gun_Bullets[i] += numberabove;
-                                        Gshdh_Bullets[i] -= numberabove;
+                                        int excess = Gshdh_Bullets[i] - 5;
+                                        Gun_Bullets[i] += excess;
+                                        Gshdh_Bullets[i] -= excess;
                                     }
                                 }
                                 else
@@ -414,9 +414,9 @@ namespace vec.royale
                                     Gun_Bullets[i] = 0;
                                     if (Gshdh_Bullets[i] > 5)
                                     {
-                                        int numberabove = Gshdh_Bullets[i] - 5;
-                                        Gun_Bullets[i] += numberabove;
-                                        Gshdh_Bullets[i] -= numberabove;
+                                        int excess = Gshdh_Bullets[i] - 5;
+                                        Gun_Bullets[i] += excess;
+                                        Gshdh_Bullets[i] -= excess;
                                     }
                                 }
                             }
@@ -429,9 +429,9 @@ namespace vec.royale
 
                                     if (Gshdh_Bullets[i] > 30)
                                     {
-                                        int numberabove = Gshdh_Bullets[i] - 30;
-                                        Gun_Bullets[i] += numberabove;
-                                        Gshdh_Bullets[i] -= numberabove;
+                                        int excess = Gshdh_Bullets[i] - 30;
+                                        Gun_Bullets[i] += excess;
+                                        Gshdh_Bullets[i] -= excess;
                                     }
                                 }
                                 else
@@ -440,9 +440,9 @@ namespace vec.royale
                                     Gun_Bullets[i] = 0;
                                     if (Gshdh_Bullets[i] > 30)
                                     {
-                                        int numberabove = Gshdh_Bullets[i] - 30;
-                                        Gun_Bullets[i] += numberabove;
-                                        Gshdh_Bullets[i] -= numberabove;
+                                        int excess = Gshdh_Bullets[i] - 30;
+                                        Gun_Bullets[i] += excess;
+                                        Gshdh_Bullets[i] -= excess;
                                     }
                                 }
                             }
@@ -451,7 +451,7 @@ namespace vec.royale
                 }
 
 
-                if (whitchWeapinMenu == "1")
+                if (weaponSlot == "1")
                 {
                     for (int i = 0; i < WeaponNowList.Length; i++)
                     {
@@ -466,9 +466,9 @@ namespace vec.royale
 
                                     if (Gshdh_Bullets[i] > 5)
                                     {
-                                        int numberabove = Gshdh_Bullets[i] - 5;
-                                        Gun_Bullets[i] += numberabove;
-                                        Gshdh_Bullets[i] -= numberabove;
+                                        int excess = Gshdh_Bullets[i] - 5;
+                                        Gun_Bullets[i] += excess;
+                                        Gshdh_Bullets[i] -= excess;
                                     }
                                 }
                                 else
@@ -477,9 +477,9 @@ namespace vec.royale
                                     Gun_Bullets[i] = 0;
                                     if (Gshdh_Bullets[i] > 5)
                                     {
-                                        int numberabove = Gshdh_Bullets[i] - 5;
-                                        Gun_Bullets[i] += numberabove;
-                                        Gshdh_Bullets[i] -= numberabove;
+                                        int excess = Gshdh_Bullets[i] - 5;
+                                        Gun_Bullets[i] += excess;
+                                        Gshdh_Bullets[i] -= excess;
                                     }
                                 }
                             }
@@ -492,9 +492,9 @@ namespace vec.royale
 
                                     if (Gshdh_Bullets[i] > 30)
                                     {
-                                        int numberabove = Gshdh_Bullets[i] - 30;
-                                        Gun_Bullets[i] += numberabove;
-                                        Gshdh_Bullets[i] -= numberabove;
+                                        int excess = Gshdh_Bullets[i] - 30;
+                                        Gun_Bullets[i] += excess;
+                                        Gshdh_Bullets[i] -= excess;
                                     }
                                 }
                                 else
@@ -503,9 +503,9 @@ namespace vec.royale
                                     Gun_Bullets[i] = 0;
                                     if (Gshdh_Bullets[i] > 30)
                                     {
-                                        int numberabove = Gshdh_Bullets[i] - 30;
-                                        Gun_Bullets[i] += numberabove;
-                                        Gshdh_Bullets[i] -= numberabove;
+                                        int excess = Gshdh_Bullets[i] - 30;
+                                        Gun_Bullets[i] += excess;
+                                        Gshdh_Bullets[i] -= excess;
                                     }
                                 }
                             }
