@@ -247,11 +247,11 @@ namespace vec.royale
                     Is2Avalibe = false;
                     Is1Avalibe = true;
 
-                    for (int kl = 0; kl < WeaponNowList.Length; kl++)
+                    for (int weaponIndex = 0; weaponIndex < WeaponNowList.Length; weaponIndex++)
                     {
-                        if (WeaponNowList[kl] == BagWharHave[0])
+                        if (WeaponNowList[weaponIndex] == BagWharHave[0])
                         {
-                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("SwitchWeaponHand", PhotonTargets.All, photonView.owner.NickName, kl);
+                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("SwitchWeaponHand", PhotonTargets.All, photonView.owner.NickName, weaponIndex);
                         }
                     }
                     animator.SetFloat("Speed_f", 0f);
@@ -261,18 +261,18 @@ namespace vec.royale
                     }
                     showpanalweapon2.SetActive(false);
                     showpanalweapon1.SetActive(true);
-                    for (int kk = 0; kk < WeaponNowList.Length; kk++)
+                    for (int weaponIndex = 0; weaponIndex < WeaponNowList.Length; weaponIndex++)
                     {
-                        if (BagWharHave[0] == WeaponNowList[kk])
+                        if (BagWharHave[0] == WeaponNowList[weaponIndex])
                         {
-                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("InActiveWeaponBag", PhotonTargets.All, photonView.owner.NickName, kk);
+                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("InActiveWeaponBag", PhotonTargets.All, photonView.owner.NickName, weaponIndex);
                         }
                     }
-                    for (int kj = 0; kj < WeaponNowList.Length; kj++)
+                    for (int weaponIndex = 0; weaponIndex < WeaponNowList.Length; weaponIndex++)
                     {
-                        if (BagWharHave[1] == WeaponNowList[kj])
+                        if (BagWharHave[1] == WeaponNowList[weaponIndex])
                         {
-                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("ActiveWeaponBag", PhotonTargets.All, photonView.owner.NickName, kj);
+                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("ActiveWeaponBag", PhotonTargets.All, photonView.owner.NickName, weaponIndex);
                         }
                     }
                 }
@@ -294,20 +294,20 @@ namespace vec.royale
                     Axejoystick.SetActive(false);
                     Grendlejoystick.SetActive(false);
                     RPGjoystick.SetActive(false);
-                    for (int kl = 0; kl < WeaponNowList.Length; kl++)
+                    for (int weaponIndex = 0; weaponIndex < WeaponNowList.Length; weaponIndex++)
                     {
-                        if (WeaponNowList[kl] == BagWharHave[0])
+                        if (WeaponNowList[weaponIndex] == BagWharHave[0])
                         {
                             GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("SwitchWeaponHand", PhotonTargets.All, photonView.owner.NickName, 50);
                         }
                     }
                     Is2Avalibe = false;
                     Is1Avalibe = false;
-                    for (int kk = 0; kk < WeaponNowList.Length; kk++)
+                    for (int weaponIndex = 0; weaponIndex < WeaponNowList.Length; weaponIndex++)
                     {
-                        if (BagWharHave[0] == WeaponNowList[kk])
+                        if (BagWharHave[0] == WeaponNowList[weaponIndex])
                         {
-                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("ActiveWeaponBag", PhotonTargets.All, photonView.owner.NickName, kk);
+                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("ActiveWeaponBag", PhotonTargets.All, photonView.owner.NickName, weaponIndex);
                         }
                     }
                     if (IsStanding == true)
@@ -344,11 +344,11 @@ namespace vec.royale
                     RPGjoystick.SetActive(false);
                     Is1Avalibe = false;
                     Is2Avalibe = true;
-                    for (int kl = 0; kl < WeaponNowList.Length; kl++)
+                    for (int weaponIndex = 0; weaponIndex < WeaponNowList.Length; weaponIndex++)
                     {
-                        if (WeaponNowList[kl] == BagWharHave[1])
+                        if (WeaponNowList[weaponIndex] == BagWharHave[1])
                         {
-                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("SwitchWeaponHand", PhotonTargets.All, photonView.owner.NickName, kl);
+                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("SwitchWeaponHand", PhotonTargets.All, photonView.owner.NickName, weaponIndex);
                         }
                     }
                     animator.SetFloat("Speed_f", 0f);
@@ -358,18 +358,18 @@ namespace vec.royale
                     }
                     showpanalweapon1.SetActive(false);
                     showpanalweapon2.SetActive(true);
-                    for (int kk = 0; kk < WeaponNowList.Length; kk++)
+                    for (int weaponIndex = 0; weaponIndex < WeaponNowList.Length; weaponIndex++)
                     {
-                        if (BagWharHave[1] == WeaponNowList[kk])
+                        if (BagWharHave[1] == WeaponNowList[weaponIndex])
                         {
-                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("InActiveWeaponBag", PhotonTargets.All, photonView.owner.NickName, kk);
+                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("InActiveWeaponBag", PhotonTargets.All, photonView.owner.NickName, weaponIndex);
                         }
                     }
-                    for (int kj = 0; kj < WeaponNowList.Length; kj++)
+                    for (int weaponIndex = 0; weaponIndex < WeaponNowList.Length; weaponIndex++)
                     {
-                        if (BagWharHave[0] == WeaponNowList[kj])
+                        if (BagWharHave[0] == WeaponNowList[weaponIndex])
                         {
-                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("ActiveWeaponBag", PhotonTargets.All, photonView.owner.NickName, kj);
+                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("ActiveWeaponBag", PhotonTargets.All, photonView.owner.NickName, weaponIndex);
                         }
                     }
                 }
@@ -391,20 +391,20 @@ namespace vec.royale
                     Axejoystick.SetActive(false);
                     Grendlejoystick.SetActive(false);
                     RPGjoystick.SetActive(false);
-                    for (int kl = 0; kl < WeaponNowList.Length; kl++)
+                    for (int weaponIndex = 0; weaponIndex < WeaponNowList.Length; weaponIndex++)
                     {
-                        if (WeaponNowList[kl] == BagWharHave[1])
+                        if (WeaponNowList[weaponIndex] == BagWharHave[1])
                         {
                             GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("SwitchWeaponHand", PhotonTargets.All, photonView.owner.NickName, 200);
                         }
                     }
                     Is2Avalibe = false;
                     Is1Avalibe = false;
-                    for (int kk = 0; kk < WeaponNowList.Length; kk++)
+                    for (int weaponIndex = 0; weaponIndex < WeaponNowList.Length; weaponIndex++)
                     {
-                        if (BagWharHave[1] == WeaponNowList[kk])
+                        if (BagWharHave[1] == WeaponNowList[weaponIndex])
                         {
-                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("ActiveWeaponBag", PhotonTargets.All, photonView.owner.NickName, kk);
+                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("ActiveWeaponBag", PhotonTargets.All, photonView.owner.NickName, weaponIndex);
                         }
                     }
                     if (IsStanding == true)
