@@ -421,174 +421,174 @@ namespace vec.royale
         {
             if (IsWeapoBox == true)
             {
-                int rondom = UnityEngine.Random.Range(0,2);
-                if (rondom == 0 || rondom == 1)
+                int weaponRoll = UnityEngine.Random.Range(0,2);
+                if (weaponRoll == 0 || weaponRoll == 1)
                 {
-                    string[] stringArray = new string[] { "M16A4", "AKM", "AWP", "RPG", "SCAR", "TOMMY GUN", "M416", "UMP9", "MICRO UZI", "S686", "UMP5", "AKM", "M16A4", "M24", "UMP9", "S1897", "SCAR", "AKM", "S12K", "AKM", "RPG","GRENDLE","SCAR" };
-                    int xRndoma = UnityEngine.Random.Range(0, stringArray.Length);
-                    string IDGEN = "" + UnityEngine.Random.Range(1000, 999999);
-                    int xRndomb = UnityEngine.Random.Range(-3, 3);
-                    int xRndomc = UnityEngine.Random.Range(-3, 3);
-                    GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + xRndomb, y, z + xRndomc, 0f, stringArray[xRndoma], IDGEN, Box_Name, true, 0);
-                    Debug.Log("Weapon Random is: " + stringArray[xRndoma]);
+                    string[] weaponNames = new string[] { "M16A4", "AKM", "AWP", "RPG", "SCAR", "TOMMY GUN", "M416", "UMP9", "MICRO UZI", "S686", "UMP5", "AKM", "M16A4", "M24", "UMP9", "S1897", "SCAR", "AKM", "S12K", "AKM", "RPG","GRENDLE","SCAR" };
+                    int randomIndex = UnityEngine.Random.Range(0, weaponNames.Length);
+                    string randomName = "" + UnityEngine.Random.Range(1000, 999999);
+                    int offsetX = UnityEngine.Random.Range(-3, 3);
+                    int offsetZ = UnityEngine.Random.Range(-3, 3);
+                    GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + offsetX, y, z + offsetZ, 0f, weaponNames[randomIndex], randomName, Box_Name, true, 0);
+                    Debug.Log("Weapon Random is: " + weaponNames[randomIndex]);
                 }
-                int xRndom2 = UnityEngine.Random.Range(0, 4);
-                if (xRndom2 == 1 || xRndom2 == 3)
+                int gearRoll = UnityEngine.Random.Range(0, 4);
+                if (gearRoll == 1 || gearRoll == 3)
                 {
-                    string[] stringArray = new string[] { "Bag1", "Bag2", "Bag3", "Helmet1", "Helmet2", "Helmet3" };
-                    int xRndoma = UnityEngine.Random.Range(0, stringArray.Length);
-                    string IDGEN = "" + UnityEngine.Random.Range(1000, 999999);
-                    int xRndomb = UnityEngine.Random.Range(-3, 3);
-                    int xRndomc = UnityEngine.Random.Range(-3, 3);
-                    GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + xRndomb, y, z + xRndomc, 0f, stringArray[xRndoma], IDGEN, Box_Name, true, 0);
-                    Debug.Log("Bag&Helmet Random is: " + stringArray[xRndoma]);
+                    string[] gearNames = new string[] { "Bag1", "Bag2", "Bag3", "Helmet1", "Helmet2", "Helmet3" };
+                    int randomIndex = UnityEngine.Random.Range(0, gearNames.Length);
+                    string randomName = "" + UnityEngine.Random.Range(1000, 999999);
+                    int offsetX = UnityEngine.Random.Range(-3, 3);
+                    int offsetZ = UnityEngine.Random.Range(-3, 3);
+                    GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + offsetX, y, z + offsetZ, 0f, gearNames[randomIndex], randomName, Box_Name, true, 0);
+                    Debug.Log("Bag&Helmet Random is: " + gearNames[randomIndex]);
                 }
-                int rondom3 = UnityEngine.Random.Range(0, 4);
-                if (rondom3 == 1 || rondom3 == 3)
+                int medicRoll = UnityEngine.Random.Range(0, 4);
+                if (medicRoll == 1 || medicRoll == 3)
                 {
-                    string IDGEN = "" + UnityEngine.Random.Range(1000, 999999);
-                    int xRndomb = UnityEngine.Random.Range(-4, 3);
-                    int xRndomc = UnityEngine.Random.Range(-4, 3);
-                    GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + xRndomb, y, z + xRndomc, 0f, "Medic", IDGEN, Box_Name, true, 0);
+                    string randomName = "" + UnityEngine.Random.Range(1000, 999999);
+                    int offsetX = UnityEngine.Random.Range(-4, 3);
+                    int offsetZ = UnityEngine.Random.Range(-4, 3);
+                    GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + offsetX, y, z + offsetZ, 0f, "Medic", randomName, Box_Name, true, 0);
                     Debug.Log("*Medic*");
                 }
-                int rondom4 = UnityEngine.Random.Range(0, 14);
-                if (rondom4 == 1)
+                int scopeRoll = UnityEngine.Random.Range(0, 14);
+                if (scopeRoll == 1)
                 {
-                    string IDGEN = "" + UnityEngine.Random.Range(1000, 999999);
-                    int xRndomb = UnityEngine.Random.Range(-5, 6);
-                    int xRndomc = UnityEngine.Random.Range(-5, 6);
-                    GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + xRndomb, y, z + xRndomc, 0f, "Scopee3", IDGEN, Box_Name, true, 0);
+                    string randomName = "" + UnityEngine.Random.Range(1000, 999999);
+                    int offsetX = UnityEngine.Random.Range(-5, 6);
+                    int offsetZ = UnityEngine.Random.Range(-5, 6);
+                    GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + offsetX, y, z + offsetZ, 0f, "Scopee3", randomName, Box_Name, true, 0);
                     Debug.Log("*Scopee3*");
                 }
-                if (rondom4 == 4)
+                if (scopeRoll == 4)
                 {
-                    string IDGEN = "" + UnityEngine.Random.Range(1000, 999999);
-                    int xRndomb = UnityEngine.Random.Range(-5, 6);
-                    int xRndomc = UnityEngine.Random.Range(-5, 6);
-                    GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + xRndomb, y, z + xRndomc, 0f, "Scopee6", IDGEN, Box_Name, true, 0);
+                    string randomName = "" + UnityEngine.Random.Range(1000, 999999);
+                    int offsetX = UnityEngine.Random.Range(-5, 6);
+                    int offsetZ = UnityEngine.Random.Range(-5, 6);
+                    GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + offsetX, y, z + offsetZ, 0f, "Scopee6", randomName, Box_Name, true, 0);
                     Debug.Log("*Scopee6*");
                 }
             }
             else
             {
-                int rondom = UnityEngine.Random.Range(0, 5);
-                if (rondom == 0 || rondom == 2 || rondom == 4)
+                int ammoRoll = UnityEngine.Random.Range(0, 5);
+                if (ammoRoll == 0 || ammoRoll == 2 || ammoRoll == 4)
                 {
                     if (BagWharHave[0] != "none")
                     {
                         if (BagWharHave[0] == "S1897" || BagWharHave[0] == "S686" || BagWharHave[0] == "S12K")
                         {
-                            string IDGEN = "" + UnityEngine.Random.Range(1000, 999999);
-                            int xRndomb = UnityEngine.Random.Range(-3, 3);
-                            int xRndomc = UnityEngine.Random.Range(-3, 3);
-                            int xRndomd = UnityEngine.Random.Range(0, 3);
-                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + xRndomb, y, z + xRndomc, 0f, "12GAUGE", IDGEN, Box_Name, false, xRndomd);
+                            string randomName = "" + UnityEngine.Random.Range(1000, 999999);
+                            int offsetX = UnityEngine.Random.Range(-3, 3);
+                            int offsetZ = UnityEngine.Random.Range(-3, 3);
+                            int amount = UnityEngine.Random.Range(0, 3);
+                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + offsetX, y, z + offsetZ, 0f, "12GAUGE", randomName, Box_Name, false, amount);
                         }                        
                         if (BagWharHave[0] == "AKM" || BagWharHave[0] == "AWP" || BagWharHave[0] == "M24" || BagWharHave[0] == "MINIGUN")
                         {
-                            string IDGEN = "" + UnityEngine.Random.Range(1000, 999999);
-                            int xRndomb = UnityEngine.Random.Range(-3, 3);
-                            int xRndomc = UnityEngine.Random.Range(-3, 3);
-                            int xRndomd = UnityEngine.Random.Range(0, 3);
-                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + xRndomb, y, z + xRndomc, 0f, "MM7", IDGEN, Box_Name, false, xRndomd);
+                            string randomName = "" + UnityEngine.Random.Range(1000, 999999);
+                            int offsetX = UnityEngine.Random.Range(-3, 3);
+                            int offsetZ = UnityEngine.Random.Range(-3, 3);
+                            int amount = UnityEngine.Random.Range(0, 3);
+                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + offsetX, y, z + offsetZ, 0f, "MM7", randomName, Box_Name, false, amount);
                         }
                         if (BagWharHave[0] == "UMP9" || BagWharHave[0] == "MICRO UZI" || BagWharHave[0] == "P92" || BagWharHave[0] == "UMP5")
                         {
-                            string IDGEN = "" + UnityEngine.Random.Range(1000, 999999);
-                            int xRndomb = UnityEngine.Random.Range(-3, 3);
-                            int xRndomc = UnityEngine.Random.Range(-3, 3);
-                            int xRndomd = UnityEngine.Random.Range(0, 3);
-                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + xRndomb, y, z + xRndomc, 0f, "MM9", IDGEN, Box_Name, false, xRndomd);
+                            string randomName = "" + UnityEngine.Random.Range(1000, 999999);
+                            int offsetX = UnityEngine.Random.Range(-3, 3);
+                            int offsetZ = UnityEngine.Random.Range(-3, 3);
+                            int amount = UnityEngine.Random.Range(0, 3);
+                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + offsetX, y, z + offsetZ, 0f, "MM9", randomName, Box_Name, false, amount);
                         }
                         if (BagWharHave[0] == "SCAR" || BagWharHave[0] == "M416" || BagWharHave[0] == "M16A4")
                         {
-                            string IDGEN = "" + UnityEngine.Random.Range(1000, 999999);
-                            int xRndomb = UnityEngine.Random.Range(-3, 3);
-                            int xRndomc = UnityEngine.Random.Range(-3, 3);
-                            int xRndomd = UnityEngine.Random.Range(0, 3);
-                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + xRndomb, y, z + xRndomc, 0f, "MM5", IDGEN, Box_Name, false, xRndomd);
+                            string randomName = "" + UnityEngine.Random.Range(1000, 999999);
+                            int offsetX = UnityEngine.Random.Range(-3, 3);
+                            int offsetZ = UnityEngine.Random.Range(-3, 3);
+                            int amount = UnityEngine.Random.Range(0, 3);
+                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + offsetX, y, z + offsetZ, 0f, "MM5", randomName, Box_Name, false, amount);
                         }
                         if (BagWharHave[0] == "TOMMY GUN")
                         {
-                            string IDGEN = "" + UnityEngine.Random.Range(1000, 999999);
-                            int xRndomb = UnityEngine.Random.Range(-3, 3);
-                            int xRndomc = UnityEngine.Random.Range(-3, 3);
-                            int xRndomd = UnityEngine.Random.Range(0, 3);
-                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + xRndomb, y, z + xRndomc, 0f, "ACP45", IDGEN, Box_Name, false, xRndomd);
+                            string randomName = "" + UnityEngine.Random.Range(1000, 999999);
+                            int offsetX = UnityEngine.Random.Range(-3, 3);
+                            int offsetZ = UnityEngine.Random.Range(-3, 3);
+                            int amount = UnityEngine.Random.Range(0, 3);
+                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + offsetX, y, z + offsetZ, 0f, "ACP45", randomName, Box_Name, false, amount);
                         }
                     }
                     if (BagWharHave[1] != "none")
                     {
                         if (BagWharHave[1] == "S1897" || BagWharHave[1] == "S686" || BagWharHave[1] == "S12K")
                         {
-                            string IDGEN = "" + UnityEngine.Random.Range(1000, 999999);
-                            int xRndomb = UnityEngine.Random.Range(-3, 3);
-                            int xRndomc = UnityEngine.Random.Range(-3, 3);
-                            int xRndomd = UnityEngine.Random.Range(0, 3);
-                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + xRndomb, y, z + xRndomc, 0f, "12GAUGE", IDGEN, Box_Name, false, xRndomd);
+                            string randomName = "" + UnityEngine.Random.Range(1000, 999999);
+                            int offsetX = UnityEngine.Random.Range(-3, 3);
+                            int offsetZ = UnityEngine.Random.Range(-3, 3);
+                            int amount = UnityEngine.Random.Range(0, 3);
+                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + offsetX, y, z + offsetZ, 0f, "12GAUGE", randomName, Box_Name, false, amount);
                         }
                         if (BagWharHave[1] == "AKM" || BagWharHave[1] == "AWP" || BagWharHave[1] == "M24" || BagWharHave[1] == "MINIGUN")
                         {
-                            string IDGEN = "" + UnityEngine.Random.Range(1000, 999999);
-                            int xRndomb = UnityEngine.Random.Range(-3, 3);
-                            int xRndomc = UnityEngine.Random.Range(-3, 3);
-                            int xRndomd = UnityEngine.Random.Range(0, 3);
-                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + xRndomb, y, z + xRndomc, 0f, "MM7", IDGEN, Box_Name, false, xRndomd);
+                            string randomName = "" + UnityEngine.Random.Range(1000, 999999);
+                            int offsetX = UnityEngine.Random.Range(-3, 3);
+                            int offsetZ = UnityEngine.Random.Range(-3, 3);
+                            int amount = UnityEngine.Random.Range(0, 3);
+                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + offsetX, y, z + offsetZ, 0f, "MM7", randomName, Box_Name, false, amount);
                         }
                         if (BagWharHave[1] == "UMP9" || BagWharHave[1] == "MICRO UZI" || BagWharHave[1] == "P92" || BagWharHave[1] == "UMP5")
                         {
-                            string IDGEN = "" + UnityEngine.Random.Range(1000, 999999);
-                            int xRndomb = UnityEngine.Random.Range(-3, 3);
-                            int xRndomc = UnityEngine.Random.Range(-3, 3);
-                            int xRndomd = UnityEngine.Random.Range(0, 3);
-                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + xRndomb, y, z + xRndomc, 0f, "MM9", IDGEN, Box_Name, false, xRndomd);
+                            string randomName = "" + UnityEngine.Random.Range(1000, 999999);
+                            int offsetX = UnityEngine.Random.Range(-3, 3);
+                            int offsetZ = UnityEngine.Random.Range(-3, 3);
+                            int amount = UnityEngine.Random.Range(0, 3);
+                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + offsetX, y, z + offsetZ, 0f, "MM9", randomName, Box_Name, false, amount);
                         }
                         if (BagWharHave[1] == "SCAR" || BagWharHave[1] == "M416" || BagWharHave[1] == "M16A4")
                         {
-                            string IDGEN = "" + UnityEngine.Random.Range(1000, 999999);
-                            int xRndomb = UnityEngine.Random.Range(-3, 3);
-                            int xRndomc = UnityEngine.Random.Range(-3, 3);
-                            int xRndomd = UnityEngine.Random.Range(0, 3);
-                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + xRndomb, y, z + xRndomc, 0f, "MM5", IDGEN, Box_Name, false, xRndomd);
+                            string randomName = "" + UnityEngine.Random.Range(1000, 999999);
+                            int offsetX = UnityEngine.Random.Range(-3, 3);
+                            int offsetZ = UnityEngine.Random.Range(-3, 3);
+                            int amount = UnityEngine.Random.Range(0, 3);
+                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + offsetX, y, z + offsetZ, 0f, "MM5", randomName, Box_Name, false, amount);
                         }
                         if (BagWharHave[1] == "TOMMY GUN")
                         {
-                            string IDGEN = "" + UnityEngine.Random.Range(1000, 999999);
-                            int xRndomb = UnityEngine.Random.Range(-3, 3);
-                            int xRndomc = UnityEngine.Random.Range(-3, 3);
-                            int xRndomd = UnityEngine.Random.Range(0, 3);
-                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + xRndomb, y, z + xRndomc, 0f, "ACP45", IDGEN, Box_Name, false, xRndomd);
+                            string randomName = "" + UnityEngine.Random.Range(1000, 999999);
+                            int offsetX = UnityEngine.Random.Range(-3, 3);
+                            int offsetZ = UnityEngine.Random.Range(-3, 3);
+                            int amount = UnityEngine.Random.Range(0, 3);
+                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + offsetX, y, z + offsetZ, 0f, "ACP45", randomName, Box_Name, false, amount);
                         }
                     }
                     if (ImageRPG.activeInHierarchy == true)
                     {
-                        int xRndom2 = UnityEngine.Random.Range(0, 5);
-                        if (xRndom2 == 3 || xRndom2 == 0)
+                        int rpgAmmoRoll = UnityEngine.Random.Range(0, 5);
+                        if (rpgAmmoRoll == 3 || rpgAmmoRoll == 0)
                         {
-                            string IDGEN = "" + UnityEngine.Random.Range(1000, 999999);
-                            int xRndomb = UnityEngine.Random.Range(-3, 3);
-                            int xRndomc = UnityEngine.Random.Range(-3, 3);
-                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + xRndomb, y, z + xRndomc, 0f, "RPGbullet", IDGEN, Box_Name, false, 0);
+                            string randomName = "" + UnityEngine.Random.Range(1000, 999999);
+                            int offsetX = UnityEngine.Random.Range(-3, 3);
+                            int offsetZ = UnityEngine.Random.Range(-3, 3);
+                            GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + offsetX, y, z + offsetZ, 0f, "RPGbullet", randomName, Box_Name, false, 0);
                         }
                     }
-                    string[] stringArray = new string[] { "12GAUGE", "MM7", "MM9", "MM5", "ACP45", "RPGbullet" };
-                    int xRndoma = UnityEngine.Random.Range(0, stringArray.Length);
-                    string IDGEN1 = "" + UnityEngine.Random.Range(1000, 999999);
-                    int xRndomb1 = UnityEngine.Random.Range(-3, 3);
-                    int xRndomc1 = UnityEngine.Random.Range(-3, 3);
-                    GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + xRndomb1, y, z + xRndomc1, 0f, stringArray[xRndoma], IDGEN1, Box_Name, false, 0);
+                    string[] ammoNames = new string[] { "12GAUGE", "MM7", "MM9", "MM5", "ACP45", "RPGbullet" };
+                    int randomIndex = UnityEngine.Random.Range(0, ammoNames.Length);
+                    string extraName = "" + UnityEngine.Random.Range(1000, 999999);
+                    int extraOffsetX = UnityEngine.Random.Range(-3, 3);
+                    int extraOffsetZ = UnityEngine.Random.Range(-3, 3);
+                    GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + extraOffsetX, y, z + extraOffsetZ, 0f, ammoNames[randomIndex], extraName, Box_Name, false, 0);
                 }
                 else
                 {
-                    string[] stringArray = new string[] { "12GAUGE", "MM7", "MM9", "MM5", "ACP45", "RPGbullet" };
+                    string[] ammoNames = new string[] { "12GAUGE", "MM7", "MM9", "MM5", "ACP45", "RPGbullet" };
                     for (int i = 0; i < 2; i++)
                     {
-                        int xRndoma = UnityEngine.Random.Range(0, stringArray.Length);
-                        string IDGEN = "" + UnityEngine.Random.Range(1000, 999999);
-                        int xRndomb = UnityEngine.Random.Range(-3, 3);
-                        int xRndomc = UnityEngine.Random.Range(-3, 3);
-                        GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + xRndomb, y, z + xRndomc, 0f, stringArray[xRndoma], IDGEN, Box_Name, false, 0);
+                        int randomIndex = UnityEngine.Random.Range(0, ammoNames.Length);
+                        string randomName = "" + UnityEngine.Random.Range(1000, 999999);
+                        int offsetX = UnityEngine.Random.Range(-3, 3);
+                        int offsetZ = UnityEngine.Random.Range(-3, 3);
+                        GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + offsetX, y, z + offsetZ, 0f, ammoNames[randomIndex], randomName, Box_Name, false, 0);
                     }
                 }
             }            
