@@ -187,8 +187,8 @@ namespace vec.royale
                 float Z = this.transform.position.z;
                 float rot = transform.eulerAngles.y;
 
-                string namein = "" + UnityEngine.Random.Range(1000, 99999);
-                GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("CreateObject", PhotonTargets.All, X, Y, Z, rot, "PropUp", namein);
+                string randomName = "" + UnityEngine.Random.Range(1000, 99999);
+                GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("CreateObject", PhotonTargets.All, X, Y, Z, rot, "PropUp", randomName);
                 WoodCounter -= UnityEngine.Random.Range(1, 4);
                 if (WoodCounter < 0)
                 {
@@ -207,8 +207,8 @@ namespace vec.royale
                 float Z = this.transform.position.z;
                 float rot = transform.eulerAngles.y;
 
-                string namein = "" + UnityEngine.Random.Range(1000, 99999);
-                GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("CreateObject", PhotonTargets.All, X, Y, Z, rot, "PropSquare", namein);
+                string randomName = "" + UnityEngine.Random.Range(1000, 99999);
+                GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("CreateObject", PhotonTargets.All, X, Y, Z, rot, "PropSquare", randomName);
                 WoodCounter -= UnityEngine.Random.Range(1, 4);
                 if (WoodCounter < 0)
                 {
@@ -228,8 +228,8 @@ namespace vec.royale
                 float Z = this.transform.position.z;
                 float rot = transform.eulerAngles.y;
 
-                string namein = "" + UnityEngine.Random.Range(1000, 99999);
-                GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("CreateObject", PhotonTargets.All, X, Y, Z, rot, "PropForward", namein);
+                string randomName = "" + UnityEngine.Random.Range(1000, 99999);
+                GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("CreateObject", PhotonTargets.All, X, Y, Z, rot, "PropForward", randomName);
                 WoodCounter -= UnityEngine.Random.Range(1, 4);
                 if (WoodCounter < 0)
                 {
@@ -679,12 +679,12 @@ namespace vec.royale
         }
         void IWantJoinWithFrienPlease()
         {
-            string nameS = NameFriendWantJoinWit;
+            string friendName = NameFriendWantJoinWit;
 
-            GameObject friendPlayer = GameObject.Find(nameS);
+            GameObject friendPlayer = GameObject.Find(friendName);
             if (friendPlayer != null)
             {
-                if (friendPlayer.GetComponent<PhotonView>().owner.NickName == nameS)
+                if (friendPlayer.GetComponent<PhotonView>().owner.NickName == friendName)
                 {
                     Tag = friendPlayer.transform.tag;
                     MyRealyTeam = friendPlayer.transform.tag;
