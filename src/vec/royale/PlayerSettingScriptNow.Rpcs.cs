@@ -8,400 +8,400 @@ namespace vec.royale
 	public partial class PlayerSettingScriptNow : PunBehaviour, IPunObservable
 	{
         [PunRPC]
-		public void CreateObjectWeapon(float x,float y,float z,float RotaPla,string NameObject,string RandomName)
+		public void CreateObjectWeapon(float x,float y,float z,float RotaPla,string itemName,string RandomName)
 		{
             if (Bot == false)
             {
-                if (NameObject == "M16A4")
+                if (itemName == "M16A4")
                 {
-                    GameObject obje = Instantiate(SpawnM16A4) as GameObject;
-                    obje.transform.localPosition = new Vector3(x, y + 0.3f, z);
-                    obje.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
-                    obje.name = RandomName;
-                    GameObject ob = Instantiate(mm5_56) as GameObject;
-                    ob.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
-                    ob.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob.name = RandomName + RandomName + "_1";
-                    GameObject ob2 = Instantiate(mm5_56) as GameObject;
-                    ob2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
-                    ob2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob2.name = RandomName + RandomName + "_2";
-                    GameObject ob3 = Instantiate(mm5_56) as GameObject;
-                    ob3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
-                    ob3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob3.name = RandomName + RandomName + "_3";
+                    GameObject weapon = Instantiate(SpawnM16A4) as GameObject;
+                    weapon.transform.localPosition = new Vector3(x, y + 0.3f, z);
+                    weapon.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
+                    weapon.name = RandomName;
+                    GameObject ammo = Instantiate(mm5_56) as GameObject;
+                    ammo.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
+                    ammo.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo.name = RandomName + RandomName + "_1";
+                    GameObject ammo2 = Instantiate(mm5_56) as GameObject;
+                    ammo2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
+                    ammo2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo2.name = RandomName + RandomName + "_2";
+                    GameObject ammo3 = Instantiate(mm5_56) as GameObject;
+                    ammo3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
+                    ammo3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo3.name = RandomName + RandomName + "_3";
                 }
 
-                if (NameObject == "AKM")
+                if (itemName == "AKM")
                 {
-                    GameObject obje = Instantiate(SpawnAKM) as GameObject;
-                    obje.transform.localPosition = new Vector3(x, y + 0.3f, z);
-                    obje.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
-                    obje.name = RandomName;
-                    GameObject ob = Instantiate(mm7_62) as GameObject;
-                    ob.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
-                    ob.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob.name = RandomName + RandomName + "_1";
-                    GameObject ob2 = Instantiate(mm7_62) as GameObject;
-                    ob2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
-                    ob2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob2.name = RandomName + RandomName + "_2";
-                    GameObject ob3 = Instantiate(mm7_62) as GameObject;
-                    ob3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
-                    ob3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob3.name = RandomName + RandomName + "_3";
+                    GameObject weapon = Instantiate(SpawnAKM) as GameObject;
+                    weapon.transform.localPosition = new Vector3(x, y + 0.3f, z);
+                    weapon.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
+                    weapon.name = RandomName;
+                    GameObject ammo = Instantiate(mm7_62) as GameObject;
+                    ammo.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
+                    ammo.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo.name = RandomName + RandomName + "_1";
+                    GameObject ammo2 = Instantiate(mm7_62) as GameObject;
+                    ammo2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
+                    ammo2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo2.name = RandomName + RandomName + "_2";
+                    GameObject ammo3 = Instantiate(mm7_62) as GameObject;
+                    ammo3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
+                    ammo3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo3.name = RandomName + RandomName + "_3";
                 }
 
-                if (NameObject == "SCAR")
+                if (itemName == "SCAR")
                 {
-                    GameObject obje = Instantiate(SpawnScar) as GameObject;
-                    obje.transform.localPosition = new Vector3(x, y + 0.3f, z);
-                    obje.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
-                    obje.name = RandomName;
-                    GameObject ob = Instantiate(mm5_56) as GameObject;
-                    ob.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
-                    ob.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob.name = RandomName + RandomName + "_1";
-                    GameObject ob2 = Instantiate(mm5_56) as GameObject;
-                    ob2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
-                    ob2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob2.name = RandomName + RandomName + "_2";
-                    GameObject ob3 = Instantiate(mm5_56) as GameObject;
-                    ob3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
-                    ob3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob3.name = RandomName + RandomName + "_3";
+                    GameObject weapon = Instantiate(SpawnScar) as GameObject;
+                    weapon.transform.localPosition = new Vector3(x, y + 0.3f, z);
+                    weapon.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
+                    weapon.name = RandomName;
+                    GameObject ammo = Instantiate(mm5_56) as GameObject;
+                    ammo.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
+                    ammo.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo.name = RandomName + RandomName + "_1";
+                    GameObject ammo2 = Instantiate(mm5_56) as GameObject;
+                    ammo2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
+                    ammo2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo2.name = RandomName + RandomName + "_2";
+                    GameObject ammo3 = Instantiate(mm5_56) as GameObject;
+                    ammo3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
+                    ammo3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo3.name = RandomName + RandomName + "_3";
                 }
 
-                if (NameObject == "TOMMY GUN")
+                if (itemName == "TOMMY GUN")
                 {
-                    GameObject obje = Instantiate(SpawnTOONY_GUN) as GameObject;
-                    obje.transform.localPosition = new Vector3(x, y + 0.3f, z);
-                    obje.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
-                    obje.name = RandomName;
-                    GameObject ob = Instantiate(acp45) as GameObject;
-                    ob.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
-                    ob.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob.name = RandomName + RandomName + "_1";
-                    GameObject ob2 = Instantiate(acp45) as GameObject;
-                    ob2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
-                    ob2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob2.name = RandomName + RandomName + "_2";
-                    GameObject ob3 = Instantiate(acp45) as GameObject;
-                    ob3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
-                    ob3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob3.name = RandomName + RandomName + "_3";
+                    GameObject weapon = Instantiate(SpawnTOONY_GUN) as GameObject;
+                    weapon.transform.localPosition = new Vector3(x, y + 0.3f, z);
+                    weapon.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
+                    weapon.name = RandomName;
+                    GameObject ammo = Instantiate(acp45) as GameObject;
+                    ammo.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
+                    ammo.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo.name = RandomName + RandomName + "_1";
+                    GameObject ammo2 = Instantiate(acp45) as GameObject;
+                    ammo2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
+                    ammo2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo2.name = RandomName + RandomName + "_2";
+                    GameObject ammo3 = Instantiate(acp45) as GameObject;
+                    ammo3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
+                    ammo3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo3.name = RandomName + RandomName + "_3";
                 }
 
-                if (NameObject == "M416")
+                if (itemName == "M416")
                 {
-                    GameObject obje = Instantiate(SpawnM416) as GameObject;
-                    obje.transform.localPosition = new Vector3(x, y + 0.3f, z);
-                    obje.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
-                    obje.name = RandomName;
-                    GameObject ob = Instantiate(mm5_56) as GameObject;
-                    ob.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
-                    ob.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob.name = RandomName + RandomName + "_1";
-                    GameObject ob2 = Instantiate(mm5_56) as GameObject;
-                    ob2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
-                    ob2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob2.name = RandomName + RandomName + "_2";
-                    GameObject ob3 = Instantiate(mm5_56) as GameObject;
-                    ob3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
-                    ob3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob3.name = RandomName + RandomName + "_3";
+                    GameObject weapon = Instantiate(SpawnM416) as GameObject;
+                    weapon.transform.localPosition = new Vector3(x, y + 0.3f, z);
+                    weapon.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
+                    weapon.name = RandomName;
+                    GameObject ammo = Instantiate(mm5_56) as GameObject;
+                    ammo.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
+                    ammo.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo.name = RandomName + RandomName + "_1";
+                    GameObject ammo2 = Instantiate(mm5_56) as GameObject;
+                    ammo2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
+                    ammo2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo2.name = RandomName + RandomName + "_2";
+                    GameObject ammo3 = Instantiate(mm5_56) as GameObject;
+                    ammo3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
+                    ammo3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo3.name = RandomName + RandomName + "_3";
                 }
 
-                if (NameObject == "UMP9")
+                if (itemName == "UMP9")
                 {
-                    GameObject obje = Instantiate(SpawnUMP9) as GameObject;
-                    obje.transform.localPosition = new Vector3(x, y + 0.3f, z);
-                    obje.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
-                    obje.name = RandomName;
-                    GameObject ob = Instantiate(mm9) as GameObject;
-                    ob.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
-                    ob.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob.name = RandomName + RandomName + "_1";
-                    GameObject ob2 = Instantiate(mm9) as GameObject;
-                    ob2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
-                    ob2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob2.name = RandomName + RandomName + "_2";
-                    GameObject ob3 = Instantiate(mm9) as GameObject;
-                    ob3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
-                    ob3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob3.name = RandomName + RandomName + "_3";
+                    GameObject weapon = Instantiate(SpawnUMP9) as GameObject;
+                    weapon.transform.localPosition = new Vector3(x, y + 0.3f, z);
+                    weapon.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
+                    weapon.name = RandomName;
+                    GameObject ammo = Instantiate(mm9) as GameObject;
+                    ammo.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
+                    ammo.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo.name = RandomName + RandomName + "_1";
+                    GameObject ammo2 = Instantiate(mm9) as GameObject;
+                    ammo2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
+                    ammo2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo2.name = RandomName + RandomName + "_2";
+                    GameObject ammo3 = Instantiate(mm9) as GameObject;
+                    ammo3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
+                    ammo3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo3.name = RandomName + RandomName + "_3";
                 }
 
-                if (NameObject == "MICRO UZI")
+                if (itemName == "MICRO UZI")
                 {
-                    GameObject obje = Instantiate(SpawnMICRO_UZI) as GameObject;
-                    obje.transform.localPosition = new Vector3(x, y + 0.3f, z);
-                    obje.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
-                    obje.name = RandomName;
-                    GameObject ob = Instantiate(mm9) as GameObject;
-                    ob.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
-                    ob.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob.name = RandomName + RandomName + "_1";
-                    GameObject ob2 = Instantiate(mm9) as GameObject;
-                    ob2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
-                    ob2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob2.name = RandomName + RandomName + "_2";
-                    GameObject ob3 = Instantiate(mm9) as GameObject;
-                    ob3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
-                    ob3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob3.name = RandomName + RandomName + "_3";
+                    GameObject weapon = Instantiate(SpawnMICRO_UZI) as GameObject;
+                    weapon.transform.localPosition = new Vector3(x, y + 0.3f, z);
+                    weapon.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
+                    weapon.name = RandomName;
+                    GameObject ammo = Instantiate(mm9) as GameObject;
+                    ammo.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
+                    ammo.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo.name = RandomName + RandomName + "_1";
+                    GameObject ammo2 = Instantiate(mm9) as GameObject;
+                    ammo2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
+                    ammo2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo2.name = RandomName + RandomName + "_2";
+                    GameObject ammo3 = Instantiate(mm9) as GameObject;
+                    ammo3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
+                    ammo3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo3.name = RandomName + RandomName + "_3";
                 }
             }
         }
 
 
         [PunRPC]
-        public void CreateObjectWeaponTwo(float x, float y, float z, float RotaPla, string NameObject, string RandomName)
+        public void CreateObjectWeaponTwo(float x, float y, float z, float RotaPla, string itemName, string RandomName)
         {
             if (Bot == false)
             {
-                if (NameObject == "P92")
+                if (itemName == "P92")
                 {
-                    GameObject obje = Instantiate(SpawnP92) as GameObject;
-                    obje.transform.localPosition = new Vector3(x, y + 0.3f, z);
-                    obje.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
-                    obje.name = RandomName;
-                    GameObject ob = Instantiate(mm9) as GameObject;
-                    ob.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
-                    ob.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob.name = RandomName + RandomName + "_1";
-                    GameObject ob2 = Instantiate(mm9) as GameObject;
-                    ob2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
-                    ob2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob2.name = RandomName + RandomName + "_2";
-                    GameObject ob3 = Instantiate(mm9) as GameObject;
-                    ob3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
-                    ob3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob3.name = RandomName + RandomName + "_3";
+                    GameObject weapon = Instantiate(SpawnP92) as GameObject;
+                    weapon.transform.localPosition = new Vector3(x, y + 0.3f, z);
+                    weapon.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
+                    weapon.name = RandomName;
+                    GameObject ammo = Instantiate(mm9) as GameObject;
+                    ammo.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
+                    ammo.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo.name = RandomName + RandomName + "_1";
+                    GameObject ammo2 = Instantiate(mm9) as GameObject;
+                    ammo2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
+                    ammo2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo2.name = RandomName + RandomName + "_2";
+                    GameObject ammo3 = Instantiate(mm9) as GameObject;
+                    ammo3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
+                    ammo3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo3.name = RandomName + RandomName + "_3";
                 }
 
-                if (NameObject == "UMP5")
+                if (itemName == "UMP5")
                 {
-                    GameObject obje = Instantiate(SpawnUMP5) as GameObject;
-                    obje.transform.localPosition = new Vector3(x, y + 0.3f, z);
-                    obje.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
-                    obje.name = RandomName;
-                    GameObject ob = Instantiate(mm9) as GameObject;
-                    ob.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
-                    ob.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob.name = RandomName + RandomName + "_1";
-                    GameObject ob2 = Instantiate(mm9) as GameObject;
-                    ob2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
-                    ob2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob2.name = RandomName + RandomName + "_2";
-                    GameObject ob3 = Instantiate(mm9) as GameObject;
-                    ob3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
-                    ob3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob3.name = RandomName + RandomName + "_3";
+                    GameObject weapon = Instantiate(SpawnUMP5) as GameObject;
+                    weapon.transform.localPosition = new Vector3(x, y + 0.3f, z);
+                    weapon.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
+                    weapon.name = RandomName;
+                    GameObject ammo = Instantiate(mm9) as GameObject;
+                    ammo.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
+                    ammo.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo.name = RandomName + RandomName + "_1";
+                    GameObject ammo2 = Instantiate(mm9) as GameObject;
+                    ammo2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
+                    ammo2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo2.name = RandomName + RandomName + "_2";
+                    GameObject ammo3 = Instantiate(mm9) as GameObject;
+                    ammo3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
+                    ammo3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo3.name = RandomName + RandomName + "_3";
                 }
 
-                if (NameObject == "AWP")
+                if (itemName == "AWP")
                 {
-                    GameObject obje = Instantiate(SpawnAWP) as GameObject;
-                    obje.transform.localPosition = new Vector3(x, y + 0.3f, z);
-                    obje.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
-                    obje.name = RandomName;
-                    GameObject ob = Instantiate(mm7_62) as GameObject;
-                    ob.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
-                    ob.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob.name = RandomName + RandomName + "_1";
-                    GameObject ob2 = Instantiate(mm7_62) as GameObject;
-                    ob2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
-                    ob2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob2.name = RandomName + RandomName + "_2";
-                    GameObject ob3 = Instantiate(mm7_62) as GameObject;
-                    ob3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
-                    ob3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob3.name = RandomName + RandomName + "_3";
+                    GameObject weapon = Instantiate(SpawnAWP) as GameObject;
+                    weapon.transform.localPosition = new Vector3(x, y + 0.3f, z);
+                    weapon.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
+                    weapon.name = RandomName;
+                    GameObject ammo = Instantiate(mm7_62) as GameObject;
+                    ammo.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
+                    ammo.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo.name = RandomName + RandomName + "_1";
+                    GameObject ammo2 = Instantiate(mm7_62) as GameObject;
+                    ammo2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
+                    ammo2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo2.name = RandomName + RandomName + "_2";
+                    GameObject ammo3 = Instantiate(mm7_62) as GameObject;
+                    ammo3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
+                    ammo3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo3.name = RandomName + RandomName + "_3";
                 }
 
-                if (NameObject == "M24")
+                if (itemName == "M24")
                 {
-                    GameObject obje = Instantiate(SpawnM24) as GameObject;
-                    obje.transform.localPosition = new Vector3(x, y + 0.3f, z);
-                    obje.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
-                    obje.name = RandomName;
-                    GameObject ob = Instantiate(mm7_62) as GameObject;
-                    ob.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
-                    ob.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob.name = RandomName + RandomName + "_1";
-                    GameObject ob2 = Instantiate(mm7_62) as GameObject;
-                    ob2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
-                    ob2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob2.name = RandomName + RandomName + "_2";
-                    GameObject ob3 = Instantiate(mm7_62) as GameObject;
-                    ob3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
-                    ob3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob3.name = RandomName + RandomName + "_3";
+                    GameObject weapon = Instantiate(SpawnM24) as GameObject;
+                    weapon.transform.localPosition = new Vector3(x, y + 0.3f, z);
+                    weapon.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
+                    weapon.name = RandomName;
+                    GameObject ammo = Instantiate(mm7_62) as GameObject;
+                    ammo.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
+                    ammo.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo.name = RandomName + RandomName + "_1";
+                    GameObject ammo2 = Instantiate(mm7_62) as GameObject;
+                    ammo2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
+                    ammo2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo2.name = RandomName + RandomName + "_2";
+                    GameObject ammo3 = Instantiate(mm7_62) as GameObject;
+                    ammo3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
+                    ammo3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo3.name = RandomName + RandomName + "_3";
                 }
 
-                if (NameObject == "MINIGUN")
+                if (itemName == "MINIGUN")
                 {
-                    GameObject obje = Instantiate(SpawnMINIGUN) as GameObject;
-                    obje.transform.localPosition = new Vector3(x, y + 0.3f, z);
-                    obje.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
-                    obje.name = RandomName;
-                    GameObject ob = Instantiate(mm7_62) as GameObject;
-                    ob.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
-                    ob.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob.name = RandomName + RandomName + "_1";
-                    GameObject ob2 = Instantiate(mm7_62) as GameObject;
-                    ob2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
-                    ob2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob2.name = RandomName + RandomName + "_2";
-                    GameObject ob3 = Instantiate(mm7_62) as GameObject;
-                    ob3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
-                    ob3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob3.name = RandomName + RandomName + "_3";
+                    GameObject weapon = Instantiate(SpawnMINIGUN) as GameObject;
+                    weapon.transform.localPosition = new Vector3(x, y + 0.3f, z);
+                    weapon.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
+                    weapon.name = RandomName;
+                    GameObject ammo = Instantiate(mm7_62) as GameObject;
+                    ammo.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
+                    ammo.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo.name = RandomName + RandomName + "_1";
+                    GameObject ammo2 = Instantiate(mm7_62) as GameObject;
+                    ammo2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
+                    ammo2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo2.name = RandomName + RandomName + "_2";
+                    GameObject ammo3 = Instantiate(mm7_62) as GameObject;
+                    ammo3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
+                    ammo3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo3.name = RandomName + RandomName + "_3";
                 }
 
-                if (NameObject == "S1897")
+                if (itemName == "S1897")
                 {
-                    GameObject obje = Instantiate(SpawnS1897) as GameObject;
-                    obje.transform.localPosition = new Vector3(x, y + 0.3f, z);
-                    obje.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
-                    obje.name = RandomName;
-                    GameObject ob = Instantiate(mm12gauge) as GameObject;
-                    ob.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
-                    ob.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob.name = RandomName + RandomName + "_1";
-                    GameObject ob2 = Instantiate(mm12gauge) as GameObject;
-                    ob2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
-                    ob2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob2.name = RandomName + RandomName + "_2";
-                    GameObject ob3 = Instantiate(mm12gauge) as GameObject;
-                    ob3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
-                    ob3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob3.name = RandomName + RandomName + "_3";
+                    GameObject weapon = Instantiate(SpawnS1897) as GameObject;
+                    weapon.transform.localPosition = new Vector3(x, y + 0.3f, z);
+                    weapon.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
+                    weapon.name = RandomName;
+                    GameObject ammo = Instantiate(mm12gauge) as GameObject;
+                    ammo.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
+                    ammo.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo.name = RandomName + RandomName + "_1";
+                    GameObject ammo2 = Instantiate(mm12gauge) as GameObject;
+                    ammo2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
+                    ammo2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo2.name = RandomName + RandomName + "_2";
+                    GameObject ammo3 = Instantiate(mm12gauge) as GameObject;
+                    ammo3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
+                    ammo3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo3.name = RandomName + RandomName + "_3";
                 }
 
-                if (NameObject == "S686")
+                if (itemName == "S686")
                 {
-                    GameObject obje = Instantiate(SpawnS686) as GameObject;
-                    obje.transform.localPosition = new Vector3(x, y + 0.3f, z);
-                    obje.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
-                    obje.name = RandomName;
-                    GameObject ob = Instantiate(mm12gauge) as GameObject;
-                    ob.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
-                    ob.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob.name = RandomName + RandomName + "_1";
-                    GameObject ob2 = Instantiate(mm12gauge) as GameObject;
-                    ob2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
-                    ob2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob2.name = RandomName + RandomName + "_2";
-                    GameObject ob3 = Instantiate(mm12gauge) as GameObject;
-                    ob3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
-                    ob3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob3.name = RandomName + RandomName + "_3";
+                    GameObject weapon = Instantiate(SpawnS686) as GameObject;
+                    weapon.transform.localPosition = new Vector3(x, y + 0.3f, z);
+                    weapon.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
+                    weapon.name = RandomName;
+                    GameObject ammo = Instantiate(mm12gauge) as GameObject;
+                    ammo.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
+                    ammo.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo.name = RandomName + RandomName + "_1";
+                    GameObject ammo2 = Instantiate(mm12gauge) as GameObject;
+                    ammo2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
+                    ammo2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo2.name = RandomName + RandomName + "_2";
+                    GameObject ammo3 = Instantiate(mm12gauge) as GameObject;
+                    ammo3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
+                    ammo3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo3.name = RandomName + RandomName + "_3";
                 }
 
-                if (NameObject == "S12K")
+                if (itemName == "S12K")
                 {
-                    GameObject obje = Instantiate(SpawnS12K) as GameObject;
-                    obje.transform.localPosition = new Vector3(x, y + 0.3f, z);
-                    obje.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
-                    obje.name = RandomName;
-                    GameObject ob = Instantiate(mm12gauge) as GameObject;
-                    ob.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
-                    ob.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob.name = RandomName + RandomName + "_1";
-                    GameObject ob2 = Instantiate(mm12gauge) as GameObject;
-                    ob2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
-                    ob2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob2.name = RandomName + RandomName + "_2";
-                    GameObject ob3 = Instantiate(mm12gauge) as GameObject;
-                    ob3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
-                    ob3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    ob3.name = RandomName + RandomName + "_3";
+                    GameObject weapon = Instantiate(SpawnS12K) as GameObject;
+                    weapon.transform.localPosition = new Vector3(x, y + 0.3f, z);
+                    weapon.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
+                    weapon.name = RandomName;
+                    GameObject ammo = Instantiate(mm12gauge) as GameObject;
+                    ammo.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
+                    ammo.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo.name = RandomName + RandomName + "_1";
+                    GameObject ammo2 = Instantiate(mm12gauge) as GameObject;
+                    ammo2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
+                    ammo2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo2.name = RandomName + RandomName + "_2";
+                    GameObject ammo3 = Instantiate(mm12gauge) as GameObject;
+                    ammo3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
+                    ammo3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    ammo3.name = RandomName + RandomName + "_3";
                 }
             }
         }
 
         [PunRPC]
-        public void CreateObjectWeaponOrOthers2(float x, float y, float z, float RotaPla, string NameObject, string RandomName)
+        public void CreateObjectWeaponOrOthers2(float x, float y, float z, float RotaPla, string itemName, string RandomName)
         {
             if (Bot == false)
             {
-                if (NameObject == "Scopee3")
+                if (itemName == "Scopee3")
                 {
-                    GameObject obje = Instantiate(Scope3) as GameObject;
-                    obje.transform.localPosition = new Vector3(x, y, z);
-                    obje.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    obje.name = RandomName;
+                    GameObject item = Instantiate(Scope3) as GameObject;
+                    item.transform.localPosition = new Vector3(x, y, z);
+                    item.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    item.name = RandomName;
                 }
-                if (NameObject == "Scopee6")
+                if (itemName == "Scopee6")
                 {
-                    GameObject obje = Instantiate(Scope6) as GameObject;
-                    obje.transform.localPosition = new Vector3(x, y, z);
-                    obje.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    obje.name = RandomName;
-                }
-
-                if (NameObject == "Bag1")
-                {
-                    GameObject obje = Instantiate(Bag1) as GameObject;
-                    obje.transform.localPosition = new Vector3(x, y - 0.2f, z);
-                    obje.transform.localRotation = Quaternion.Euler(90f, RotaPla, 0f);
-                    obje.name = RandomName;
-                }
-                if (NameObject == "Bag2")
-                {
-                    GameObject obje = Instantiate(Bag2) as GameObject;
-                    obje.transform.localPosition = new Vector3(x, y - 0.2f, z);
-                    obje.transform.localRotation = Quaternion.Euler(90f, RotaPla, 0f);
-                    obje.name = RandomName;
-                }
-                if (NameObject == "Bag3")
-                {
-                    GameObject obje = Instantiate(Bag3) as GameObject;
-                    obje.transform.localPosition = new Vector3(x, y - 0.2f, z);
-                    obje.transform.localRotation = Quaternion.Euler(90f, RotaPla, 0f);
-                    obje.name = RandomName;
+                    GameObject item = Instantiate(Scope6) as GameObject;
+                    item.transform.localPosition = new Vector3(x, y, z);
+                    item.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    item.name = RandomName;
                 }
 
-
-                if (NameObject == "Helmet1")
+                if (itemName == "Bag1")
                 {
-                    GameObject obje = Instantiate(Helmet1) as GameObject;
-                    obje.transform.localPosition = new Vector3(x, y, z);
-                    obje.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    obje.name = RandomName;
+                    GameObject item = Instantiate(Bag1) as GameObject;
+                    item.transform.localPosition = new Vector3(x, y - 0.2f, z);
+                    item.transform.localRotation = Quaternion.Euler(90f, RotaPla, 0f);
+                    item.name = RandomName;
                 }
-                if (NameObject == "Helmet2")
+                if (itemName == "Bag2")
                 {
-                    GameObject obje = Instantiate(Helmet2) as GameObject;
-                    obje.transform.localPosition = new Vector3(x, y, z);
-                    obje.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    obje.name = RandomName;
+                    GameObject item = Instantiate(Bag2) as GameObject;
+                    item.transform.localPosition = new Vector3(x, y - 0.2f, z);
+                    item.transform.localRotation = Quaternion.Euler(90f, RotaPla, 0f);
+                    item.name = RandomName;
                 }
-                if (NameObject == "Helmet3")
+                if (itemName == "Bag3")
                 {
-                    GameObject obje = Instantiate(Helmet3) as GameObject;
-                    obje.transform.localPosition = new Vector3(x, y, z);
-                    obje.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    obje.name = RandomName;
+                    GameObject item = Instantiate(Bag3) as GameObject;
+                    item.transform.localPosition = new Vector3(x, y - 0.2f, z);
+                    item.transform.localRotation = Quaternion.Euler(90f, RotaPla, 0f);
+                    item.name = RandomName;
                 }
 
 
-                if (NameObject == "Wood")
+                if (itemName == "Helmet1")
                 {
-                    GameObject obje = Instantiate(Wood) as GameObject;
-                    obje.transform.localPosition = new Vector3(x, y, z);
-                    obje.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    obje.name = RandomName;
+                    GameObject item = Instantiate(Helmet1) as GameObject;
+                    item.transform.localPosition = new Vector3(x, y, z);
+                    item.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    item.name = RandomName;
+                }
+                if (itemName == "Helmet2")
+                {
+                    GameObject item = Instantiate(Helmet2) as GameObject;
+                    item.transform.localPosition = new Vector3(x, y, z);
+                    item.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    item.name = RandomName;
+                }
+                if (itemName == "Helmet3")
+                {
+                    GameObject item = Instantiate(Helmet3) as GameObject;
+                    item.transform.localPosition = new Vector3(x, y, z);
+                    item.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    item.name = RandomName;
                 }
 
-                if (NameObject == "Medic")
+
+                if (itemName == "Wood")
                 {
-                    GameObject obje = Instantiate(Medice) as GameObject;
-                    obje.transform.localPosition = new Vector3(x, y, z);
-                    obje.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                    obje.name = RandomName;
+                    GameObject item = Instantiate(Wood) as GameObject;
+                    item.transform.localPosition = new Vector3(x, y, z);
+                    item.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    item.name = RandomName;
+                }
+
+                if (itemName == "Medic")
+                {
+                    GameObject item = Instantiate(Medice) as GameObject;
+                    item.transform.localPosition = new Vector3(x, y, z);
+                    item.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                    item.name = RandomName;
                 }
             }
         }
@@ -447,13 +447,12 @@ namespace vec.royale
         }
 
         [PunRPC]
-        void NameKiller(string name)
+        void NameKiller(string killerName)
         {
             if (photonView.isMine)
             {
                 countdown.fontSize = 65;
-                string strOriginal = name;
-                string rtlFixedLine = ArabicFixerTool.FixLine(strOriginal);
+                string rtlFixedLine = ArabicFixerTool.FixLine(killerName);
                 countdown.text = "ELIMINATED BY <color=#FF5656FF>" + rtlFixedLine + " </color>";
                 Invoke("StopElimeUp", 10f);
             }
@@ -463,11 +462,11 @@ namespace vec.royale
         [PunRPC]
         void SwitchWeaponHand(string NamePlayer, int NumberWeaponActive)
         {
-            GameObject fidWeap = GameObject.Find(NamePlayer);
+            GameObject player = GameObject.Find(NamePlayer);
 
-            if (fidWeap != null)
+            if (player != null)
             {
-                fidWeap.GetComponent<ChangeWeaponHand>().ActiveWeaponHand(NumberWeaponActive);
+                player.GetComponent<ChangeWeaponHand>().ActiveWeaponHand(NumberWeaponActive);
             }
         }
 
@@ -477,11 +476,11 @@ namespace vec.royale
         {
             if (Bot == false)
             {
-                GameObject fidWeap = GameObject.Find(NamePlayer);
+                GameObject player = GameObject.Find(NamePlayer);
 
-                if (fidWeap != null)
+                if (player != null)
                 {
-                    fidWeap.GetComponent<ChangeWeaponHand>().ActiveWeaponBag(NumberWeaponActive);
+                    player.GetComponent<ChangeWeaponHand>().ActiveWeaponBag(NumberWeaponActive);
                 }
             }
         }
@@ -490,11 +489,11 @@ namespace vec.royale
         [PunRPC]
         void ChangeClothees(string NamePlayer, int NumberCloth, int WhatMode)
         {
-            GameObject fidPlayer = GameObject.Find(NamePlayer);
+            GameObject player = GameObject.Find(NamePlayer);
 
-            if (fidPlayer != null)
+            if (player != null)
             {
-                ChangeClothesAndOther clothes = fidPlayer.GetComponent<ChangeClothesAndOther>();
+                ChangeClothesAndOther clothes = player.GetComponent<ChangeClothesAndOther>();
 
                 if (WhatMode == 1)
                 {
@@ -527,48 +526,48 @@ namespace vec.royale
         [PunRPC]
         void HelpFriend(string NameFriend)
         {
-            GameObject fidFriend = GameObject.Find(NameFriend);
+            GameObject friend = GameObject.Find(NameFriend);
 
-            if (fidFriend != null)
+            if (friend != null)
             {
-                fidFriend.GetComponent<ChangeClothesAndOther>().StartHealingMe();
+                friend.GetComponent<ChangeClothesAndOther>().StartHealingMe();
             }
         }
 
         [PunRPC]
         void StopHelpFriend(string NameFriend)
         {
-            GameObject fidFriend = GameObject.Find(NameFriend);
+            GameObject friend = GameObject.Find(NameFriend);
 
-            if (fidFriend != null)
+            if (friend != null)
             {
-                fidFriend.GetComponent<ChangeClothesAndOther>().StoptHealingMe();
+                friend.GetComponent<ChangeClothesAndOther>().StoptHealingMe();
             }
         }
 
         //بناء الحواجز الخشبية
         [PunRPC]
-        void CreateObject(float x, float y, float z, float RotaPla, string NameObject, string RandomName)
+        void CreateObject(float x, float y, float z, float RotaPla, string propName, string RandomName)
         {
-            GameObject Prop = null;
-            if (NameObject == "PropUp")
+            GameObject propPrefab = null;
+            if (propName == "PropUp")
             {
-                Prop = PropUP;
+                propPrefab = PropUP;
             }
-            if (NameObject == "PropSquare")
+            if (propName == "PropSquare")
             {
-                Prop = PropSquare;
+                propPrefab = PropSquare;
             }
-            if (NameObject == "PropForward")
+            if (propName == "PropForward")
             {
-                Prop = PropForward;
+                propPrefab = PropForward;
             }
-            if (Prop != null)
+            if (propPrefab != null)
             {
-                GameObject obje = Instantiate(Prop) as GameObject;
-                obje.transform.localPosition = new Vector3(x, y, z);
-                obje.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
-                obje.name = RandomName;
+                GameObject prop = Instantiate(propPrefab) as GameObject;
+                prop.transform.localPosition = new Vector3(x, y, z);
+                prop.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
+                prop.name = RandomName;
             }
         }
 
@@ -576,25 +575,25 @@ namespace vec.royale
         [PunRPC]
         void DestoryProp(string NameProp, string WhatProp)
         {
-            GameObject fidProp = GameObject.Find(NameProp);
+            GameObject prop = GameObject.Find(NameProp);
 
-            if (fidProp != null)
+            if (prop != null)
             {
-                if (WhatProp == "Forward" && fidProp.GetComponent<DamProp>() != null)
+                if (WhatProp == "Forward" && prop.GetComponent<DamProp>() != null)
                 {
-                    fidProp.GetComponent<DamProp>().DestoryThis();
+                    prop.GetComponent<DamProp>().DestoryThis();
                 }
-                if (WhatProp == "Up" && fidProp.GetComponent<DamMasPropTw>() != null)
+                if (WhatProp == "Up" && prop.GetComponent<DamMasPropTw>() != null)
                 {
-                    fidProp.GetComponent<DamMasPropTw>().Destoryyy();
+                    prop.GetComponent<DamMasPropTw>().Destoryyy();
                 }
-                if (WhatProp == "Tree" && fidProp.GetComponent<DamageTree>() != null)
+                if (WhatProp == "Tree" && prop.GetComponent<DamageTree>() != null)
                 {
-                    fidProp.GetComponent<DamageTree>().DestoryThis();
+                    prop.GetComponent<DamageTree>().DestoryThis();
                 }
-                if (WhatProp == "Wall" && fidProp.GetComponent<MasterWallScript>() != null)
+                if (WhatProp == "Wall" && prop.GetComponent<MasterWallScript>() != null)
                 {
-                    fidProp.GetComponent<MasterWallScript>().Destoryyy();
+                    prop.GetComponent<MasterWallScript>().Destoryyy();
                 }
             }
         }
@@ -603,11 +602,11 @@ namespace vec.royale
         [PunRPC]
         void MyTAG(string NamePlayer, string TagPlayer)
         {
-            GameObject fidPlayer = GameObject.Find(NamePlayer);
+            GameObject player = GameObject.Find(NamePlayer);
 
-            if (fidPlayer != null)
+            if (player != null)
             {
-                fidPlayer.GetComponent<ChangeClothesAndOther>().SetTag(TagPlayer);
+                player.GetComponent<ChangeClothesAndOther>().SetTag(TagPlayer);
             }
         }
 
@@ -617,11 +616,11 @@ namespace vec.royale
         {
             if (Bot == false)
             {
-                GameObject fidWeap = GameObject.Find(NamePlayer);
+                GameObject player = GameObject.Find(NamePlayer);
 
-                if (fidWeap != null)
+                if (player != null)
                 {
-                    fidWeap.GetComponent<ChangeWeaponHand>().InActiveWeaponBag(NumberWeaponActive);
+                    player.GetComponent<ChangeWeaponHand>().InActiveWeaponBag(NumberWeaponActive);
                 }
             }
         }
@@ -630,11 +629,11 @@ namespace vec.royale
         [PunRPC]
         void ActiveBags(string NamePlayer, int NumberBag)
         {
-            GameObject fidPlayer = GameObject.Find(NamePlayer);
+            GameObject player = GameObject.Find(NamePlayer);
 
-            if (fidPlayer != null)
+            if (player != null)
             {
-                GameObject[] Bags = fidPlayer.GetComponent<PlayerSettingScriptNow>().BagModels;
+                GameObject[] Bags = player.GetComponent<PlayerSettingScriptNow>().BagModels;
                 for (int i = 0; i < Bags.Length; i++)
                 {
                     Bags[i].SetActive(i == NumberBag);
@@ -645,11 +644,11 @@ namespace vec.royale
         [PunRPC]
         void ActiveHelmets(string NamePlayer, int NumberHelmet)
         {
-            GameObject fidPlayer = GameObject.Find(NamePlayer);
+            GameObject player = GameObject.Find(NamePlayer);
 
-            if (fidPlayer != null)
+            if (player != null)
             {
-                GameObject[] Helmets = fidPlayer.GetComponent<PlayerSettingScriptNow>().HelmetModels;
+                GameObject[] Helmets = player.GetComponent<PlayerSettingScriptNow>().HelmetModels;
                 for (int i = 0; i < Helmets.Length; i++)
                 {
                     Helmets[i].SetActive(i == NumberHelmet);
@@ -661,11 +660,11 @@ namespace vec.royale
         [PunRPC]
         void Destoryobject(string FallName, string WhatObject)
         {
-            GameObject fidObject = GameObject.Find(FallName);
+            GameObject pickedItem = GameObject.Find(FallName);
 
-            if (fidObject != null)
+            if (pickedItem != null)
             {
-                Destroy(fidObject);
+                Destroy(pickedItem);
             }
         }
 
@@ -673,34 +672,34 @@ namespace vec.royale
         [PunRPC]
         void FireStart(string NamePlayer)
         {
-            GameObject fidPlayer = GameObject.Find(NamePlayer);
+            GameObject player = GameObject.Find(NamePlayer);
 
-            if (fidPlayer != null)
+            if (player != null)
             {
-                fidPlayer.GetComponent<PlayerSettingScriptNow>().ShowFireFX(1.1f);
+                player.GetComponent<PlayerSettingScriptNow>().ShowFireFX(1.1f);
             }
         }
 
         [PunRPC]
         void OneFire(string NamePlayer)
         {
-            GameObject fidPlayer = GameObject.Find(NamePlayer);
+            GameObject player = GameObject.Find(NamePlayer);
 
-            if (fidPlayer != null)
+            if (player != null)
             {
-                fidPlayer.GetComponent<PlayerSettingScriptNow>().ShowFireFX(0.1f);
+                player.GetComponent<PlayerSettingScriptNow>().ShowFireFX(0.1f);
             }
         }
 
         [PunRPC]
         void FireEnd(string NamePlayer)
         {
-            GameObject fidPlayer = GameObject.Find(NamePlayer);
+            GameObject player = GameObject.Find(NamePlayer);
 
-            if (fidPlayer != null)
+            if (player != null)
             {
-                fidPlayer.GetComponent<PlayerSettingScriptNow>().CancelInvoke("StopFireFX");
-                fidPlayer.GetComponent<PlayerSettingScriptNow>().StopFireFX();
+                player.GetComponent<PlayerSettingScriptNow>().CancelInvoke("StopFireFX");
+                player.GetComponent<PlayerSettingScriptNow>().StopFireFX();
             }
         }
 
@@ -741,22 +740,22 @@ namespace vec.royale
         [PunRPC]
         void ActiveGlider(string NamePlayer, int IsActive)
         {
-            GameObject fidPlayer = GameObject.Find(NamePlayer);
+            GameObject player = GameObject.Find(NamePlayer);
 
-            if (fidPlayer != null)
+            if (player != null)
             {
-                fidPlayer.GetComponent<PlayerSettingScriptNow>().Glider.SetActive(IsActive == 1);
+                player.GetComponent<PlayerSettingScriptNow>().Glider.SetActive(IsActive == 1);
             }
         }
 
         [PunRPC]
         void HideWind(string NamePlayer)
         {
-            GameObject fidPlayer = GameObject.Find(NamePlayer);
+            GameObject player = GameObject.Find(NamePlayer);
 
-            if (fidPlayer != null)
+            if (player != null)
             {
-                fidPlayer.GetComponent<PlayerSettingScriptNow>().Wind.SetActive(false);
+                player.GetComponent<PlayerSettingScriptNow>().Wind.SetActive(false);
             }
         }
     }
