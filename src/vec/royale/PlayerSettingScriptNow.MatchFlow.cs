@@ -10,43 +10,43 @@ namespace vec.royale
         {
             if (CounterRecorderLose == 1)
             {
-                int roundsLosess = PlayerPrefs.GetInt("PlayerWins", 0);
-                roundsLosess++;
-                PlayerPrefs.SetInt("PlayerWins", roundsLosess);
+                int wins = PlayerPrefs.GetInt("PlayerWins", 0);
+                wins++;
+                PlayerPrefs.SetInt("PlayerWins", wins);
                 Debug.Log("1");
                 CounterRecorderLose++;
             }
             if (CounterRecorderLose == 2)
             {
-                int roundLossess = PlayerPrefs.GetInt("MatchCounts", 2);
-                roundLossess++;
-                PlayerPrefs.SetInt("MatchCounts", roundLossess);
+                int matchCount = PlayerPrefs.GetInt("MatchCounts", 2);
+                matchCount++;
+                PlayerPrefs.SetInt("MatchCounts", matchCount);
                 Debug.Log("2");
                 CounterRecorderLose++;
             }
             if (CounterRecorderLose == 3)
             {
-                int CoinsEarn = PlayerPrefs.GetInt("PlayerCoins", 100);
-                CoinsEarn = CoinsEarn + AllScoreLose;
-                PlayerPrefs.SetInt("PlayerCoins", CoinsEarn);
+                int coins = PlayerPrefs.GetInt("PlayerCoins", 100);
+                coins = coins + AllScoreLose;
+                PlayerPrefs.SetInt("PlayerCoins", coins);
                 Debug.Log("3");
                 CounterRecorderLose++;
             }
             if (CounterRecorderLose == 4)
             {
 
-                int CoinPlayer = PlayerPrefs.GetInt("PointsPlayer", 0);
-                CoinPlayer = CoinPlayer + AllPointLose;
+                int points = PlayerPrefs.GetInt("PointsPlayer", 0);
+                points = points + AllPointLose;
 
-                PlayerPrefs.SetInt("PointsPlayer", CoinPlayer);
+                PlayerPrefs.SetInt("PointsPlayer", points);
                 Debug.Log("4");
                 CounterRecorderLose++;
             }
             if(CounterRecorderLose == 5)
             {
-                int KillersPlayer = PlayerPrefs.GetInt("PlayerKills", 0);
-                KillersPlayer = KillersPlayer + numberKiller;
-                PlayerPrefs.SetInt("PlayerKills", KillersPlayer);
+                int kills = PlayerPrefs.GetInt("PlayerKills", 0);
+                kills = kills + numberKiller;
+                PlayerPrefs.SetInt("PlayerKills", kills);
                 Debug.Log("5");
                 CounterRecorderLose++;
             }
@@ -64,46 +64,46 @@ namespace vec.royale
         {
             if(CounterRecorderLose == 1)
             {
-                int roundLoses = PlayerPrefs.GetInt("PlayerLosses", 0);
-                roundLoses++;
-                PlayerPrefs.SetInt("PlayerLosses", roundLoses);
+                int losses = PlayerPrefs.GetInt("PlayerLosses", 0);
+                losses++;
+                PlayerPrefs.SetInt("PlayerLosses", losses);
                 Debug.Log("1");
                 CounterRecorderLose++;
             }
             if (CounterRecorderLose == 2)
             {
-                int roundLossess = PlayerPrefs.GetInt("MatchCounts", 2);
-                roundLossess++;
-                PlayerPrefs.SetInt("MatchCounts", roundLossess);
+                int matchCount = PlayerPrefs.GetInt("MatchCounts", 2);
+                matchCount++;
+                PlayerPrefs.SetInt("MatchCounts", matchCount);
                 Debug.Log("2");
                 CounterRecorderLose++;
 
             }
             if (CounterRecorderLose == 3)
             {
-                int KillersPlayer = PlayerPrefs.GetInt("PlayerKills", 0);
-                KillersPlayer = KillersPlayer + numberKiller;
+                int kills = PlayerPrefs.GetInt("PlayerKills", 0);
+                kills = kills + numberKiller;
                 Debug.Log("3");
 
-                PlayerPrefs.SetInt("PlayerKills", KillersPlayer);
+                PlayerPrefs.SetInt("PlayerKills", kills);
                 CounterRecorderLose++;
             }
             if (CounterRecorderLose == 4)
             {
-                int CoinsEarn = PlayerPrefs.GetInt("PlayerCoins", 100);
-                CoinsEarn = CoinsEarn + AllScoreLose;
+                int coins = PlayerPrefs.GetInt("PlayerCoins", 100);
+                coins = coins + AllScoreLose;
                 Debug.Log("4");
 
-                PlayerPrefs.SetInt("PlayerCoins", CoinsEarn);
+                PlayerPrefs.SetInt("PlayerCoins", coins);
                 CounterRecorderLose++;
             }
             if (CounterRecorderLose == 5)
             {
-                int PlayerPointss = PlayerPrefs.GetInt("PointsPlayer", 0);
-                PlayerPointss = PlayerPointss + AllPointLose;
+                int points = PlayerPrefs.GetInt("PointsPlayer", 0);
+                points = points + AllPointLose;
                 Debug.Log("5");
 
-                PlayerPrefs.SetInt("PointsPlayer", PlayerPointss);
+                PlayerPrefs.SetInt("PointsPlayer", points);
                 CounterRecorderLose++;
             }
             if(CounterRecorderLose == 6)
@@ -124,12 +124,12 @@ namespace vec.royale
 
 
 
-                GameObject[] NumberOfAllFakePlayer;
-                NumberOfAllFakePlayer = GameObject.FindGameObjectsWithTag("BotAI");
+                GameObject[] bots;
+                bots = GameObject.FindGameObjectsWithTag("BotAI");
 
-                if(NumberOfAllFakePlayer != null)
+                if(bots != null)
                 {
-                    countAIPlayer = NumberOfAllFakePlayer.Length;
+                    countAIPlayer = bots.Length;
                 }
                 else
                 {
@@ -327,7 +327,7 @@ namespace vec.royale
                 Debug.Log("I Send Start Count To Players");
                 GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("startcounttt", PhotonTargets.AllBuffered, new object[]
                  {
-                          (bool) true
+                          true
                  });
                 CancelInvoke("CheckStartCount");
             }
@@ -384,7 +384,7 @@ namespace vec.royale
             {
                 Fxstar.GetComponent<PhotonView>().RPC("StartFX", PhotonTargets.AllBuffered, new object[]
   {
-                          (bool) true
+                          true
   });
                 Debug.Log("i start game fot All players without time ^^");
             }
@@ -396,7 +396,7 @@ namespace vec.royale
             {
                 Fxstar.GetComponent<PhotonView>().RPC("StartFX", PhotonTargets.AllBuffered, new object[]
   {
-                          (bool) true
+                          true
   });
                 Debug.Log("i start game fot All players without time ^^");
             }
@@ -419,24 +419,24 @@ namespace vec.royale
             {
 
 
-                GameObject GrendleObjectH = (GameObject)GameObject.Instantiate(GrendleIbject);
-                GrendleObjectH.transform.localPosition = new Vector3(x, y, z);
+                GameObject grenade = Instantiate(GrendleIbject);
+                grenade.transform.localPosition = new Vector3(x, y, z);
               
-                 GrendleObjectH.transform.localRotation = Quaternion.Euler( (angelcamera-10), angeltrans, 0);
-                GrendleObjectH.GetComponent<Rigidbody>().velocity = GrendleObjectH.transform.forward * 30;
+                 grenade.transform.localRotation = Quaternion.Euler( (angelcamera-10), angeltrans, 0);
+                grenade.GetComponent<Rigidbody>().velocity = grenade.transform.forward * 30;
 
-                GrendleObjectH.GetComponent<GrendleScropt>().WhenExplo(TimeExplo);
+                grenade.GetComponent<GrendleScropt>().WhenExplo(TimeExplo);
 
             }
         }
 
         [PunRPC]
-        private void DoorChangee(string name)
+        private void DoorChangee(string doorName)
         {
-            GameObject DoorObject = GameObject.Find(name);
-            if (DoorObject != null)
+            GameObject door = GameObject.Find(doorName);
+            if (door != null)
             {
-                DoorObject.GetComponent<DoorScript>().ChangeDoor();
+                door.GetComponent<DoorScript>().ChangeDoor();
             }
         }
 
