@@ -16,8 +16,8 @@ namespace vec.royale
                     if (!IsGameEnd && OneCheckingWin)
                     {
                         myScoreeer += Random.Range(120, 200);
-                        int ff = 0;
-                        ff += Random.Range(200, 350);
+                        int points = 0;
+                        points += Random.Range(200, 350);
                         ManagGame.Instance.BeforeLeaveRoom("win", photonView.owner.name, 1, numberKiller, myScoreeer);
                         GetComponent<JoystickSett>().MoveJoystick.inputVector = new Vector2(0f, 0f);
                         GetComponent<JoystickSett>().HandButton.Pressed = false;
@@ -39,7 +39,7 @@ namespace vec.royale
                         {
                             SpeeeeedMoving();
                         }
-                        RecordWin(myScoreeer, ff);
+                        RecordWin(myScoreeer, points);
                         IsGameEnd = true;
                         HandAxis = false;
                         HandAxis2 = false;
@@ -70,14 +70,14 @@ namespace vec.royale
             {
                 if (MyRealyTeam != "")
                 {
-                    GameObject[] ArTeamAI = GameObject.FindGameObjectsWithTag(MyRealyTeam);
-                    if (IsStartGame && GONowToPlane && PunTeams.PlayersPerTeam[PunTeams.Team.blue].Count + PunTeams.PlayersPerTeam[PunTeams.Team.red].Count + FaIntPlay + AIPlaInt - ArTeamAI.Length == 0 && Health > 0)
+                    GameObject[] teamMembers = GameObject.FindGameObjectsWithTag(MyRealyTeam);
+                    if (IsStartGame && GONowToPlane && PunTeams.PlayersPerTeam[PunTeams.Team.blue].Count + PunTeams.PlayersPerTeam[PunTeams.Team.red].Count + FaIntPlay + AIPlaInt - teamMembers.Length == 0 && Health > 0)
                     {
                         if (!IsGameEnd && OneCheckingWin)
                         {
                             myScoreeer += Random.Range(120, 250);
-                            int ff = 0;
-                            ff += Random.Range(500, 800);
+                            int points = 0;
+                            points += Random.Range(500, 800);
                             ManagGame.Instance.BeforeLeaveRoom("win", photonView.owner.name, 1, numberKiller, myScoreeer);
                             GetComponent<JoystickSett>().MoveJoystick.inputVector = new Vector2(0f, 0f);
                             GetComponent<JoystickSett>().HandButton.Pressed = false;
@@ -99,7 +99,7 @@ namespace vec.royale
                             {
                                 SpeeeeedMoving();
                             }
-                            RecordWin(myScoreeer, ff);
+                            RecordWin(myScoreeer, points);
                             IsGameEnd = true;
                             HandAxis = false;
                             HandAxis2 = false;
@@ -256,29 +256,29 @@ namespace vec.royale
                     FaIntPlay = 75;
                 }
             }
-            GameObject[] ArTeamAI2 = GameObject.FindGameObjectsWithTag("BotAI");
-            AIPlaInt = ArTeamAI2.Length;
+            GameObject[] bots = GameObject.FindGameObjectsWithTag("BotAI");
+            AIPlaInt = bots.Length;
         }
 
         IEnumerator SendNewRecord()
         {
             string PlayerName = PlayerPrefs.GetString("PlayerName", "Player9563");
-            int Gnd = PlayerPrefs.GetInt("Gender", 1);
-            int PP = PlayerPrefs.GetInt("PointsPlayer", 0);
-            int PK = PlayerPrefs.GetInt("PlayerKills", 0);
-            int MC = PlayerPrefs.GetInt("MatchCounts", 2);
-            string PID = PlayerPrefs.GetString("PlayerID", "zHmPRo" + Random.RandomRange(100000, 1000000));
-            int PC = PlayerPrefs.GetInt("PlayerCoins", 100);
-            string ttt;
-            if (Gnd == 1)
+            int genderCode = PlayerPrefs.GetInt("Gender", 1);
+            int points = PlayerPrefs.GetInt("PointsPlayer", 0);
+            int kills = PlayerPrefs.GetInt("PlayerKills", 0);
+            int matchCount = PlayerPrefs.GetInt("MatchCounts", 2);
+            string playerId = PlayerPrefs.GetString("PlayerID", "zHmPRo" + Random.RandomRange(100000, 1000000));
+            int coins = PlayerPrefs.GetInt("PlayerCoins", 100);
+            string gender;
+            if (genderCode == 1)
             {
-                ttt = "Male";
+                gender = "Male";
             }
             else
             {
-                ttt = "Female";
+                gender = "Female";
             }
-            UnityWebRequest www = UnityWebRequest.Get("https://www.game-records.example/gamedata/records.php?name=" + '\"' + UnityWebRequest.EscapeURL(PlayerName) + '\"' + "&gender=" + '\"' + ttt + '\"' + "&points=" + PP + "&killed=" + PK + "&matchcounts=" + MC + "&playerid=" + '\"' + UnityWebRequest.EscapeURL(PID) + '\"' + "&coin=" + PC + "");
+            UnityWebRequest www = UnityWebRequest.Get("https://www.game-records.example/gamedata/records.php?name=" + '\"' + UnityWebRequest.EscapeURL(PlayerName) + '\"' + "&gender=" + '\"' + gender + '\"' + "&points=" + points + "&killed=" + kills + "&matchcounts=" + matchCount + "&playerid=" + '\"' + UnityWebRequest.EscapeURL(playerId) + '\"' + "&coin=" + coins + "");
             yield return www.Send();
 
             if (www.isNetworkError || www.isHttpError)
@@ -312,142 +312,142 @@ namespace vec.royale
                 float x = transform.position.x;
                 float y = transform.position.y;
                 float z = transform.position.z;
-                string keyyy = Random.Range(1000, 99999) + "";
+                string unusedRandomName = Random.Range(1000, 99999) + "";
                 if (BagWharHave[0] != "none")
                 {
-                    string keyyy2 = Random.Range(1000, 999999) + "";
-                    int xy = Random.Range(-5, 6);
-                    int xy2 = Random.Range(-5, 6);
-                    GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + xy, y, z + xy2, 0f, BagWharHave[0], keyyy2, "none", true, 0);
+                    string randomName = Random.Range(1000, 999999) + "";
+                    int offsetX = Random.Range(-5, 6);
+                    int offsetZ = Random.Range(-5, 6);
+                    GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + offsetX, y, z + offsetZ, 0f, BagWharHave[0], randomName, "none", true, 0);
                     Debug.Log("I reswabn Weapon: " + BagWharHave[0]);
                 }
                 if (BagWharHave[0] != "none")
                 {
                     if (BagWharHave[0] == "S1897" || BagWharHave[0] == "S686" || BagWharHave[0] == "S12K")
                     {
-                        string keyyy3 = Random.Range(1000, 999999) + "";
-                        int xy3 = Random.Range(-5, 6);
-                        int xy4 = Random.Range(-5, 6);
-                        GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + xy3, y, z + xy4, 0f, "12GAUGE", keyyy3, "none", false, 2);
+                        string randomName = Random.Range(1000, 999999) + "";
+                        int offsetX = Random.Range(-5, 6);
+                        int offsetZ = Random.Range(-5, 6);
+                        GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + offsetX, y, z + offsetZ, 0f, "12GAUGE", randomName, "none", false, 2);
                     }
                     if (BagWharHave[0] == "AKM" || BagWharHave[0] == "AWP" || BagWharHave[0] == "M24" || BagWharHave[0] == "MINIGUN")
                     {
-                        string keyyy4 = Random.Range(1000, 999999) + "";
-                        int xy5 = Random.Range(-5, 6);
-                        int xy6 = Random.Range(-5, 6);
-                        GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + xy5, y, z + xy6, 0f, "MM7", keyyy4, "none", false, 2);
+                        string randomName = Random.Range(1000, 999999) + "";
+                        int offsetX = Random.Range(-5, 6);
+                        int offsetZ = Random.Range(-5, 6);
+                        GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + offsetX, y, z + offsetZ, 0f, "MM7", randomName, "none", false, 2);
                     }
                     if (BagWharHave[0] == "UMP9" || BagWharHave[0] == "MICRO UZI" || BagWharHave[0] == "P92" || BagWharHave[0] == "UMP5")
                     {
-                        string keyyy5 = Random.Range(1000, 999999) + "";
-                        int xy7 = Random.Range(-5, 6);
-                        int xy8 = Random.Range(-5, 6);
-                        GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + xy7, y, z + xy8, 0f, "MM9", keyyy5, "none", false, 2);
+                        string randomName = Random.Range(1000, 999999) + "";
+                        int offsetX = Random.Range(-5, 6);
+                        int offsetZ = Random.Range(-5, 6);
+                        GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + offsetX, y, z + offsetZ, 0f, "MM9", randomName, "none", false, 2);
                     }
                     if (BagWharHave[0] == "SCAR" || BagWharHave[0] == "M416" || BagWharHave[0] == "M16A4")
                     {
-                        string keyyy6 = Random.Range(1000, 999999) + "";
-                        int xy9 = Random.Range(-5, 6);
-                        int xy10 = Random.Range(-5, 6);
-                        GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + xy9, y, z + xy10, 0f, "MM5", keyyy6, "none", false, 2);
+                        string randomName = Random.Range(1000, 999999) + "";
+                        int offsetX = Random.Range(-5, 6);
+                        int offsetZ = Random.Range(-5, 6);
+                        GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + offsetX, y, z + offsetZ, 0f, "MM5", randomName, "none", false, 2);
                     }
                     if (BagWharHave[0] == "TOMMY GUN")
                     {
-                        string keyyy7 = Random.Range(1000, 999999) + "";
-                        int xy11 = Random.Range(-5, 6);
-                        int xy12 = Random.Range(-5, 6);
-                        GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + xy11, y, z + xy12, 0f, "ACP45", keyyy7, "none", false, 2);
+                        string randomName = Random.Range(1000, 999999) + "";
+                        int offsetX = Random.Range(-5, 6);
+                        int offsetZ = Random.Range(-5, 6);
+                        GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + offsetX, y, z + offsetZ, 0f, "ACP45", randomName, "none", false, 2);
                     }
                 }
                 if (BagWharHave[1] != "none")
                 {
-                    string keyyy8 = Random.Range(1000, 999999) + "";
-                    int xy13 = Random.Range(-5, 6);
-                    int xy14 = Random.Range(-5, 6);
-                    GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + xy13, y, z + xy14, 0f, BagWharHave[1], keyyy8, "none", true, 0);
+                    string randomName = Random.Range(1000, 999999) + "";
+                    int offsetX = Random.Range(-5, 6);
+                    int offsetZ = Random.Range(-5, 6);
+                    GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + offsetX, y, z + offsetZ, 0f, BagWharHave[1], randomName, "none", true, 0);
                     Debug.Log("I reswabn Weapon: " + BagWharHave[1]);
                 }
                 if (BagWharHave[1] != "none")
                 {
                     if (BagWharHave[1] == "S1897" || BagWharHave[1] == "S686" || BagWharHave[1] == "S12K")
                     {
-                        string keyyy9 = Random.Range(1000, 999999) + "";
-                        int xy15 = Random.Range(-5, 6);
-                        int xy16 = Random.Range(-5, 6);
-                        GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + xy15, y, z + xy16, 0f, "12GAUGE", keyyy9, "none", false, 2);
+                        string randomName = Random.Range(1000, 999999) + "";
+                        int offsetX = Random.Range(-5, 6);
+                        int offsetZ = Random.Range(-5, 6);
+                        GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + offsetX, y, z + offsetZ, 0f, "12GAUGE", randomName, "none", false, 2);
                     }
                     if (BagWharHave[1] == "AKM" || BagWharHave[1] == "AWP" || BagWharHave[1] == "M24" || BagWharHave[1] == "MINIGUN")
                     {
-                        string keyyy10 = Random.Range(1000, 999999) + "";
-                        int xy17 = Random.Range(-5, 6);
-                        int xy18 = Random.Range(-5, 6);
-                        GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + xy17, y, z + xy18, 0f, "MM7", keyyy10, "none", false, 2);
+                        string randomName = Random.Range(1000, 999999) + "";
+                        int offsetX = Random.Range(-5, 6);
+                        int offsetZ = Random.Range(-5, 6);
+                        GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + offsetX, y, z + offsetZ, 0f, "MM7", randomName, "none", false, 2);
                     }
                     if (BagWharHave[1] == "UMP9" || BagWharHave[1] == "MICRO UZI" || BagWharHave[1] == "P92" || BagWharHave[1] == "UMP5")
                     {
-                        string keyyy11 = Random.Range(1000, 999999) + "";
-                        int xy19 = Random.Range(-5, 6);
-                        int xy20 = Random.Range(-5, 6);
-                        GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + xy19, y, z + xy20, 0f, "MM9", keyyy11, "none", false, 2);
+                        string randomName = Random.Range(1000, 999999) + "";
+                        int offsetX = Random.Range(-5, 6);
+                        int offsetZ = Random.Range(-5, 6);
+                        GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + offsetX, y, z + offsetZ, 0f, "MM9", randomName, "none", false, 2);
                     }
                     if (BagWharHave[1] == "SCAR" || BagWharHave[1] == "M416" || BagWharHave[1] == "M16A4")
                     {
-                        string keyyy12 = Random.Range(1000, 999999) + "";
-                        int xy21 = Random.Range(-5, 6);
-                        int xy22 = Random.Range(-5, 6);
-                        GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + xy21, y, z + xy22, 0f, "MM5", keyyy12, "none", false, 2);
+                        string randomName = Random.Range(1000, 999999) + "";
+                        int offsetX = Random.Range(-5, 6);
+                        int offsetZ = Random.Range(-5, 6);
+                        GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + offsetX, y, z + offsetZ, 0f, "MM5", randomName, "none", false, 2);
                     }
                     if (BagWharHave[1] == "TOMMY GUN")
                     {
-                        string keyyy13 = Random.Range(1000, 999999) + "";
-                        int xy23 = Random.Range(-5, 6);
-                        int xy24 = Random.Range(-5, 6);
-                        GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + xy23, y, z + xy24, 0f, "ACP45", keyyy13, "none", false, 2);
+                        string randomName = Random.Range(1000, 999999) + "";
+                        int offsetX = Random.Range(-5, 6);
+                        int offsetZ = Random.Range(-5, 6);
+                        GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + offsetX, y, z + offsetZ, 0f, "ACP45", randomName, "none", false, 2);
                     }
                 }
                 if (ImageRPG.activeInHierarchy)
                 {
-                    string keyyy14 = Random.Range(1000, 999999) + "";
-                    int xy25 = Random.Range(-5, 6);
-                    int xy26 = Random.Range(-5, 6);
-                    GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + xy25, y, z + xy26, 0f, "RPG", keyyy14, "none", true, 0);
+                    string randomName = Random.Range(1000, 999999) + "";
+                    int offsetX = Random.Range(-5, 6);
+                    int offsetZ = Random.Range(-5, 6);
+                    GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + offsetX, y, z + offsetZ, 0f, "RPG", randomName, "none", true, 0);
                     Debug.Log("I reswabn Weapon: RPG");
-                    string keyyy15 = Random.Range(1000, 999999) + "";
-                    int xy27 = Random.Range(-5, 6);
-                    int xy28 = Random.Range(-5, 6);
-                    GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + xy27, y, z + xy28, 0f, "RPGbullet", keyyy15, "none", true, 0);
+                    string rocketName = Random.Range(1000, 999999) + "";
+                    int rocketOffsetX = Random.Range(-5, 6);
+                    int rocketOffsetZ = Random.Range(-5, 6);
+                    GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + rocketOffsetX, y, z + rocketOffsetZ, 0f, "RPGbullet", rocketName, "none", true, 0);
                     Debug.Log("I reswabn Weapon: RPG");
                 }
                 if (WhatIsScope != "none")
                 {
-                    string keyyy16 = Random.Range(1000, 999999) + "";
-                    int xy29 = Random.Range(-5, 6);
-                    int xy30 = Random.Range(-5, 6);
-                    GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + xy29, y, z + xy30, 0f, "Scopee" + WhatIsScope, keyyy16, "none", true, 0);
+                    string randomName = Random.Range(1000, 999999) + "";
+                    int offsetX = Random.Range(-5, 6);
+                    int offsetZ = Random.Range(-5, 6);
+                    GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + offsetX, y, z + offsetZ, 0f, "Scopee" + WhatIsScope, randomName, "none", true, 0);
                     Debug.Log("I reswabn : " + "Scopee" + WhatIsScope);
                 }
                 if (Bag != "none")
                 {
-                    string keyyy17 = Random.Range(1000, 999999) + "";
-                    int xy31 = Random.Range(-5, 6);
-                    int xy32 = Random.Range(-5, 6);
-                    GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + xy31, y, z + xy32, 0f, Bag, keyyy17, "none", true, 0);
+                    string randomName = Random.Range(1000, 999999) + "";
+                    int offsetX = Random.Range(-5, 6);
+                    int offsetZ = Random.Range(-5, 6);
+                    GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + offsetX, y, z + offsetZ, 0f, Bag, randomName, "none", true, 0);
                     Debug.Log("I reswabn : " + Bag);
                 }
                 if (Helmet != "none")
                 {
-                    string keyyy18 = Random.Range(1000, 999999) + "";
-                    int xy33 = Random.Range(-5, 6);
-                    int xy34 = Random.Range(-5, 6);
-                    GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + xy33, y, z + xy34, 0f, Helmet, keyyy18, "none", true, 0);
+                    string randomName = Random.Range(1000, 999999) + "";
+                    int offsetX = Random.Range(-5, 6);
+                    int offsetZ = Random.Range(-5, 6);
+                    GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + offsetX, y, z + offsetZ, 0f, Helmet, randomName, "none", true, 0);
                     Debug.Log("I reswabn : " + Helmet);
                 }
                 if (MedicineCount > 0)
                 {
-                    string keyyy19 = Random.Range(1000, 999999) + "";
-                    int xy35 = Random.Range(-5, 6);
-                    int xy36 = Random.Range(-5, 6);
-                    GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + xy35, y, z + xy36, 0f, "Medic", keyyy19, "none", true, 0);
+                    string randomName = Random.Range(1000, 999999) + "";
+                    int offsetX = Random.Range(-5, 6);
+                    int offsetZ = Random.Range(-5, 6);
+                    GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("BoxWeaponAndAmmo", PhotonTargets.All, x + offsetX, y, z + offsetZ, 0f, "Medic", randomName, "none", true, 0);
                     Debug.Log("I reswabn : " + "Medic");
                 }
                 if (IsSpeeeeedMoving)
@@ -457,8 +457,8 @@ namespace vec.royale
                 if (nn > 1)
                 {
                     myScoreeer += Random.Range(30, 90);
-                    int Porty = 0;
-                    Porty += Random.Range(100, 250);
+                    int points = 0;
+                    points += Random.Range(100, 250);
                     GetComponent<JoystickSett>().MoveJoystick.inputVector = new Vector2(0f, 0f);
                     GetComponent<JoystickSett>().HandButton.Pressed = false;
                     GetComponent<JoystickSett>().Hand2Button.Pressed = false;
@@ -480,13 +480,13 @@ namespace vec.royale
                     GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("MyTAG", PhotonTargets.All, photonView.owner.NickName, "Player");
                     Debug.Log("I Send To Players My Tag");
                     CanSendTag = true;
-                    RecordLose(myScoreeer, Porty);
+                    RecordLose(myScoreeer, points);
                 }
                 else
                 {
                     myScoreeer += Random.Range(120, 200);
-                    int ff = 0;
-                    ff += Random.Range(200, 350);
+                    int points = 0;
+                    points += Random.Range(200, 350);
                     ManagGame.Instance.BeforeLeaveRoom("win", photonView.owner.name, 1, numberKiller, myScoreeer);
                     GetComponent<JoystickSett>().MoveJoystick.inputVector = new Vector2(0f, 0f);
                     GetComponent<JoystickSett>().HandButton.Pressed = false;
@@ -505,7 +505,7 @@ namespace vec.royale
                     RPGAxis = false;
                     Iscontrol = false;
                     Invoke("StartDance", 2f);
-                    RecordWin(myScoreeer, ff);
+                    RecordWin(myScoreeer, points);
                 }
                 animator.SetFloat("Speed_f", 0);
                 animator.SetFloat("leftright", 0);
