@@ -480,10 +480,10 @@ namespace vec.royale
                 if (photonView.isMine)
                 {
                     #region dont destory terrain
-                    GameObject TerrainForDontDestory = GameObject.FindGameObjectWithTag("Terrain");
-                    if (TerrainForDontDestory != null)
+                    GameObject terrainObject = GameObject.FindGameObjectWithTag("Terrain");
+                    if (terrainObject != null)
                     {
-                        this.TerrainGrass = TerrainForDontDestory.GetComponent<Terrain>();
+                        this.TerrainGrass = terrainObject.GetComponent<Terrain>();
                     }
                     #endregion
 
@@ -636,10 +636,10 @@ namespace vec.royale
                 {
                     Debug.Log("Missing FxActiveBlueMap !!!!");
                 }
-                GameObject NamesPLayer = GameObject.FindGameObjectWithTag("NamePlayers");
-                if (NamesPLayer != null)
+                GameObject namesObject = GameObject.FindGameObjectWithTag("NamePlayers");
+                if (namesObject != null)
                 {
-                    this.NamesPlayers = NamesPLayer.GetComponent<NameScript>().FetchNames;
+                    this.NamesPlayers = namesObject.GetComponent<NameScript>().FetchNames;
                 }
                 else
                 {
@@ -661,7 +661,7 @@ namespace vec.royale
                 Gun_Bullets = new int[15];
                 Gshdh_Bullets = new int[15];
                 BagWharHave = new string[] { "none", "none" };
-                animator = (Animator)this.gameObject.GetComponent<Animator>();
+                animator = this.gameObject.GetComponent<Animator>();
                 WUIT = WeaponsUI.GetComponent<WeaponUITest>();
 
                 Invoke("CheckSenQuality", 2);
