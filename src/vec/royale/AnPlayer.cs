@@ -32,26 +32,26 @@ public class AnPlayer : Photon.MonoBehaviour
 
     public GameObject cube;
 
-    private PlayerSettingScriptNow TW;
+    private PlayerSettingScriptNow playerSetting;
     public CharacterController controller ;
 
 
     public float mouseSensitivity = 100f;
     public float clampAngle = 80f;
 
-    private float xx2;
-    private float xx2smoth;
+    private float turnStep;
+    private float lookX;
 
     private float mouseY;
     public float SenLeftRight = 15f;
     public float SenUpDown = 14f;
-    private float SenLeftRightWhaaat;
+    private float turnSensitivity;
 
     public float z;
     public float x;
 
-    private float Idontknow;
-    private float Idontknow2;
+    private float turnStepVelocity;
+    private float rotXVelocity;
 
     public float skinWidth;
     public float radius;
@@ -71,13 +71,13 @@ public class AnPlayer : Photon.MonoBehaviour
 
     float smoshrox;
 
-    private WeaponLinker Wl;
+    private WeaponLinker weaponLinker;
 
     private void Start()
     {
         if (photonView.isMine)
         {
-            TW = GetComponent<PlayerSettingScriptNow>();
+            playerSetting = GetComponent<PlayerSettingScriptNow>();
             CW = cube.GetComponent<CubeForCamera>();
 
             Vector3 rot = transform.localRotation.eulerAngles;
@@ -102,7 +102,7 @@ public class AnPlayer : Photon.MonoBehaviour
             controller.height = 4.67f;
 
 
-            Wl = gameObject.GetComponent<WeaponLinker>();
+            weaponLinker = gameObject.GetComponent<WeaponLinker>();
         }
         
     }
@@ -126,7 +126,7 @@ public class AnPlayer : Photon.MonoBehaviour
         gravityGlider = 7;
     }
 
-    bool y;
+    bool walkToggled;
     void Update()
     {
         if(!photonView.isMine && PhotonNetwork.connected == true)
@@ -140,34 +140,34 @@ public class AnPlayer : Photon.MonoBehaviour
 
         if (Input.GetKeyDown(KeyCode.W))
         {
-            if (y == false)
+            if (walkToggled == false)
             {
-                y = true;
+                walkToggled = true;
             }
             else
             {
-                y = false;
+                walkToggled = false;
             }
         }
 
-        if (y == true)
+        if (walkToggled == true)
         {
             animator.SetFloat("Speed_f", 0.8f);
         }
-        if (TW.IsZipLineMode == false)
+        if (playerSetting.IsZipLineMode == false)
         {
             if (FootSteps.isPlaying == true)
             {
-                if (TW.IsChicken == false)
+                if (playerSetting.IsChicken == false)
                 {
                     IsPlaySoun = true;
-                    if (TW.IsModeAxe == true)
+                    if (playerSetting.IsModeAxe == true)
                     {
                         FootSteps.pitch = 1.95f;
                     }
-                    else if (TW.IsStanding == true)
+                    else if (playerSetting.IsStanding == true)
                     {
-                        if(Wl.IWalkSlow == false)
+                        if(weaponLinker.IWalkSlow == false)
                         {
                             FootSteps.pitch = 2.1f;
                         }
@@ -176,7 +176,7 @@ public class AnPlayer : Photon.MonoBehaviour
                             FootSteps.pitch = 1.75f;
                         }
                     }
-                    else if (TW.IsCroshing == true)
+                    else if (playerSetting.IsCroshing == true)
                     {
                         FootSteps.pitch = 1.65f;
                     }
@@ -196,9 +196,9 @@ public class AnPlayer : Photon.MonoBehaviour
                 }
             }
 
-            if (TW.Iscontrol == true)
+            if (playerSetting.Iscontrol == true)
             {
-                if (TW.IjumpedAndImInAir == false && controller.isGrounded == true)
+                if (playerSetting.IjumpedAndImInAir == false && controller.isGrounded == true)
                 {
                     if (RunAxis.x > 0.2f || RunAxis.x < -0.2f || RunAxis.y > 0.2f || RunAxis.y < -0.2f)
                     {
@@ -207,21 +207,21 @@ public class AnPlayer : Photon.MonoBehaviour
                             FootSteps.Play();
                         }
 
-                        if (TW.IsSpeeeeedMoving == true)
+                        if (playerSetting.IsSpeeeeedMoving == true)
                         {
-                            TW.SpeeeeedMoving();
+                            playerSetting.SpeeeeedMoving();
                         }
 
                     }
                     else
                     {
-                        if (TW.IsSpeeeeedMoving == false)
+                        if (playerSetting.IsSpeeeeedMoving == false)
                         {
                             FootSteps.Stop();
                         }
                     }
 
-                    if (TW.IsSpeeeeedMoving == true && FootSteps.isPlaying == false)
+                    if (playerSetting.IsSpeeeeedMoving == true && FootSteps.isPlaying == false)
                     {
                         FootSteps.Play();
                     }
@@ -245,10 +245,10 @@ public class AnPlayer : Photon.MonoBehaviour
 
                         FootSteps.Stop();
 
-                        if (TW.IsStanding == true)
+                        if (playerSetting.IsStanding == true)
                         {
                             animator.SetFloat("Speed_f", 0);
-                            if (TW.IsModeWeapon == false)
+                            if (playerSetting.IsModeWeapon == false)
                             {
                                 Invoke("ResetJump", 0.6f);
                             }
@@ -266,24 +266,24 @@ public class AnPlayer : Photon.MonoBehaviour
                             moveDirection.y = jumpFloatSpeed -8;
                             animator.ResetTrigger("Grounded");
                         }
-                        else if (TW.IsCroshing == true)
+                        else if (playerSetting.IsCroshing == true)
                         {
-                            TW.ChrosingButton();
+                            playerSetting.ChrosingButton();
                         }
-                        else if (TW.IsProno == true)
+                        else if (playerSetting.IsProno == true)
                         {
-                            TW.PronoButton();
+                            playerSetting.PronoButton();
                         }
                     }
                 }
             }
-            if (TW.ImInGlider == false)
+            if (playerSetting.ImInGlider == false)
             {
                 moveDirection.y -= gravity * Time.deltaTime;
                 controller.Move(moveDirection * Time.deltaTime);
             }
 
-            if (TW.IsSpeeeeedMoving == true)
+            if (playerSetting.IsSpeeeeedMoving == true)
             {
                 moveDirection.y -= gravity2 * Time.deltaTime;
                 controller.Move(moveDirection * Time.deltaTime);
@@ -297,18 +297,18 @@ public class AnPlayer : Photon.MonoBehaviour
 
             if (JumpAxis == true)
             {
-                TW.DisableZipLine();
+                playerSetting.DisableZipLine();
             }
         }
 
 
-        if (TW.Iscontrol == true)
+        if (playerSetting.Iscontrol == true)
         {
-            if (TW.IsZipLineMode == false && controller.isGrounded == false && TW.ImInGlider == true)
+            if (playerSetting.IsZipLineMode == false && controller.isGrounded == false && playerSetting.ImInGlider == true)
             {
-                if (TW.IsSpeeeeedMoving == true)
+                if (playerSetting.IsSpeeeeedMoving == true)
                 {
-                    TW.SpeeeeedMoving();
+                    playerSetting.SpeeeeedMoving();
                 }
 
 
@@ -325,30 +325,30 @@ public class AnPlayer : Photon.MonoBehaviour
 
 
             //Mouse movevements
-            xx2smoth = Mathf.Clamp(LookAxis.x,-19,18);
+            lookX = Mathf.Clamp(LookAxis.x,-19,18);
 
-            if (TW.DisplayScope == true)
+            if (playerSetting.DisplayScope == true)
             {
-                SenLeftRightWhaaat = SenLeftRight * 0.3f;
+                turnSensitivity = SenLeftRight * 0.3f;
             }
             else
             {
-                if (xx2smoth > 0 && xx2smoth < 4 || xx2smoth < 0 && xx2smoth > -4)
+                if (lookX > 0 && lookX < 4 || lookX < 0 && lookX > -4)
                 {
-                    SenLeftRightWhaaat = SenLeftRight - 4.5f;
+                    turnSensitivity = SenLeftRight - 4.5f;
                 }
                 else
                 {
-                    SenLeftRightWhaaat = SenLeftRight;
+                    turnSensitivity = SenLeftRight;
                 }
             }
 
-            xx2 = Mathf.SmoothDamp(xx2, (xx2smoth * Time.deltaTime * (SenLeftRightWhaaat)), ref Idontknow, 0.1f);
+            turnStep = Mathf.SmoothDamp(turnStep, (lookX * Time.deltaTime * (turnSensitivity)), ref turnStepVelocity, 0.1f);
 
-            transform.Rotate(0, xx2, 0);
+            transform.Rotate(0, turnStep, 0);
 
             mouseY = -LookAxis.y;
-            rotX = Mathf.SmoothDamp(rotX, (rotX += (mouseY * SenUpDown  *Time.deltaTime)), ref Idontknow2, 0.1f);
+            rotX = Mathf.SmoothDamp(rotX, (rotX += (mouseY * SenUpDown  *Time.deltaTime)), ref rotXVelocity, 0.1f);
 
 
 
@@ -364,17 +364,17 @@ public class AnPlayer : Photon.MonoBehaviour
 
             animator.SetFloat("Body_Vertical_f", -rotX / 50);
 
-            if (TW.CanMoveScreen == true)
+            if (playerSetting.CanMoveScreen == true)
             {
                 if (CW != null)
                 {
-                    if (TW.IjumpedAndImInAir == true)
+                    if (playerSetting.IjumpedAndImInAir == true)
                     {
                         CW.height = (float)rotX / 3f;
                     }
                     else
                     {
-                        if (TW.IsProno == false)
+                        if (playerSetting.IsProno == false)
                         {
                             if(rotX <= -22)
                             {
@@ -417,17 +417,17 @@ public class AnPlayer : Photon.MonoBehaviour
         }
 
 
-        if (TW.Iscontrol == true)
+        if (playerSetting.Iscontrol == true)
         {
-            if (TW.IsZipLineMode == false)
+            if (playerSetting.IsZipLineMode == false)
             {
-                if (JumpAxis == true && TW.IsSpeeeeedMoving == true && animator.GetBool("Grounded") == true)
+                if (JumpAxis == true && playerSetting.IsSpeeeeedMoving == true && animator.GetBool("Grounded") == true)
                 {
                     FootSteps.Stop();
 
-                    if (TW.IsStanding == true)
+                    if (playerSetting.IsStanding == true)
                     {
-                        if (TW.IsModeWeapon == false)
+                        if (playerSetting.IsModeWeapon == false)
                         {
                             Invoke("ResetJump", 0.6f);
                         }
@@ -445,13 +445,13 @@ public class AnPlayer : Photon.MonoBehaviour
                         moveDirection.y = jumpFloatSpeed -8;
                         animator.ResetTrigger("Grounded");
                     }
-                    else if (TW.IsCroshing == true)
+                    else if (playerSetting.IsCroshing == true)
                     {
-                        TW.ChrosingButton();
+                        playerSetting.ChrosingButton();
                     }
-                    else if (TW.IsProno == true)
+                    else if (playerSetting.IsProno == true)
                     {
-                        TW.PronoButton();
+                        playerSetting.PronoButton();
                     }
                 }
 
@@ -464,24 +464,24 @@ public class AnPlayer : Photon.MonoBehaviour
                 {
                     if (z == 0 && x == 0)
                     {
-                        if (TW.IsSpeeeeedMoving == false)
+                        if (playerSetting.IsSpeeeeedMoving == false)
                         {
                             animator.SetBool("IsMove", false);
-                            TW.GunPoint.GetComponent<RectTransform>().localScale = new Vector2(1, 1);
+                            playerSetting.GunPoint.GetComponent<RectTransform>().localScale = new Vector2(1, 1);
                         }
                     }
                     else
                     {
                         animator.SetBool("IsMove", true);
-                        TW.GunPoint.GetComponent<RectTransform>().localScale = new Vector2(1.5f, 1.5f);
+                        playerSetting.GunPoint.GetComponent<RectTransform>().localScale = new Vector2(1.5f, 1.5f);
                     }
                 }
 
 
 
-                if (TW.IjumpedAndImInAir == true)
+                if (playerSetting.IjumpedAndImInAir == true)
                 {
-                    if (TW.ImInGlider == false)
+                    if (playerSetting.ImInGlider == false)
                     {
 
                         if (z >= 0.16f || z <= -0.16f || x >= 0.16f || x <= -0.16f)
@@ -521,9 +521,9 @@ public class AnPlayer : Photon.MonoBehaviour
                 }
                 else
                 {
-                    if (TW.IsChicken == false)
+                    if (playerSetting.IsChicken == false)
                     {
-                        if (TW.IsModeAxe == true)
+                        if (playerSetting.IsModeAxe == true)
                         {
                             if (z >= 0.16f || z <= -0.16f || x >= 0.16f || x <= -0.16f)
                             {
@@ -533,7 +533,7 @@ public class AnPlayer : Photon.MonoBehaviour
                         }
                         else
                         {
-                            if (TW.IsStanding == true)
+                            if (playerSetting.IsStanding == true)
                             {
                                 if (z >= 0.16f || z <= -0.16f || x >= 0.16f || x <= -0.16f)
                                 {
@@ -549,7 +549,7 @@ public class AnPlayer : Photon.MonoBehaviour
                                     transform.Translate(x / 12, 0, 0);
                                 }
                             }
-                            else if (TW.IsCroshing == true)
+                            else if (playerSetting.IsCroshing == true)
                             {
                                 if (z >= 0.16f || z <= -0.16f || x >= 0.16f || x <= -0.16f)
                                 {
@@ -557,7 +557,7 @@ public class AnPlayer : Photon.MonoBehaviour
                                     transform.Translate(x / 18, 0, 0);
                                 }
                             }
-                            else if (TW.IsProno == true)
+                            else if (playerSetting.IsProno == true)
                             {
                                 if (z >= 0.16f || z <= -0.16f || x >= 0.16f || x <= -0.16f)
                                 {
@@ -576,7 +576,7 @@ public class AnPlayer : Photon.MonoBehaviour
                         }
                     }
 
-                    if (TW.IsSpeeeeedMoving == false)
+                    if (playerSetting.IsSpeeeeedMoving == false)
                     {
                         if (z >= 0.16f || z <= -0.16f || x >= 0.16f || x <= -0.16f)
                         {
@@ -597,12 +597,12 @@ public class AnPlayer : Photon.MonoBehaviour
                             if (z == 0 && x == 0)
                             {
                                 animator.SetBool("IsMove", false);
-                                TW.GunPoint.GetComponent<RectTransform>().localScale = new Vector2(1f, 1f);
+                                playerSetting.GunPoint.GetComponent<RectTransform>().localScale = new Vector2(1f, 1f);
                             }
                             else
                             {
                                 animator.SetBool("IsMove", true);
-                                TW.GunPoint.GetComponent<RectTransform>().localScale = new Vector2(1.5f, 1.5f);
+                                playerSetting.GunPoint.GetComponent<RectTransform>().localScale = new Vector2(1.5f, 1.5f);
                             }
                         }
                     }
@@ -616,7 +616,7 @@ public class AnPlayer : Photon.MonoBehaviour
 
                 if (JumpAxis == true)
                 {
-                    TW.DisableZipLine();
+                    playerSetting.DisableZipLine();
                 }
             }
         }
