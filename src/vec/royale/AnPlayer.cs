@@ -370,7 +370,7 @@ public class AnPlayer : Photon.MonoBehaviour
                 {
                     if (playerSetting.IjumpedAndImInAir == true)
                     {
-                        CW.height = (float)rotX / 3f;
+                        CW.height = rotX / 3f;
                     }
                     else
                     {
@@ -380,7 +380,7 @@ public class AnPlayer : Photon.MonoBehaviour
                             {
                                 rotX = -22;
                             }
-                            CW.height = (float)rotX / 10f;
+                            CW.height = rotX / 10f;
                         }
                         else
                         {
@@ -396,7 +396,7 @@ public class AnPlayer : Photon.MonoBehaviour
 
                             }
 
-                            CW.height = (float)rotX / 20f;
+                            CW.height = rotX / 20f;
                         }
                     }
                 }
