@@ -17,24 +17,24 @@ namespace vec.royale
         public float time_startMove = 5;
         public float time_death;
 
-        bool dodo = true;
+        bool canFight = true;
 
         public GameObject aiplayer;
 
         float time_Change_TargetEnimes = 10;
         public float range = 100.0f;
-        bool isis;
-        bool soso = true;
+        bool teamChosen;
+        bool needsPlacing = true;
 
         public int team1orteam2;
         public string Tag;
         public GameObject[] targetEnimes;
         public int RandomEnemy;
-        bool koko1 = true, koko2 = true;
-        bool yoyo1 = true, yoyo2 = true;
+        bool pickNewEnemy1 = true, pickNewEnemy2 = true;
+        bool refreshEnemies1 = true, refreshEnemies2 = true;
         public float Health = 1.0f;
         bool changeTarger;
-        Vector3 whatistarget;
+        Vector3 targetPosition;
         bool startSetTarger;
 
         public GameObject ME;
@@ -49,7 +49,7 @@ namespace vec.royale
         // Start is called before the first frame update
         void Start()
         {
-            whatistarget = UnityEngine.Random.insideUnitSphere * 400; 
+            targetPosition = UnityEngine.Random.insideUnitSphere * 400; 
             animator = GetComponent<Animator>();
             turnOnSlasherMode = false;
 
@@ -85,57 +85,57 @@ namespace vec.royale
             }
 
             time_startMove -= Time.deltaTime;
-            int min_time = Mathf.RoundToInt(time_startMove);
-            if (min_time <= 4 && !isis)
+            int startMoveSeconds = Mathf.RoundToInt(time_startMove);
+            if (startMoveSeconds <= 4 && !teamChosen)
             {
                 team1orteam2 = UnityEngine.Random.Range(1, 3);
             }
-            if (min_time <= 2 && !isis)
+            if (startMoveSeconds <= 2 && !teamChosen)
             {
                 if (team1orteam2 == 1)
                 {
                     SlasherMode = false;
                     turnOnSlasherMode = true;
                     Tag = "Team1";
-                    isis = true;
+                    teamChosen = true;
                 }
                 else
                 {
                     SlasherMode = true;
                     turnOnSlasherMode = true;
                     Tag = "Team2";
-                    isis = true;
+                    teamChosen = true;
                 }
             }
 
-            if (min_time<=0 && soso)
+            if (startMoveSeconds<=0 && needsPlacing)
             {
                 if(team1orteam2 == 1)
                 {
                     targetEnimes = GameObject.FindGameObjectsWithTag("Team2");
                     transform.position = new Vector3(UnityEngine.Random.RandomRange(-228.16f, -201.93f), 0.0f, UnityEngine.Random.RandomRange(-92.5f, -87f));
-                    soso = false;
+                    needsPlacing = false;
                 }
                 if (team1orteam2 == 2)
                 {
                     targetEnimes = GameObject.FindGameObjectsWithTag("Team1"); 
                     transform.position = new Vector3(UnityEngine.Random.RandomRange(-227.01f, -200.65f), 0.0f, UnityEngine.Random.RandomRange(142.42f, 145.6f));
                     transform.Rotate(0,180,0);
-                    soso = false;
+                    needsPlacing = false;
                 }
             }
 
-            if (turnOnSlasherMode && dodo)
+            if (turnOnSlasherMode && canFight)
             {
                 if (SlasherMode)
                 {
-                    agentt.SetDestination(whatistarget);
+                    agentt.SetDestination(targetPosition);
                     animator.SetFloat("Speed_f", 0.6f);
                     animator.SetInteger("WeaponType_int", 4);
                     shotgunActive1 = true;
-                    transform.LookAt(whatistarget);  
+                    transform.LookAt(targetPosition);  
                     
-                    if (Vector3.Distance(whatistarget, transform.position) <= 30.0f)
+                    if (Vector3.Distance(targetPosition, transform.position) <= 30.0f)
                     {
                         agentt.Stop();
                         animator.SetFloat("Speed_f", 0);
@@ -152,10 +152,10 @@ namespace vec.royale
                                 {
                                     if (hit.transform.tag != gameObject.tag)
                                     {
-                                        FxDamage2 us = (FxDamage2)hit.transform.GetComponent<FxDamage2>();
-                                        if (us != null)
+                                        FxDamage2 victim = (FxDamage2)hit.transform.GetComponent<FxDamage2>();
+                                        if (victim != null)
                                         {
-                                            PhotonView photonView = ((Component)us).GetComponent<PhotonView>();
+                                            PhotonView photonView = ((Component)victim).GetComponent<PhotonView>();
                                             photonView.RPC("TakeDamagee", PhotonTargets.AllBuffered, 0.3f, Vector3.SignedAngle(transform.position - hit.transform.position, hit.transform.forward, Vector3.up));
                                         }
                                     }
@@ -175,12 +175,12 @@ namespace vec.royale
                 }
                 if (!SlasherMode)
                 {
-                    agentt.SetDestination(whatistarget);
+                    agentt.SetDestination(targetPosition);
                     animator.SetFloat("Speed_f", 0.6f);
                     animator.SetInteger("WeaponType_int", 0);
                     shotgunActive1 = false;
-                    transform.LookAt(whatistarget);
-                    if (Vector3.Distance(whatistarget, transform.position) <= 5.0f)
+                    transform.LookAt(targetPosition);
+                    if (Vector3.Distance(targetPosition, transform.position) <= 5.0f)
                     {
                         agentt.Stop();
                         animator.SetFloat("Speed_f", 0);
@@ -197,10 +197,10 @@ namespace vec.royale
                                 {
                                     if (hit.transform.tag != gameObject.tag)
                                     {
-                                        FxDamage2 us = (FxDamage2)hit.transform.GetComponent<FxDamage2>();
-                                        if (us != null)
+                                        FxDamage2 victim = (FxDamage2)hit.transform.GetComponent<FxDamage2>();
+                                        if (victim != null)
                                         {
-                                            PhotonView photonView = ((Component)us).GetComponent<PhotonView>();
+                                            PhotonView photonView = ((Component)victim).GetComponent<PhotonView>();
                                             photonView.RPC("TakeDamagee", PhotonTargets.AllBuffered, 0.3f, Vector3.SignedAngle(transform.position - hit.transform.position, hit.transform.forward, Vector3.up));
                                         }
                                     }
@@ -219,8 +219,8 @@ namespace vec.royale
                     }
                 }
                 time_slashers -= Time.deltaTime;
-                int min = Mathf.RoundToInt(time_slashers);
-                if (min <= 0)
+                int switchSeconds = Mathf.RoundToInt(time_slashers);
+                if (switchSeconds <= 0)
                 {
                     SlasherMode = !SlasherMode;
                     time_slashers = 60;
@@ -231,74 +231,74 @@ namespace vec.royale
             {
                 if (changeTarger)
                 {
-                    koko2 = true;
-                    yoyo2 = true;
+                    pickNewEnemy2 = true;
+                    refreshEnemies2 = true;
 
-                    if(koko1)
+                    if(pickNewEnemy1)
                     {
                         RandomEnemy = UnityEngine.Random.Range(0, targetEnimes.Length);
-                        koko1 = false;
+                        pickNewEnemy1 = false;
                     }
 
                     if (RandomEnemy < targetEnimes.Length && targetEnimes[RandomEnemy] != null)
                     {
-                        whatistarget = targetEnimes[RandomEnemy].transform.position;
-                        yoyo1 = true;
+                        targetPosition = targetEnimes[RandomEnemy].transform.position;
+                        refreshEnemies1 = true;
                     }
-                    else if (yoyo1)
+                    else if (refreshEnemies1)
                     {
                         if (team1orteam2 == 1)
                         {
                             targetEnimes = GameObject.FindGameObjectsWithTag("Team2");
                             RandomEnemy = UnityEngine.Random.Range(0, targetEnimes.Length);
-                            yoyo1 = false;
+                            refreshEnemies1 = false;
                         }
                         else
                         {
                             targetEnimes = GameObject.FindGameObjectsWithTag("Team1");
                             RandomEnemy = UnityEngine.Random.Range(0, targetEnimes.Length);
-                            yoyo1 = false;
+                            refreshEnemies1 = false;
                         }
                     }
                 }
 
                 if (!changeTarger)
                 {
-                    koko1 = true;
-                    yoyo1 = true;
+                    pickNewEnemy1 = true;
+                    refreshEnemies1 = true;
 
-                    if(koko2)
+                    if(pickNewEnemy2)
                     {
                         RandomEnemy = UnityEngine.Random.Range(0, targetEnimes.Length);
-                        koko2 = false;
+                        pickNewEnemy2 = false;
                     }
 
                     if (RandomEnemy < targetEnimes.Length && targetEnimes[RandomEnemy] != null)
                     {
-                        whatistarget = targetEnimes[RandomEnemy].transform.position;
-                        yoyo2 = true;
+                        targetPosition = targetEnimes[RandomEnemy].transform.position;
+                        refreshEnemies2 = true;
                     }
-                    else if(yoyo2)
+                    else if(refreshEnemies2)
                     {
                         if (team1orteam2 == 1)
                         {
                             targetEnimes = GameObject.FindGameObjectsWithTag("Team2");
                             RandomEnemy = UnityEngine.Random.Range(0, targetEnimes.Length);
-                            yoyo2 = false;
+                            refreshEnemies2 = false;
                         }
                         else
                         {
                             targetEnimes = GameObject.FindGameObjectsWithTag("Team1");
                             RandomEnemy = UnityEngine.Random.Range(0, targetEnimes.Length);
-                            yoyo2 = false;
+                            refreshEnemies2 = false;
                         }
                     }
                 }
             }
             
             time_Change_TargetEnimes -= Time.deltaTime;
-            int min31 = Mathf.RoundToInt(time_Change_TargetEnimes);
-            if (min31 <= 0)
+            int changeTargetSeconds = Mathf.RoundToInt(time_Change_TargetEnimes);
+            if (changeTargetSeconds <= 0)
             {
                 startSetTarger = true;
                 changeTarger = !changeTarger;
