@@ -152,10 +152,10 @@ namespace vec.royale
                                 {
                                     if (hit.transform.tag != gameObject.tag)
                                     {
-                                        FxDamage2 victim = (FxDamage2)hit.transform.GetComponent<FxDamage2>();
+                                        FxDamage2 victim = hit.transform.GetComponent<FxDamage2>();
                                         if (victim != null)
                                         {
-                                            PhotonView photonView = ((Component)victim).GetComponent<PhotonView>();
+                                            PhotonView photonView = victim.GetComponent<PhotonView>();
                                             photonView.RPC("TakeDamagee", PhotonTargets.AllBuffered, 0.3f, Vector3.SignedAngle(transform.position - hit.transform.position, hit.transform.forward, Vector3.up));
                                         }
                                     }
@@ -197,10 +197,10 @@ namespace vec.royale
                                 {
                                     if (hit.transform.tag != gameObject.tag)
                                     {
-                                        FxDamage2 victim = (FxDamage2)hit.transform.GetComponent<FxDamage2>();
+                                        FxDamage2 victim = hit.transform.GetComponent<FxDamage2>();
                                         if (victim != null)
                                         {
-                                            PhotonView photonView = ((Component)victim).GetComponent<PhotonView>();
+                                            PhotonView photonView = victim.GetComponent<PhotonView>();
                                             photonView.RPC("TakeDamagee", PhotonTargets.AllBuffered, 0.3f, Vector3.SignedAngle(transform.position - hit.transform.position, hit.transform.forward, Vector3.up));
                                         }
                                     }
