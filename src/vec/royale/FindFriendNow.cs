@@ -12,8 +12,8 @@ namespace vec.royale
         public GameObject NoFrienndsText2;
         public GameObject FriendObject;
         public GameObject FriendScrool;
-        RectTransform RectUIPanal;
-        RectTransform RectUIPanal2;
+        RectTransform friendRowRect;
+        RectTransform friendListRect;
         private string[] FriendNames;
         private float[] LocPlayerObject;
         private string[] PlayerFriendsListarray;
@@ -32,7 +32,7 @@ namespace vec.royale
         void Start()
         {
             firsttimeshowfriend = true;
-            RectUIPanal2 = FriendScrool.GetComponent<RectTransform>();
+            friendListRect = FriendScrool.GetComponent<RectTransform>();
             FriendNames = new string[] { "friend_a", "friend_b", "friend_c", "friend_d", "friend_e", "friend_f", "friend_g", "friend_f", "friend_h", "friend_i", "friend_j", "friend_k"};
 
             LocPlayerObject = new float[] { 0, -45f, -130f, -215f, -300f, -385f, -470f, -555f, -640f, -725f, -810f, -895f, -980f, -1065f, -1150f, -1235f, -1320f,
@@ -79,21 +79,21 @@ namespace vec.royale
                         PhotonNetwork.FindFriends(PlayerFriendsListarray);
                         if (PlayerFriendsListarray.Length > 5)
                         {
-                            RectUIPanal2.sizeDelta = new Vector2(443, (PlayerFriendsListarray.Length * 100) - 50);
+                            friendListRect.sizeDelta = new Vector2(443, (PlayerFriendsListarray.Length * 100) - 50);
                         }
                         else if (PlayerFriendsListarray.Length > 3 && PlayerFriendsListarray.Length < 6)
                         {
-                            RectUIPanal2.sizeDelta = new Vector2(443, (PlayerFriendsListarray.Length * 100));
+                            friendListRect.sizeDelta = new Vector2(443, (PlayerFriendsListarray.Length * 100));
                         }
                         if (firsttimeshowfriend == true)
                         {
-                            RectUIPanal2.anchoredPosition = new Vector2(0f, -343f);
+                            friendListRect.anchoredPosition = new Vector2(0f, -343f);
                             firsttimeshowfriend = false;
                         }
                     }
                     else
                     {
-                        RectUIPanal2.sizeDelta = new Vector2(443, 466);
+                        friendListRect.sizeDelta = new Vector2(443, 466);
                         NoFrienndsText.SetActive(true);
                         NoFrienndsText2.SetActive(true);
                         Debug.Log("No Friends");
@@ -133,15 +133,15 @@ namespace vec.royale
                                             if (rooms.Length == 0 || p == rooms.Length - 1 && rooms[rooms.Length - 1].Name != info.Room)
                                             {
                                                 Debug.Log(info.UserId + " - Online, In Match");
-                                                GameObject obj = Instantiate(FriendObject) as GameObject;
-                                                obj.transform.SetParent(FriendScrool.transform);
-                                                RectUIPanal = obj.GetComponent<RectTransform>();
-                                                RectUIPanal.offsetMin = new Vector2(0, 0);
-                                                RectUIPanal.offsetMax = new Vector2(0, 0);
-                                                RectUIPanal.anchoredPosition = new Vector2(0, LocPlayerObject[NumberScrool]);
-                                                RectUIPanal.localScale = new Vector3(1f, 1f, 1f);
-                                                obj.GetComponent<ObjFriende>().SetFriendSetting(info.UserId, "Online", "In Match", "");
-                                                obj.transform.name = "Friend " + NumberScrool;
+                                                GameObject friendRow = Instantiate(FriendObject) as GameObject;
+                                                friendRow.transform.SetParent(FriendScrool.transform);
+                                                friendRowRect = friendRow.GetComponent<RectTransform>();
+                                                friendRowRect.offsetMin = new Vector2(0, 0);
+                                                friendRowRect.offsetMax = new Vector2(0, 0);
+                                                friendRowRect.anchoredPosition = new Vector2(0, LocPlayerObject[NumberScrool]);
+                                                friendRowRect.localScale = new Vector3(1f, 1f, 1f);
+                                                friendRow.GetComponent<ObjFriende>().SetFriendSetting(info.UserId, "Online", "In Match", "");
+                                                friendRow.transform.name = "Friend " + NumberScrool;
                                                 NumberScrool += 1;
                                                 break;
                                             }
@@ -149,15 +149,15 @@ namespace vec.royale
                                             if (p <= rooms.Length - 1 && rooms[p].Name == info.Room)
                                             {
                                                 Debug.Log(info.UserId + " - Online, And He Is in This Room : " + info.Room);
-                                                GameObject obj = Instantiate(FriendObject) as GameObject;
-                                                obj.transform.SetParent(FriendScrool.transform);
-                                                RectUIPanal = obj.GetComponent<RectTransform>();
-                                                RectUIPanal.offsetMin = new Vector2(0, 0);
-                                                RectUIPanal.offsetMax = new Vector2(0, 0);
-                                                RectUIPanal.anchoredPosition = new Vector2(0, LocPlayerObject[NumberScrool]);
-                                                RectUIPanal.localScale = new Vector3(1f, 1f, 1f);
-                                                obj.GetComponent<ObjFriende>().SetFriendSetting(info.UserId, "Online", "In Room", info.Room);
-                                                obj.transform.name = "Friend " + NumberScrool;
+                                                GameObject friendRow = Instantiate(FriendObject) as GameObject;
+                                                friendRow.transform.SetParent(FriendScrool.transform);
+                                                friendRowRect = friendRow.GetComponent<RectTransform>();
+                                                friendRowRect.offsetMin = new Vector2(0, 0);
+                                                friendRowRect.offsetMax = new Vector2(0, 0);
+                                                friendRowRect.anchoredPosition = new Vector2(0, LocPlayerObject[NumberScrool]);
+                                                friendRowRect.localScale = new Vector3(1f, 1f, 1f);
+                                                friendRow.GetComponent<ObjFriende>().SetFriendSetting(info.UserId, "Online", "In Room", info.Room);
+                                                friendRow.transform.name = "Friend " + NumberScrool;
                                                 NumberScrool += 1;
                                                 break;
                                             }
@@ -166,15 +166,15 @@ namespace vec.royale
                                     else
                                     {
                                         Debug.Log(info.UserId + " - Online in Lobby");
-                                        GameObject obj = Instantiate(FriendObject) as GameObject;
-                                        obj.transform.SetParent(FriendScrool.transform);
-                                        RectUIPanal = obj.GetComponent<RectTransform>();
-                                        RectUIPanal.offsetMin = new Vector2(0, 0);
-                                        RectUIPanal.offsetMax = new Vector2(0, 0);
-                                        RectUIPanal.anchoredPosition = new Vector2(0, LocPlayerObject[NumberScrool]);
-                                        RectUIPanal.localScale = new Vector3(1f, 1f, 1f);
-                                        obj.GetComponent<ObjFriende>().SetFriendSetting(info.UserId, "Online", "In Lobby", "");
-                                        obj.transform.name = "Friend " + NumberScrool;
+                                        GameObject friendRow = Instantiate(FriendObject) as GameObject;
+                                        friendRow.transform.SetParent(FriendScrool.transform);
+                                        friendRowRect = friendRow.GetComponent<RectTransform>();
+                                        friendRowRect.offsetMin = new Vector2(0, 0);
+                                        friendRowRect.offsetMax = new Vector2(0, 0);
+                                        friendRowRect.anchoredPosition = new Vector2(0, LocPlayerObject[NumberScrool]);
+                                        friendRowRect.localScale = new Vector3(1f, 1f, 1f);
+                                        friendRow.GetComponent<ObjFriende>().SetFriendSetting(info.UserId, "Online", "In Lobby", "");
+                                        friendRow.transform.name = "Friend " + NumberScrool;
                                         NumberScrool += 1;
                                     }
 
@@ -182,22 +182,22 @@ namespace vec.royale
                                 else if (info.IsOnline == false)
                                 {
                                     HowFriendsoffline = HowFriendsoffline + 1;
-                                    GameObject obj = Instantiate(FriendObject) as GameObject;
-                                    obj.transform.SetParent(FriendScrool.transform);
-                                    RectUIPanal = obj.GetComponent<RectTransform>();
-                                    RectUIPanal.offsetMin = new Vector2(0, 0);
-                                    RectUIPanal.offsetMax = new Vector2(0, 0);
-                                    RectUIPanal.anchoredPosition = new Vector2(0, LocPlayerObject[NumberScrool]);
-                                    RectUIPanal.localScale = new Vector3(1f, 1f, 1f);
-                                    obj.GetComponent<ObjFriende>().SetFriendSetting(info.UserId, "Offline", "", "");
-                                    obj.transform.name = "Friend " + NumberScrool;
+                                    GameObject friendRow = Instantiate(FriendObject) as GameObject;
+                                    friendRow.transform.SetParent(FriendScrool.transform);
+                                    friendRowRect = friendRow.GetComponent<RectTransform>();
+                                    friendRowRect.offsetMin = new Vector2(0, 0);
+                                    friendRowRect.offsetMax = new Vector2(0, 0);
+                                    friendRowRect.anchoredPosition = new Vector2(0, LocPlayerObject[NumberScrool]);
+                                    friendRowRect.localScale = new Vector3(1f, 1f, 1f);
+                                    friendRow.GetComponent<ObjFriende>().SetFriendSetting(info.UserId, "Offline", "", "");
+                                    friendRow.transform.name = "Friend " + NumberScrool;
                                     NumberScrool += 1;
                                 }
 
                             }
                         }
-                        int realOnlineFreinds = HowFriendsoffline + HowFriendOnline;
-                        GetComponent<UnityEngine.UI.Text>().text = "FRIENDS (" + HowFriendOnline + "/" + realOnlineFreinds + ")";
+                        int friendCount = HowFriendsoffline + HowFriendOnline;
+                        GetComponent<UnityEngine.UI.Text>().text = "FRIENDS (" + HowFriendOnline + "/" + friendCount + ")";
                         Loading.SetActive(false);
                         return;
                     }
@@ -234,21 +234,21 @@ namespace vec.royale
                     PhotonNetwork.FindFriends(PlayerFriendsListarray);
                     if (PlayerFriendsListarray.Length > 5)
                     {
-                        RectUIPanal2.sizeDelta = new Vector2(443, (PlayerFriendsListarray.Length * 100) - 50);
+                        friendListRect.sizeDelta = new Vector2(443, (PlayerFriendsListarray.Length * 100) - 50);
                     }
                     else if (PlayerFriendsListarray.Length > 3 && PlayerFriendsListarray.Length < 6)
                     {
-                        RectUIPanal2.sizeDelta = new Vector2(443, (PlayerFriendsListarray.Length * 100));
+                        friendListRect.sizeDelta = new Vector2(443, (PlayerFriendsListarray.Length * 100));
                     }
                     if (firsttimeshowfriend == true)
                     {
-                        RectUIPanal2.anchoredPosition = new Vector2(0f, -343f);
+                        friendListRect.anchoredPosition = new Vector2(0f, -343f);
                         firsttimeshowfriend = false;
                     }
                 }
                 else
                 {
-                    RectUIPanal2.sizeDelta = new Vector2(443, 466);
+                    friendListRect.sizeDelta = new Vector2(443, 466);
                     NoFrienndsText.SetActive(true);
                     NoFrienndsText2.SetActive(true);
                     Debug.Log("No Friends");
@@ -289,15 +289,15 @@ namespace vec.royale
                                         if (rooms.Length == 0 || p == rooms.Length - 1 && rooms[rooms.Length - 1].Name != info.Room)
                                         {
                                             Debug.Log(info.UserId + " - Online, In Match");
-                                            GameObject obj = Instantiate(FriendObject) as GameObject;
-                                            obj.transform.SetParent(FriendScrool.transform);
-                                            RectUIPanal = obj.GetComponent<RectTransform>();
-                                            RectUIPanal.offsetMin = new Vector2(0, 0);
-                                            RectUIPanal.offsetMax = new Vector2(0, 0);
-                                            RectUIPanal.anchoredPosition = new Vector2(0, LocPlayerObject[NumberScrool]);
-                                            RectUIPanal.localScale = new Vector3(1f, 1f, 1f);
-                                            obj.GetComponent<ObjFriende>().SetFriendSetting(info.UserId, "Online", "In Match", "");
-                                            obj.transform.name = "Friend " + NumberScrool;
+                                            GameObject friendRow = Instantiate(FriendObject) as GameObject;
+                                            friendRow.transform.SetParent(FriendScrool.transform);
+                                            friendRowRect = friendRow.GetComponent<RectTransform>();
+                                            friendRowRect.offsetMin = new Vector2(0, 0);
+                                            friendRowRect.offsetMax = new Vector2(0, 0);
+                                            friendRowRect.anchoredPosition = new Vector2(0, LocPlayerObject[NumberScrool]);
+                                            friendRowRect.localScale = new Vector3(1f, 1f, 1f);
+                                            friendRow.GetComponent<ObjFriende>().SetFriendSetting(info.UserId, "Online", "In Match", "");
+                                            friendRow.transform.name = "Friend " + NumberScrool;
                                             NumberScrool += 1;
                                             break;
                                         }
@@ -305,15 +305,15 @@ namespace vec.royale
                                         if (p <= rooms.Length - 1 && rooms[p].Name == info.Room)
                                         {
                                             Debug.Log(info.UserId + " - Online, And He Is in This Room : " + info.Room);
-                                            GameObject obj = Instantiate(FriendObject) as GameObject;
-                                            obj.transform.SetParent(FriendScrool.transform);
-                                            RectUIPanal = obj.GetComponent<RectTransform>();
-                                            RectUIPanal.offsetMin = new Vector2(0, 0);
-                                            RectUIPanal.offsetMax = new Vector2(0, 0);
-                                            RectUIPanal.anchoredPosition = new Vector2(0, LocPlayerObject[NumberScrool]);
-                                            RectUIPanal.localScale = new Vector3(1f, 1f, 1f);
-                                            obj.GetComponent<ObjFriende>().SetFriendSetting(info.UserId, "Online", "In Room", info.Room);
-                                            obj.transform.name = "Friend " + NumberScrool;
+                                            GameObject friendRow = Instantiate(FriendObject) as GameObject;
+                                            friendRow.transform.SetParent(FriendScrool.transform);
+                                            friendRowRect = friendRow.GetComponent<RectTransform>();
+                                            friendRowRect.offsetMin = new Vector2(0, 0);
+                                            friendRowRect.offsetMax = new Vector2(0, 0);
+                                            friendRowRect.anchoredPosition = new Vector2(0, LocPlayerObject[NumberScrool]);
+                                            friendRowRect.localScale = new Vector3(1f, 1f, 1f);
+                                            friendRow.GetComponent<ObjFriende>().SetFriendSetting(info.UserId, "Online", "In Room", info.Room);
+                                            friendRow.transform.name = "Friend " + NumberScrool;
                                             NumberScrool += 1;
                                             break;
                                         }
@@ -323,15 +323,15 @@ namespace vec.royale
                                 else
                                 {
                                     Debug.Log(info.UserId + " - Online in Lobby");
-                                    GameObject obj = Instantiate(FriendObject) as GameObject;
-                                    obj.transform.SetParent(FriendScrool.transform);
-                                    RectUIPanal = obj.GetComponent<RectTransform>();
-                                    RectUIPanal.offsetMin = new Vector2(0, 0);
-                                    RectUIPanal.offsetMax = new Vector2(0, 0);
-                                    RectUIPanal.anchoredPosition = new Vector2(0, LocPlayerObject[NumberScrool]);
-                                    RectUIPanal.localScale = new Vector3(1f, 1f, 1f);
-                                    obj.GetComponent<ObjFriende>().SetFriendSetting(info.UserId, "Online", "In Lobby", "");
-                                    obj.transform.name = "Friend " + NumberScrool;
+                                    GameObject friendRow = Instantiate(FriendObject) as GameObject;
+                                    friendRow.transform.SetParent(FriendScrool.transform);
+                                    friendRowRect = friendRow.GetComponent<RectTransform>();
+                                    friendRowRect.offsetMin = new Vector2(0, 0);
+                                    friendRowRect.offsetMax = new Vector2(0, 0);
+                                    friendRowRect.anchoredPosition = new Vector2(0, LocPlayerObject[NumberScrool]);
+                                    friendRowRect.localScale = new Vector3(1f, 1f, 1f);
+                                    friendRow.GetComponent<ObjFriende>().SetFriendSetting(info.UserId, "Online", "In Lobby", "");
+                                    friendRow.transform.name = "Friend " + NumberScrool;
                                     NumberScrool += 1;
                                 }
 
@@ -339,23 +339,23 @@ namespace vec.royale
                             else if (info.IsOnline == false)
                             {
                                 HowFriendsoffline = HowFriendsoffline + 1;
-                                GameObject obj = Instantiate(FriendObject) as GameObject;
-                                obj.transform.SetParent(FriendScrool.transform);
-                                RectUIPanal = obj.GetComponent<RectTransform>();
-                                RectUIPanal.offsetMin = new Vector2(0, 0);
-                                RectUIPanal.offsetMax = new Vector2(0, 0);
-                                RectUIPanal.anchoredPosition = new Vector2(0, LocPlayerObject[NumberScrool]);
-                                RectUIPanal.localScale = new Vector3(1f, 1f, 1f);
-                                obj.GetComponent<ObjFriende>().SetFriendSetting(info.UserId, "Offline", "", "");
-                                obj.transform.name = "Friend " + NumberScrool;
+                                GameObject friendRow = Instantiate(FriendObject) as GameObject;
+                                friendRow.transform.SetParent(FriendScrool.transform);
+                                friendRowRect = friendRow.GetComponent<RectTransform>();
+                                friendRowRect.offsetMin = new Vector2(0, 0);
+                                friendRowRect.offsetMax = new Vector2(0, 0);
+                                friendRowRect.anchoredPosition = new Vector2(0, LocPlayerObject[NumberScrool]);
+                                friendRowRect.localScale = new Vector3(1f, 1f, 1f);
+                                friendRow.GetComponent<ObjFriende>().SetFriendSetting(info.UserId, "Offline", "", "");
+                                friendRow.transform.name = "Friend " + NumberScrool;
                                 NumberScrool += 1;
                             }
 
                         }
                         IsFirstRunToCheckNumbersFriendsOnline = false;
                     }
-                    int realOnlineFreinds = HowFriendsoffline + HowFriendOnline;
-                    GetComponent<UnityEngine.UI.Text>().text = "FRIENDS (" + HowFriendOnline + "/" + realOnlineFreinds + ")";
+                    int friendCount = HowFriendsoffline + HowFriendOnline;
+                    GetComponent<UnityEngine.UI.Text>().text = "FRIENDS (" + HowFriendOnline + "/" + friendCount + ")";
                     Loading.SetActive(false);
                 }
             }
@@ -371,7 +371,7 @@ namespace vec.royale
             else
             {
                 int numberYouHave = 0;
-                bool IsPress = false;
+                bool nameSaved = false;
                 Loading.SetActive(true);
                 NoFrienndsText.SetActive(false);
                 NoFrienndsText2.SetActive(false);
@@ -384,11 +384,11 @@ namespace vec.royale
                     }
                     else
                     {
-                        if (IsPress == false)
+                        if (nameSaved == false)
                         {
                             PlayerPrefs.SetString("FriendNumber" + (i), FriendName.text);
                             Debug.Log("Isave in pre: FriendNumber"+i+" , this name: "+FriendName.text);
-                            IsPress = true;
+                            nameSaved = true;
                         }
                           
                     }
