@@ -133,7 +133,7 @@ namespace vec.royale
                                             if (rooms.Length == 0 || p == rooms.Length - 1 && rooms[rooms.Length - 1].Name != info.Room)
                                             {
                                                 Debug.Log(info.UserId + " - Online, In Match");
-                                                GameObject friendRow = Instantiate(FriendObject) as GameObject;
+                                                GameObject friendRow = Instantiate(FriendObject);
                                                 friendRow.transform.SetParent(FriendScrool.transform);
                                                 friendRowRect = friendRow.GetComponent<RectTransform>();
                                                 friendRowRect.offsetMin = new Vector2(0, 0);
@@ -149,7 +149,7 @@ namespace vec.royale
                                             if (p <= rooms.Length - 1 && rooms[p].Name == info.Room)
                                             {
                                                 Debug.Log(info.UserId + " - Online, And He Is in This Room : " + info.Room);
-                                                GameObject friendRow = Instantiate(FriendObject) as GameObject;
+                                                GameObject friendRow = Instantiate(FriendObject);
                                                 friendRow.transform.SetParent(FriendScrool.transform);
                                                 friendRowRect = friendRow.GetComponent<RectTransform>();
                                                 friendRowRect.offsetMin = new Vector2(0, 0);
@@ -166,7 +166,7 @@ namespace vec.royale
                                     else
                                     {
                                         Debug.Log(info.UserId + " - Online in Lobby");
-                                        GameObject friendRow = Instantiate(FriendObject) as GameObject;
+                                        GameObject friendRow = Instantiate(FriendObject);
                                         friendRow.transform.SetParent(FriendScrool.transform);
                                         friendRowRect = friendRow.GetComponent<RectTransform>();
                                         friendRowRect.offsetMin = new Vector2(0, 0);
@@ -182,7 +182,7 @@ namespace vec.royale
                                 else if (info.IsOnline == false)
                                 {
                                     HowFriendsoffline = HowFriendsoffline + 1;
-                                    GameObject friendRow = Instantiate(FriendObject) as GameObject;
+                                    GameObject friendRow = Instantiate(FriendObject);
                                     friendRow.transform.SetParent(FriendScrool.transform);
                                     friendRowRect = friendRow.GetComponent<RectTransform>();
                                     friendRowRect.offsetMin = new Vector2(0, 0);
@@ -289,7 +289,7 @@ namespace vec.royale
                                         if (rooms.Length == 0 || p == rooms.Length - 1 && rooms[rooms.Length - 1].Name != info.Room)
                                         {
                                             Debug.Log(info.UserId + " - Online, In Match");
-                                            GameObject friendRow = Instantiate(FriendObject) as GameObject;
+                                            GameObject friendRow = Instantiate(FriendObject);
                                             friendRow.transform.SetParent(FriendScrool.transform);
                                             friendRowRect = friendRow.GetComponent<RectTransform>();
                                             friendRowRect.offsetMin = new Vector2(0, 0);
@@ -305,7 +305,7 @@ namespace vec.royale
                                         if (p <= rooms.Length - 1 && rooms[p].Name == info.Room)
                                         {
                                             Debug.Log(info.UserId + " - Online, And He Is in This Room : " + info.Room);
-                                            GameObject friendRow = Instantiate(FriendObject) as GameObject;
+                                            GameObject friendRow = Instantiate(FriendObject);
                                             friendRow.transform.SetParent(FriendScrool.transform);
                                             friendRowRect = friendRow.GetComponent<RectTransform>();
                                             friendRowRect.offsetMin = new Vector2(0, 0);
@@ -323,7 +323,7 @@ namespace vec.royale
                                 else
                                 {
                                     Debug.Log(info.UserId + " - Online in Lobby");
-                                    GameObject friendRow = Instantiate(FriendObject) as GameObject;
+                                    GameObject friendRow = Instantiate(FriendObject);
                                     friendRow.transform.SetParent(FriendScrool.transform);
                                     friendRowRect = friendRow.GetComponent<RectTransform>();
                                     friendRowRect.offsetMin = new Vector2(0, 0);
@@ -339,7 +339,7 @@ namespace vec.royale
                             else if (info.IsOnline == false)
                             {
                                 HowFriendsoffline = HowFriendsoffline + 1;
-                                GameObject friendRow = Instantiate(FriendObject) as GameObject;
+                                GameObject friendRow = Instantiate(FriendObject);
                                 friendRow.transform.SetParent(FriendScrool.transform);
                                 friendRowRect = friendRow.GetComponent<RectTransform>();
                                 friendRowRect.offsetMin = new Vector2(0, 0);
