@@ -11,7 +11,7 @@ public class ChatUIscript : MonoBehaviour
 {
 
     bool cansend = true;
-    float floatcansend = 4f;
+    float sendCooldown = 4f;
     public string[] Top17messege;
     public string[] Top17messegeNamePlayerOnly;
     int conter;
@@ -102,12 +102,12 @@ public class ChatUIscript : MonoBehaviour
         if (cansend == false)
         {
             SendImage.enabled = false;
-            floatcansend -= Time.deltaTime;
-            if (floatcansend <= 0f)
+            sendCooldown -= Time.deltaTime;
+            if (sendCooldown <= 0f)
             {
                 SendImage.enabled = true;
                 cansend = true;
-                floatcansend = 4f;
+                sendCooldown = 4f;
             }
         }
     }
@@ -132,11 +132,11 @@ public class ChatUIscript : MonoBehaviour
         }
         else
         {
-            char[] arrayidgetid = www.downloadHandler.text.ToCharArray();
+            char[] chatChars = www.downloadHandler.text.ToCharArray();
             bool endnamesquad = false;
-            for (int i = 2; i < arrayidgetid.Length; i++)
+            for (int i = 2; i < chatChars.Length; i++)
             {
-                if (arrayidgetid[i] == '❂')
+                if (chatChars[i] == '❂')
                 {
                     startcolor1 = true;
                     conter += 1;
@@ -151,17 +151,17 @@ public class ChatUIscript : MonoBehaviour
                         startcolor1 = false;
                     }
 
-                    if(arrayidgetid[i] == '✢')
+                    if(chatChars[i] == '✢')
                     {
                         Top17messege[conter] += "</color>";
                         endnamesquad = true;
                     }
 
-                    Top17messege[conter] += arrayidgetid[i];
+                    Top17messege[conter] += chatChars[i];
 
                     //for NameSquad and Player
                     if(endnamesquad == false)
-                    Top17messegeNamePlayerOnly[conter] += arrayidgetid[i];
+                    Top17messegeNamePlayerOnly[conter] += chatChars[i];
                 }
             }
 
@@ -512,9 +512,9 @@ public class ChatUIscript : MonoBehaviour
 
     IEnumerator SendMesseg()
     {
-        string getname = PlayerPrefs.GetString("PlayerName", "Player9563");
-        string getmesseg = InputMessege.text;
-        UnityWebRequest www = UnityWebRequest.Get("https://www.chat-game.example/gamedata/sendmessege.php?name=\"" + UnityWebRequest.EscapeURL(getname) + "\"&messege=\"" + UnityWebRequest.EscapeURL(getmesseg) + "\"");
+        string playerName = PlayerPrefs.GetString("PlayerName", "Player9563");
+        string message = InputMessege.text;
+        UnityWebRequest www = UnityWebRequest.Get("https://www.chat-game.example/gamedata/sendmessege.php?name=\"" + UnityWebRequest.EscapeURL(playerName) + "\"&messege=\"" + UnityWebRequest.EscapeURL(message) + "\"");
         yield return www.Send();
 
         if (www.isNetworkError || www.isHttpError)
