@@ -8,9 +8,9 @@ public class ContParas : MonoBehaviour
 
     private bool StartBooost;
 
-    private float moveLeftRight;
+    private float targetYaw;
 
-    private float Idontknow;
+    private float turnVelocity;
 
     private Animator animator;
 
@@ -21,7 +21,7 @@ public class ContParas : MonoBehaviour
     {
         animator = GetComponent<Animator>();
         Invoke("StartBoostSpeed", UnityEngine.Random.Range(0.5f, 3f));
-        moveLeftRight = (float)UnityEngine.Random.Range(10, 320);
+        targetYaw = UnityEngine.Random.Range(10, 320);
         animator.SetBool("Fly", true);
     }
 
@@ -45,7 +45,7 @@ public class ContParas : MonoBehaviour
     {
         if (StartBooost == true)
         {
-            transform.localRotation = Quaternion.Euler(0, Mathf.SmoothDamp(transform.eulerAngles.y, moveLeftRight, ref Idontknow, 2), 0);
+            transform.localRotation = Quaternion.Euler(0, Mathf.SmoothDamp(transform.eulerAngles.y, targetYaw, ref turnVelocity, 2), 0);
         }
     }
 }
