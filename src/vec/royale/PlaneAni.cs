@@ -8,7 +8,7 @@ namespace vec.royale
         float SenLeftRight = 8.0f;
         float SenUpDown = 10.0f;
 
-        float x2;
+        float yawStep;
         float rotX = 140;
         [HideInInspector]
         public Vector2 LookAxis;
@@ -27,8 +27,8 @@ namespace vec.royale
         // Update is called once per frame
         void Update()
         {
-           x2 = LookAxis.x * Time.deltaTime * SenLeftRight;
-            cube.transform.Rotate(0f, x2, 0f);
+           yawStep = LookAxis.x * Time.deltaTime * SenLeftRight;
+            cube.transform.Rotate(0f, yawStep, 0f);
 
             mouseY = -LookAxis.y;
 
