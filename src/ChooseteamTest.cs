@@ -4,27 +4,27 @@ public class ChooseteamTest : MonoBehaviour
 {
     string smallTeam;
     // class var for the current smallest team size
-    int minDistance;
+    int minTeamSize;
 
     //Start is called before the first frame update
     void Start()
     {
         //to store the GameObjects in
-        GameObject[] gos1;
-        GameObject[] gos2;
-        GameObject[] gos3;
-        GameObject[] gos4;
-        GameObject[] gos5;
-        GameObject[] gos6;
+        GameObject[] squad1;
+        GameObject[] squad2;
+        GameObject[] squad3;
+        GameObject[] squad4;
+        GameObject[] squad5;
+        GameObject[] squad6;
 
-        gos1 = GameObject.FindGameObjectsWithTag("Squad1");
-        gos2 = GameObject.FindGameObjectsWithTag("Squad2");
-        gos3 = GameObject.FindGameObjectsWithTag("Squad3");
-        gos4 = GameObject.FindGameObjectsWithTag("Squad4");
-        gos5 = GameObject.FindGameObjectsWithTag("Squad5");
-        gos6 = GameObject.FindGameObjectsWithTag("Squad6");
+        squad1 = GameObject.FindGameObjectsWithTag("Squad1");
+        squad2 = GameObject.FindGameObjectsWithTag("Squad2");
+        squad3 = GameObject.FindGameObjectsWithTag("Squad3");
+        squad4 = GameObject.FindGameObjectsWithTag("Squad4");
+        squad5 = GameObject.FindGameObjectsWithTag("Squad5");
+        squad6 = GameObject.FindGameObjectsWithTag("Squad6");
 
-        ChooseSquad(gos1.Length, gos2.Length, gos3.Length, gos4.Length, gos5.Length, gos6.Length);
+        ChooseSquad(squad1.Length, squad2.Length, squad3.Length, squad4.Length, squad5.Length, squad6.Length);
     }
 
     void ChooseSquad(int team1, int team2, int team3, int team4, int team5, int team6)
@@ -39,12 +39,12 @@ public class ChooseteamTest : MonoBehaviour
             // first team is the starting minimum, then keep the smaller one
             if (i == 0)
             {
-                minDistance = teamsize[i];
+                minTeamSize = teamsize[i];
                 smallTeam = teamname[i];
             }
-            if (teamsize[i] < minDistance)
+            if (teamsize[i] < minTeamSize)
             {
-                minDistance = teamsize[i];
+                minTeamSize = teamsize[i];
                 smallTeam = teamname[i];
 
             }
