@@ -32,11 +32,11 @@ public class EfBlood : MonoBehaviour
         {
             int i = Random.Range(0, Damagenub.Length);
 
-            GameObject new2 = Instantiate(DamageNumber);
-            new2.GetComponent<DamageNumberSc>().Damage = Damagenub[i];
-            new2.transform.SetParent(transform);
-            new2.transform.localPosition = new Vector3(0, 5.3f, 0);
-            Destroy(new2, 0.4f);
+            GameObject damageNumber = Instantiate(DamageNumber);
+            damageNumber.GetComponent<DamageNumberSc>().Damage = Damagenub[i];
+            damageNumber.transform.SetParent(transform);
+            damageNumber.transform.localPosition = new Vector3(0, 5.3f, 0);
+            Destroy(damageNumber, 0.4f);
 
             checknum += 1;
         }
@@ -56,11 +56,11 @@ public class EfBlood : MonoBehaviour
         {
             int i = Random.Range(0, Damagenub.Length);
 
-            GameObject new2 = Instantiate(DamageNumber);
-            new2.GetComponent<DamageNumberSc>().Damage = Damagenub[i];
-            new2.transform.SetParent(transform);
-            new2.transform.localPosition = new Vector3(0, 5.3f, 0);
-            Destroy(new2, 0.4f);
+            GameObject damageNumber = Instantiate(DamageNumber);
+            damageNumber.GetComponent<DamageNumberSc>().Damage = Damagenub[i];
+            damageNumber.transform.SetParent(transform);
+            damageNumber.transform.localPosition = new Vector3(0, 5.3f, 0);
+            Destroy(damageNumber, 0.4f);
 
             checknum += 1;
         }
