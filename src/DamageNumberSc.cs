@@ -13,12 +13,12 @@ public class DamageNumberSc : MonoBehaviour
 	{
 		if (this.cammm.enabled)
 		{
-			this.namePos = this.cammm.WorldToScreenPoint(base.transform.position);
+			this.screenPos = this.cammm.WorldToScreenPoint(base.transform.position);
 		}
-		this.Textttt.transform.position = this.namePos;
+		this.Textttt.transform.position = this.screenPos;
 	}
 
-	private Vector3 namePos;
+	private Vector3 screenPos;
 
 	private Camera cammm;
 
