@@ -39,32 +39,32 @@ namespace vec.royale
                 Debug.Log(hitColliders[i].transform.name);
                 if (hitColliders[i].transform.tag == "Player" || hitColliders[i].transform.tag == "Squad0" || hitColliders[i].transform.tag == "Squad1" || hitColliders[i].transform.tag == "Squad2" || hitColliders[i].transform.tag == "Squad3" || hitColliders[i].transform.tag == "Squad4" || hitColliders[i].transform.tag == "Squad5" || hitColliders[i].transform.tag == "Squad6" || hitColliders[i].transform.tag == "Squad7" || hitColliders[i].transform.tag == "Squad8" || hitColliders[i].transform.tag == "Squad9" || hitColliders[i].transform.tag == "Squad10")
                 {
-                    Vector3 dirPlayerToBot = transform.position - hitColliders[i].transform.position;
-                    Vector3 dirForwardBot = hitColliders[i].transform.forward;
-                    float RealAnlge = Vector3.SignedAngle(dirPlayerToBot, dirForwardBot, Vector3.up);
+                    Vector3 dirToExplosion = transform.position - hitColliders[i].transform.position;
+                    Vector3 dirForwardHit = hitColliders[i].transform.forward;
+                    float RealAnlge = Vector3.SignedAngle(dirToExplosion, dirForwardHit, Vector3.up);
                     if (RealAnlge < 0.0f) // This is more human to see [ + & - ]
                         RealAnlge += 360f;
                     hitColliders[i].transform.GetComponent<PlayerSettingScriptNow>().RpgOrGrendleDamage(0.6f, RealAnlge);
                 }
                 if (hitColliders[i].transform.tag == "BotAI")
                 {
-                    Vector3 dirPlayerToBot = transform.position - hitColliders[i].transform.position;
-                    Vector3 dirForwardBot = hitColliders[i].transform.forward;
-                    float RealAnlge = Vector3.SignedAngle(dirPlayerToBot, dirForwardBot, Vector3.up);
+                    Vector3 dirToExplosion = transform.position - hitColliders[i].transform.position;
+                    Vector3 dirForwardHit = hitColliders[i].transform.forward;
+                    float RealAnlge = Vector3.SignedAngle(dirToExplosion, dirForwardHit, Vector3.up);
                     if (RealAnlge < 0.0f) // This is more human to see [ + & - ]
                         RealAnlge += 360f;
                     hitColliders[i].transform.GetComponent<TakeAI>().RpgOrGrendleDamage(0.6f, RealAnlge);
                 }
 
-                DamProp pSN = hitColliders[i].transform.GetComponent<DamProp>();
-                if (pSN != null)
+                DamProp prop = hitColliders[i].transform.GetComponent<DamProp>();
+                if (prop != null)
                 {
-                    pSN.DestoryThis();
+                    prop.DestoryThis();
                 }
-                DamagePropTwo pSN2 = hitColliders[i].transform.GetComponent<DamagePropTwo>();
-                if (pSN2 != null)
+                DamagePropTwo propTwo = hitColliders[i].transform.GetComponent<DamagePropTwo>();
+                if (propTwo != null)
                 {
-                    pSN2.Destorythis();
+                    propTwo.Destorythis();
                 }
             }
             Destroy(this.gameObject, 7f);
