@@ -147,12 +147,12 @@ namespace vec.royale
                             int randInt = UnityEngine.Random.Range(0, 10);
                             if (randInt == 2 || randInt == 9)
                             {
-                                PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
-                                PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                                PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                                PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
                             }
                             else
                             {
-                                PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                                PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
 
                             }
 
@@ -166,14 +166,14 @@ namespace vec.royale
                             int randInt = UnityEngine.Random.Range(0, 10);
                             if (randInt == 9)
                             {
-                                PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
-                                PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
-                                PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                                PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                                PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                                PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
                             }
                             else
                             {
-                                PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
-                                PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                                PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                                PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
 
                             }
 
@@ -183,7 +183,7 @@ namespace vec.royale
                         else if (countAIPlayer == 1)
                         {
 
-                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
 
                         }
 
@@ -195,14 +195,14 @@ namespace vec.royale
                             int randInt = UnityEngine.Random.Range(0, 10);
                             if (randInt == 2 || randInt == 9)
                             {
-                                PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
-                                PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
-                                PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                                PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                                PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                                PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
                             }
                             else
                             {
-                                PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
-                                PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                                PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                                PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
 
                             }
 
@@ -211,7 +211,7 @@ namespace vec.royale
                         else if (countAIPlayer == 1)
                         {
 
-                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
 
                         }
                     }
@@ -222,14 +222,14 @@ namespace vec.royale
                             int randInt = UnityEngine.Random.Range(0, 10);
                             if (randInt == 2 || randInt == 9)
                             {
-                                PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
-                                PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
-                                PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                                PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                                PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                                PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
                             }
                             else
                             {
-                                PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
-                                PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                                PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                                PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
                             }
 
 
@@ -237,8 +237,8 @@ namespace vec.royale
                         else if (countAIPlayer == 1)
                         {
 
-                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
-                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
                            
                         }
 
@@ -247,14 +247,14 @@ namespace vec.royale
                     {
                         if (countAIPlayer == 0)
                         {
-                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
-                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
                           
                         }
                         else if (countAIPlayer == 1)
                         {
-                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
-                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
                             
                         }
 
@@ -263,15 +263,15 @@ namespace vec.royale
                     {
                         if (countAIPlayer == 0)
                         {
-                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
-                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
-                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
                             
                         }
                         else if (countAIPlayer == 1 || countAIPlayer == 2)
                         {
-                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
-                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
                           
                         }
 
@@ -280,16 +280,16 @@ namespace vec.royale
                     {
                         if (countAIPlayer == 0)
                         {
-                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
-                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
-                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
                            
                         }
                         else if (countAIPlayer == 1 || countAIPlayer == 2)
                         {
 
-                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
-                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
 
                         }
 
@@ -298,17 +298,17 @@ namespace vec.royale
                     {
                         if (countAIPlayer == 0)
                         {
-                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
-                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
-                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
-                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
                           
                         }
                         else if (countAIPlayer == 1 || countAIPlayer == 2)
                         {
 
-                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
-                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3((float)UnityEngine.Random.Range(2468, 2218), 200f, (float)UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
+                            PhotonNetwork.InstantiateSceneObject(PlayerNotReal.name, new Vector3(UnityEngine.Random.Range(2468, 2218), 200f, UnityEngine.Random.Range(-323, -993)), Quaternion.identity, 0, null);
 
                         }
 

@@ -14,19 +14,19 @@ namespace vec.royale
             {
                 if (itemName == "M16A4")
                 {
-                    GameObject weapon = Instantiate(SpawnM16A4) as GameObject;
+                    GameObject weapon = Instantiate(SpawnM16A4);
                     weapon.transform.localPosition = new Vector3(x, y + 0.3f, z);
                     weapon.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
                     weapon.name = RandomName;
-                    GameObject ammo = Instantiate(mm5_56) as GameObject;
+                    GameObject ammo = Instantiate(mm5_56);
                     ammo.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
                     ammo.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo.name = RandomName + RandomName + "_1";
-                    GameObject ammo2 = Instantiate(mm5_56) as GameObject;
+                    GameObject ammo2 = Instantiate(mm5_56);
                     ammo2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
                     ammo2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo2.name = RandomName + RandomName + "_2";
-                    GameObject ammo3 = Instantiate(mm5_56) as GameObject;
+                    GameObject ammo3 = Instantiate(mm5_56);
                     ammo3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
                     ammo3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo3.name = RandomName + RandomName + "_3";
@@ -34,19 +34,19 @@ namespace vec.royale
 
                 if (itemName == "AKM")
                 {
-                    GameObject weapon = Instantiate(SpawnAKM) as GameObject;
+                    GameObject weapon = Instantiate(SpawnAKM);
                     weapon.transform.localPosition = new Vector3(x, y + 0.3f, z);
                     weapon.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
                     weapon.name = RandomName;
-                    GameObject ammo = Instantiate(mm7_62) as GameObject;
+                    GameObject ammo = Instantiate(mm7_62);
                     ammo.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
                     ammo.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo.name = RandomName + RandomName + "_1";
-                    GameObject ammo2 = Instantiate(mm7_62) as GameObject;
+                    GameObject ammo2 = Instantiate(mm7_62);
                     ammo2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
                     ammo2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo2.name = RandomName + RandomName + "_2";
-                    GameObject ammo3 = Instantiate(mm7_62) as GameObject;
+                    GameObject ammo3 = Instantiate(mm7_62);
                     ammo3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
                     ammo3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo3.name = RandomName + RandomName + "_3";
@@ -54,19 +54,19 @@ namespace vec.royale
 
                 if (itemName == "SCAR")
                 {
-                    GameObject weapon = Instantiate(SpawnScar) as GameObject;
+                    GameObject weapon = Instantiate(SpawnScar);
                     weapon.transform.localPosition = new Vector3(x, y + 0.3f, z);
                     weapon.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
                     weapon.name = RandomName;
-                    GameObject ammo = Instantiate(mm5_56) as GameObject;
+                    GameObject ammo = Instantiate(mm5_56);
                     ammo.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
                     ammo.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo.name = RandomName + RandomName + "_1";
-                    GameObject ammo2 = Instantiate(mm5_56) as GameObject;
+                    GameObject ammo2 = Instantiate(mm5_56);
                     ammo2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
                     ammo2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo2.name = RandomName + RandomName + "_2";
-                    GameObject ammo3 = Instantiate(mm5_56) as GameObject;
+                    GameObject ammo3 = Instantiate(mm5_56);
                     ammo3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
                     ammo3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo3.name = RandomName + RandomName + "_3";
@@ -74,19 +74,19 @@ namespace vec.royale
 
                 if (itemName == "TOMMY GUN")
                 {
-                    GameObject weapon = Instantiate(SpawnTOONY_GUN) as GameObject;
+                    GameObject weapon = Instantiate(SpawnTOONY_GUN);
                     weapon.transform.localPosition = new Vector3(x, y + 0.3f, z);
                     weapon.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
                     weapon.name = RandomName;
-                    GameObject ammo = Instantiate(acp45) as GameObject;
+                    GameObject ammo = Instantiate(acp45);
                     ammo.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
                     ammo.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo.name = RandomName + RandomName + "_1";
-                    GameObject ammo2 = Instantiate(acp45) as GameObject;
+                    GameObject ammo2 = Instantiate(acp45);
                     ammo2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
                     ammo2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo2.name = RandomName + RandomName + "_2";
-                    GameObject ammo3 = Instantiate(acp45) as GameObject;
+                    GameObject ammo3 = Instantiate(acp45);
                     ammo3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
                     ammo3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo3.name = RandomName + RandomName + "_3";
@@ -94,19 +94,19 @@ namespace vec.royale
 
                 if (itemName == "M416")
                 {
-                    GameObject weapon = Instantiate(SpawnM416) as GameObject;
+                    GameObject weapon = Instantiate(SpawnM416);
                     weapon.transform.localPosition = new Vector3(x, y + 0.3f, z);
                     weapon.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
                     weapon.name = RandomName;
-                    GameObject ammo = Instantiate(mm5_56) as GameObject;
+                    GameObject ammo = Instantiate(mm5_56);
                     ammo.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
                     ammo.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo.name = RandomName + RandomName + "_1";
-                    GameObject ammo2 = Instantiate(mm5_56) as GameObject;
+                    GameObject ammo2 = Instantiate(mm5_56);
                     ammo2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
                     ammo2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo2.name = RandomName + RandomName + "_2";
-                    GameObject ammo3 = Instantiate(mm5_56) as GameObject;
+                    GameObject ammo3 = Instantiate(mm5_56);
                     ammo3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
                     ammo3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo3.name = RandomName + RandomName + "_3";
@@ -114,19 +114,19 @@ namespace vec.royale
 
                 if (itemName == "UMP9")
                 {
-                    GameObject weapon = Instantiate(SpawnUMP9) as GameObject;
+                    GameObject weapon = Instantiate(SpawnUMP9);
                     weapon.transform.localPosition = new Vector3(x, y + 0.3f, z);
                     weapon.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
                     weapon.name = RandomName;
-                    GameObject ammo = Instantiate(mm9) as GameObject;
+                    GameObject ammo = Instantiate(mm9);
                     ammo.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
                     ammo.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo.name = RandomName + RandomName + "_1";
-                    GameObject ammo2 = Instantiate(mm9) as GameObject;
+                    GameObject ammo2 = Instantiate(mm9);
                     ammo2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
                     ammo2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo2.name = RandomName + RandomName + "_2";
-                    GameObject ammo3 = Instantiate(mm9) as GameObject;
+                    GameObject ammo3 = Instantiate(mm9);
                     ammo3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
                     ammo3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo3.name = RandomName + RandomName + "_3";
@@ -134,19 +134,19 @@ namespace vec.royale
 
                 if (itemName == "MICRO UZI")
                 {
-                    GameObject weapon = Instantiate(SpawnMICRO_UZI) as GameObject;
+                    GameObject weapon = Instantiate(SpawnMICRO_UZI);
                     weapon.transform.localPosition = new Vector3(x, y + 0.3f, z);
                     weapon.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
                     weapon.name = RandomName;
-                    GameObject ammo = Instantiate(mm9) as GameObject;
+                    GameObject ammo = Instantiate(mm9);
                     ammo.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
                     ammo.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo.name = RandomName + RandomName + "_1";
-                    GameObject ammo2 = Instantiate(mm9) as GameObject;
+                    GameObject ammo2 = Instantiate(mm9);
                     ammo2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
                     ammo2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo2.name = RandomName + RandomName + "_2";
-                    GameObject ammo3 = Instantiate(mm9) as GameObject;
+                    GameObject ammo3 = Instantiate(mm9);
                     ammo3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
                     ammo3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo3.name = RandomName + RandomName + "_3";
@@ -162,19 +162,19 @@ namespace vec.royale
             {
                 if (itemName == "P92")
                 {
-                    GameObject weapon = Instantiate(SpawnP92) as GameObject;
+                    GameObject weapon = Instantiate(SpawnP92);
                     weapon.transform.localPosition = new Vector3(x, y + 0.3f, z);
                     weapon.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
                     weapon.name = RandomName;
-                    GameObject ammo = Instantiate(mm9) as GameObject;
+                    GameObject ammo = Instantiate(mm9);
                     ammo.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
                     ammo.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo.name = RandomName + RandomName + "_1";
-                    GameObject ammo2 = Instantiate(mm9) as GameObject;
+                    GameObject ammo2 = Instantiate(mm9);
                     ammo2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
                     ammo2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo2.name = RandomName + RandomName + "_2";
-                    GameObject ammo3 = Instantiate(mm9) as GameObject;
+                    GameObject ammo3 = Instantiate(mm9);
                     ammo3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
                     ammo3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo3.name = RandomName + RandomName + "_3";
@@ -182,19 +182,19 @@ namespace vec.royale
 
                 if (itemName == "UMP5")
                 {
-                    GameObject weapon = Instantiate(SpawnUMP5) as GameObject;
+                    GameObject weapon = Instantiate(SpawnUMP5);
                     weapon.transform.localPosition = new Vector3(x, y + 0.3f, z);
                     weapon.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
                     weapon.name = RandomName;
-                    GameObject ammo = Instantiate(mm9) as GameObject;
+                    GameObject ammo = Instantiate(mm9);
                     ammo.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
                     ammo.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo.name = RandomName + RandomName + "_1";
-                    GameObject ammo2 = Instantiate(mm9) as GameObject;
+                    GameObject ammo2 = Instantiate(mm9);
                     ammo2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
                     ammo2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo2.name = RandomName + RandomName + "_2";
-                    GameObject ammo3 = Instantiate(mm9) as GameObject;
+                    GameObject ammo3 = Instantiate(mm9);
                     ammo3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
                     ammo3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo3.name = RandomName + RandomName + "_3";
@@ -202,19 +202,19 @@ namespace vec.royale
 
                 if (itemName == "AWP")
                 {
-                    GameObject weapon = Instantiate(SpawnAWP) as GameObject;
+                    GameObject weapon = Instantiate(SpawnAWP);
                     weapon.transform.localPosition = new Vector3(x, y + 0.3f, z);
                     weapon.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
                     weapon.name = RandomName;
-                    GameObject ammo = Instantiate(mm7_62) as GameObject;
+                    GameObject ammo = Instantiate(mm7_62);
                     ammo.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
                     ammo.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo.name = RandomName + RandomName + "_1";
-                    GameObject ammo2 = Instantiate(mm7_62) as GameObject;
+                    GameObject ammo2 = Instantiate(mm7_62);
                     ammo2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
                     ammo2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo2.name = RandomName + RandomName + "_2";
-                    GameObject ammo3 = Instantiate(mm7_62) as GameObject;
+                    GameObject ammo3 = Instantiate(mm7_62);
                     ammo3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
                     ammo3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo3.name = RandomName + RandomName + "_3";
@@ -222,19 +222,19 @@ namespace vec.royale
 
                 if (itemName == "M24")
                 {
-                    GameObject weapon = Instantiate(SpawnM24) as GameObject;
+                    GameObject weapon = Instantiate(SpawnM24);
                     weapon.transform.localPosition = new Vector3(x, y + 0.3f, z);
                     weapon.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
                     weapon.name = RandomName;
-                    GameObject ammo = Instantiate(mm7_62) as GameObject;
+                    GameObject ammo = Instantiate(mm7_62);
                     ammo.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
                     ammo.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo.name = RandomName + RandomName + "_1";
-                    GameObject ammo2 = Instantiate(mm7_62) as GameObject;
+                    GameObject ammo2 = Instantiate(mm7_62);
                     ammo2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
                     ammo2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo2.name = RandomName + RandomName + "_2";
-                    GameObject ammo3 = Instantiate(mm7_62) as GameObject;
+                    GameObject ammo3 = Instantiate(mm7_62);
                     ammo3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
                     ammo3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo3.name = RandomName + RandomName + "_3";
@@ -242,19 +242,19 @@ namespace vec.royale
 
                 if (itemName == "MINIGUN")
                 {
-                    GameObject weapon = Instantiate(SpawnMINIGUN) as GameObject;
+                    GameObject weapon = Instantiate(SpawnMINIGUN);
                     weapon.transform.localPosition = new Vector3(x, y + 0.3f, z);
                     weapon.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
                     weapon.name = RandomName;
-                    GameObject ammo = Instantiate(mm7_62) as GameObject;
+                    GameObject ammo = Instantiate(mm7_62);
                     ammo.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
                     ammo.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo.name = RandomName + RandomName + "_1";
-                    GameObject ammo2 = Instantiate(mm7_62) as GameObject;
+                    GameObject ammo2 = Instantiate(mm7_62);
                     ammo2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
                     ammo2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo2.name = RandomName + RandomName + "_2";
-                    GameObject ammo3 = Instantiate(mm7_62) as GameObject;
+                    GameObject ammo3 = Instantiate(mm7_62);
                     ammo3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
                     ammo3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo3.name = RandomName + RandomName + "_3";
@@ -262,19 +262,19 @@ namespace vec.royale
 
                 if (itemName == "S1897")
                 {
-                    GameObject weapon = Instantiate(SpawnS1897) as GameObject;
+                    GameObject weapon = Instantiate(SpawnS1897);
                     weapon.transform.localPosition = new Vector3(x, y + 0.3f, z);
                     weapon.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
                     weapon.name = RandomName;
-                    GameObject ammo = Instantiate(mm12gauge) as GameObject;
+                    GameObject ammo = Instantiate(mm12gauge);
                     ammo.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
                     ammo.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo.name = RandomName + RandomName + "_1";
-                    GameObject ammo2 = Instantiate(mm12gauge) as GameObject;
+                    GameObject ammo2 = Instantiate(mm12gauge);
                     ammo2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
                     ammo2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo2.name = RandomName + RandomName + "_2";
-                    GameObject ammo3 = Instantiate(mm12gauge) as GameObject;
+                    GameObject ammo3 = Instantiate(mm12gauge);
                     ammo3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
                     ammo3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo3.name = RandomName + RandomName + "_3";
@@ -282,19 +282,19 @@ namespace vec.royale
 
                 if (itemName == "S686")
                 {
-                    GameObject weapon = Instantiate(SpawnS686) as GameObject;
+                    GameObject weapon = Instantiate(SpawnS686);
                     weapon.transform.localPosition = new Vector3(x, y + 0.3f, z);
                     weapon.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
                     weapon.name = RandomName;
-                    GameObject ammo = Instantiate(mm12gauge) as GameObject;
+                    GameObject ammo = Instantiate(mm12gauge);
                     ammo.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
                     ammo.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo.name = RandomName + RandomName + "_1";
-                    GameObject ammo2 = Instantiate(mm12gauge) as GameObject;
+                    GameObject ammo2 = Instantiate(mm12gauge);
                     ammo2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
                     ammo2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo2.name = RandomName + RandomName + "_2";
-                    GameObject ammo3 = Instantiate(mm12gauge) as GameObject;
+                    GameObject ammo3 = Instantiate(mm12gauge);
                     ammo3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
                     ammo3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo3.name = RandomName + RandomName + "_3";
@@ -302,19 +302,19 @@ namespace vec.royale
 
                 if (itemName == "S12K")
                 {
-                    GameObject weapon = Instantiate(SpawnS12K) as GameObject;
+                    GameObject weapon = Instantiate(SpawnS12K);
                     weapon.transform.localPosition = new Vector3(x, y + 0.3f, z);
                     weapon.transform.localRotation = Quaternion.Euler(0f, RotaPla, 90f);
                     weapon.name = RandomName;
-                    GameObject ammo = Instantiate(mm12gauge) as GameObject;
+                    GameObject ammo = Instantiate(mm12gauge);
                     ammo.transform.localPosition = new Vector3(x + 1.0f, y, z - 1.0f);
                     ammo.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo.name = RandomName + RandomName + "_1";
-                    GameObject ammo2 = Instantiate(mm12gauge) as GameObject;
+                    GameObject ammo2 = Instantiate(mm12gauge);
                     ammo2.transform.localPosition = new Vector3(x - 1.0f, y, z + 1.0f);
                     ammo2.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo2.name = RandomName + RandomName + "_2";
-                    GameObject ammo3 = Instantiate(mm12gauge) as GameObject;
+                    GameObject ammo3 = Instantiate(mm12gauge);
                     ammo3.transform.localPosition = new Vector3(x + 2.5f, y, z - 2.5f);
                     ammo3.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     ammo3.name = RandomName + RandomName + "_3";
@@ -329,14 +329,14 @@ namespace vec.royale
             {
                 if (itemName == "Scopee3")
                 {
-                    GameObject item = Instantiate(Scope3) as GameObject;
+                    GameObject item = Instantiate(Scope3);
                     item.transform.localPosition = new Vector3(x, y, z);
                     item.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     item.name = RandomName;
                 }
                 if (itemName == "Scopee6")
                 {
-                    GameObject item = Instantiate(Scope6) as GameObject;
+                    GameObject item = Instantiate(Scope6);
                     item.transform.localPosition = new Vector3(x, y, z);
                     item.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     item.name = RandomName;
@@ -344,21 +344,21 @@ namespace vec.royale
 
                 if (itemName == "Bag1")
                 {
-                    GameObject item = Instantiate(Bag1) as GameObject;
+                    GameObject item = Instantiate(Bag1);
                     item.transform.localPosition = new Vector3(x, y - 0.2f, z);
                     item.transform.localRotation = Quaternion.Euler(90f, RotaPla, 0f);
                     item.name = RandomName;
                 }
                 if (itemName == "Bag2")
                 {
-                    GameObject item = Instantiate(Bag2) as GameObject;
+                    GameObject item = Instantiate(Bag2);
                     item.transform.localPosition = new Vector3(x, y - 0.2f, z);
                     item.transform.localRotation = Quaternion.Euler(90f, RotaPla, 0f);
                     item.name = RandomName;
                 }
                 if (itemName == "Bag3")
                 {
-                    GameObject item = Instantiate(Bag3) as GameObject;
+                    GameObject item = Instantiate(Bag3);
                     item.transform.localPosition = new Vector3(x, y - 0.2f, z);
                     item.transform.localRotation = Quaternion.Euler(90f, RotaPla, 0f);
                     item.name = RandomName;
@@ -367,21 +367,21 @@ namespace vec.royale
 
                 if (itemName == "Helmet1")
                 {
-                    GameObject item = Instantiate(Helmet1) as GameObject;
+                    GameObject item = Instantiate(Helmet1);
                     item.transform.localPosition = new Vector3(x, y, z);
                     item.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     item.name = RandomName;
                 }
                 if (itemName == "Helmet2")
                 {
-                    GameObject item = Instantiate(Helmet2) as GameObject;
+                    GameObject item = Instantiate(Helmet2);
                     item.transform.localPosition = new Vector3(x, y, z);
                     item.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     item.name = RandomName;
                 }
                 if (itemName == "Helmet3")
                 {
-                    GameObject item = Instantiate(Helmet3) as GameObject;
+                    GameObject item = Instantiate(Helmet3);
                     item.transform.localPosition = new Vector3(x, y, z);
                     item.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     item.name = RandomName;
@@ -390,7 +390,7 @@ namespace vec.royale
 
                 if (itemName == "Wood")
                 {
-                    GameObject item = Instantiate(Wood) as GameObject;
+                    GameObject item = Instantiate(Wood);
                     item.transform.localPosition = new Vector3(x, y, z);
                     item.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     item.name = RandomName;
@@ -398,7 +398,7 @@ namespace vec.royale
 
                 if (itemName == "Medic")
                 {
-                    GameObject item = Instantiate(Medice) as GameObject;
+                    GameObject item = Instantiate(Medice);
                     item.transform.localPosition = new Vector3(x, y, z);
                     item.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                     item.name = RandomName;
@@ -564,7 +564,7 @@ namespace vec.royale
             }
             if (propPrefab != null)
             {
-                GameObject prop = Instantiate(propPrefab) as GameObject;
+                GameObject prop = Instantiate(propPrefab);
                 prop.transform.localPosition = new Vector3(x, y, z);
                 prop.transform.localRotation = Quaternion.Euler(0f, RotaPla, 0f);
                 prop.name = RandomName;
