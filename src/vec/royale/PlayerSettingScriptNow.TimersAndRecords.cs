@@ -302,7 +302,7 @@ namespace vec.royale
 
                 animator.SetTrigger("Death");
                 Iscontrol = false;
-                nn = PunTeams.PlayersPerTeam[PunTeams.Team.red].Count + PunTeams.PlayersPerTeam[PunTeams.Team.blue].Count + FaIntPlay + AIPlaInt;
+                placeAtDeath = PunTeams.PlayersPerTeam[PunTeams.Team.red].Count + PunTeams.PlayersPerTeam[PunTeams.Team.blue].Count + FaIntPlay + AIPlaInt;
                 JoyStickTool.SetActive(false);
                 MiniMap.SetActive(false);
                 ExitPanal.SetActive(false);
@@ -454,7 +454,7 @@ namespace vec.royale
                 {
                     SpeeeeedMoving();
                 }
-                if (nn > 1)
+                if (placeAtDeath > 1)
                 {
                     myScoreeer += Random.Range(30, 90);
                     int points = 0;
@@ -474,7 +474,7 @@ namespace vec.royale
                     AxeAxis = false;
                     GrendAxis = false;
                     RPGAxis = false;
-                    ManagGame.Instance.BeforeLeaveRoom("lose", photonView.owner.NickName, nn, numberKiller, myScoreeer);
+                    ManagGame.Instance.BeforeLeaveRoom("lose", photonView.owner.NickName, placeAtDeath, numberKiller, myScoreeer);
                     PhotonNetwork.player.SetTeam(PunTeams.Team.none);
                     GetComponent<PhotonView>().RPC("SetTeamID", PhotonTargets.AllBuffered, 0);
                     GetComponent<PlayerSettingScriptNow>().GetComponent<PhotonView>().RPC("MyTAG", PhotonTargets.All, photonView.owner.NickName, "Player");

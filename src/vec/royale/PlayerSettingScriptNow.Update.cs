@@ -2017,12 +2017,12 @@ namespace vec.royale
                     {
                         BloodEffect.SetActive(true);
                         colorFadeToit = new Color(1f, 1f, 1f, 0);
-                        blofadein.CrossFadeColor(colorFadeToit, fadeTimeout, true, true);
-                        adeded -= Time.deltaTime;
-                        if (adeded <= 0f)
+                        bloodFadeImage.CrossFadeColor(colorFadeToit, fadeTimeout, true, true);
+                        bloodFadeTime -= Time.deltaTime;
+                        if (bloodFadeTime <= 0f)
                         {
                             BloodEffect.SetActive(false);
-                            adeded = 1f;
+                            bloodFadeTime = 1f;
                             isStartBloodFadeIn = false;
                         }
                     }

@@ -110,7 +110,7 @@ namespace vec.royale
         public bool isStartBloodFadeIn;
         public GameObject BloodEffect;
         Color colorFadeToit;
-        Image blofadein;
+        Image bloodFadeImage;
         public bool isStartBloodFadeInFly;
         public GameObject BloodEffectFly;
         Image Flyfadeinblood;
@@ -119,7 +119,7 @@ namespace vec.royale
         public GameObject JoyStickTool;
         public GameObject handjoystick;
         public GameObject handjoystick2;
-        int nn;
+        int placeAtDeath;
         public Text CounterWood1;
         public Text CounterWood2;
         public Text CounterWood3;
@@ -405,7 +405,7 @@ namespace vec.royale
         float rang = 500f;
         float FireRateRPG = 1f;
         float fadeTimeout = 1f;
-        float adeded = 1f;
+        float bloodFadeTime = 1f;
         float forinaircount = 3f;
         float CounterGrendle = 5f;
         float FloatMedicTake = 4f;
@@ -522,7 +522,7 @@ namespace vec.royale
 
 
                     isStartBloodFadeIn = false;
-                    blofadein = BloodEffect.GetComponent<Image>();
+                    bloodFadeImage = BloodEffect.GetComponent<Image>();
 
 
                     Flyfadeinblood = BloodEffectFly.GetComponent<Image>();
