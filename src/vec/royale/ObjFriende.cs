@@ -17,7 +17,7 @@ namespace vec.royale
         string NamePlayerForIfWantDelete;
 
         public GameObject DeletePanal;
-        public void SetFriendSetting(string NamePlayer, string StatePlayerr, string WhereIsPlayer,string NameFriendRooom)
+        public void SetFriendSetting(string NamePlayer, string state, string WhereIsPlayer,string roomName)
         {
             TextNamePlayer.text = NamePlayer;
 
@@ -37,10 +37,10 @@ namespace vec.royale
 
             NamePlayerForIfWantDelete = NamePlayer;
 
-            if(StatePlayerr == "Online")
+            if(state == "Online")
             {
                 IconStatePlayer.GetComponent<Image>().color = new Color32(0,255,23,255);
-                StatePlayer.text = StatePlayerr;
+                StatePlayer.text = state;
 
                 if (WhereIsPlayer == "In Lobby")
                 {
@@ -57,11 +57,11 @@ namespace vec.royale
                 else if(WhereIsPlayer == "In Room")
                 {
                     ButtonJoin.SetActive(true);
-                    NameFriendRoom = NameFriendRooom;
+                    NameFriendRoom = roomName;
                     WhereisPlayerText.text = "";
                 }
             }
-            else if (StatePlayerr == "Offline")
+            else if (state == "Offline")
             {
                 IconStatePlayer.GetComponent<Image>().color = new Color32(255, 0, 0, 255);
                 ButtonJoin.SetActive(false);
